@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CombatCloseUp : MonoBehaviour {
+    public CombatUnit PlayerUnit;
+    public CombatUnit EnemyUnit;
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class CasualtyPortrait : MonoBehaviour
+{
+
+    public Image Portrait;
+}

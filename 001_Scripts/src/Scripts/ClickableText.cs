@@ -1,0 +1,13 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ClickableText : MonoBehaviour
+{
+    public Text TextLabel;
+    public Button LeftButton;
+    public IconText BottomLabel;
+
+    private void OnMouseDown()
+    {
+    }
+}

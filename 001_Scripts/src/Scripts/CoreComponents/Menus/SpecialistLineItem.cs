@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+// Specialist resource line item display
+
+public class SpecialistLineItem : MonoBehaviour
+{
+
+    public Portrait UnitPortrait;
+    public Text UnitLabel;
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Raiders;
+
+public class DemandPanel : MonoBehaviour
+{
+    public Image Portrait;
+    public Text Label;
+    public Button AddButton;
+    public Button RemoveButton;
+}

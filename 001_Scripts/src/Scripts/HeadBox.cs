@@ -1,0 +1,8 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class HeadBox : MonoBehaviour
+{
+    public Image Portrait;
+    public Text NameLabel;
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Raiders;
+
+public class HostageBox : MonoBehaviour
+{
+    public Text NameLabel;
+    public Image Portrait;
+    public Toggle HumanShieldToggle;
+    public IconTextHostageLine[] HostageLines;
+}

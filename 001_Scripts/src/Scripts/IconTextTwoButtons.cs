@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class IconTextTwoButtons : MonoBehaviour
+{
+    public Text Label;
+    public Text LabelTwo;
+    public Image Portrait;
+    public Button SmallButton;
+    public Button LargeButton;
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Raiders;
+
+public class IconTextTwoColumnsButtons : MonoBehaviour
+{
+    public Text Label;
+    public Text LabelTwo;
+    public Image Portrait;
+    public Button ButtonOne;
+    public Button ButtonTwo;
+    public Button ButtonThree;
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Raiders;
+
+public class IconTextTwoColumnsButtonsMarket : MonoBehaviour
+{
+    public Text Label;
+    public Text LabelTwo;
+    public Text CostLabel;
+    public Image Portrait;
+    public Button ButtonOne;
+    public Button ButtonTwo;
+    public Button ButtonThree;
+}

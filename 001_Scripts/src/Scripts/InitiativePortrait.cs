@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class InitiativePortrait : MonoBehaviour
+{
+    public Portrait UnitPortrait;
+    public TooltipTrigger ToolTrigger;
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Raiders;
+
+public class MarketEquipmentPanel : MonoBehaviour
+{
+    public Image Portrait;
+    public Text CostLabel;
+    public Text Label;
+    public Button BuyButton;
+    public Button SellButton;
+    public IconText[] IconTextArray;
+}

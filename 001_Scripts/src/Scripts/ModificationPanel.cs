@@ -1,0 +1,15 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Raiders;
+
+public class ModificationPanel : MonoBehaviour
+{
+    public Image Portrait;
+    public Text Label;
+    public Text EquippedLabel;
+    public Text Description;
+    public Portrait UnitPortrait;
+
+    [Header("Stats Array")]
+    public IconText[] StatTextArray;
+}

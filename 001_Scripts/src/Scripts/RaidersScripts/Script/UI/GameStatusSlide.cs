@@ -1,0 +1,8 @@
+using Raiders;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class GameStatusSlide : MonoBehaviour
+{
+    public Text StatusText;
+}
