@@ -2,7 +2,7 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using Raiders;
+using static Raiders;
 using System;
 
 // The game setup screen, which handles the letting the player

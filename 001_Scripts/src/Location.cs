@@ -9,6 +9,7 @@ public class Location : MonoBehaviour
 {
     [HideInInspector] public string locationName = "";
     [HideInInspector] public int locationType;
+    public static class LocationType { public const int industry = 0, village = 1, ArmsDealer = 8; }
     [HideInInspector] public bool locationDiscovered;
     [HideInInspector] public float distanceFromParty;
     [HideInInspector] public string directionFromParty;

@@ -198,7 +198,7 @@ public class MenuWindow : MonoBehaviour
 		if (!isSave && saveSlotTime.ContainsValue(0))
 		{
 			DateTime newestSaveTime = this.newestSaveTime;
-			foreach (KeyValuePair<DateTime, int> item in saveSlotTime)
+			foreach (System.Collections.Generic.KeyValuePair<DateTime, int> item in saveSlotTime)
 			{
 				if (item.Value == 0)
 				{
@@ -244,7 +244,7 @@ public class MenuWindow : MonoBehaviour
 		if (!isSave && saveSlotTime.ContainsValue(-1))
 		{
 			DateTime newestSaveTime2 = this.newestSaveTime;
-			foreach (KeyValuePair<DateTime, int> item2 in saveSlotTime)
+			foreach (System.Collections.Generic.KeyValuePair<DateTime, int> item2 in saveSlotTime)
 			{
 				if (item2.Value == -1)
 				{

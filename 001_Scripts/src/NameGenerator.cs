@@ -902,6 +902,7 @@ public static class NameGenerator
         tribeNames[4] = "Newt Hunter";
         tribeNames[5] = "Pig Hunter";
         tribeNames[6] = "Dog Hunter";
+        tribeNames[7] = "Bird Hunter";
         tribeNames[8] = "Stone Cutter";
         tribeNames[9] = "Stone Chipper";
         tribeNames[10] = "Water Drinker";

@@ -1,9 +1,11 @@
 using System.Collections.Generic;
-using Raiders;
+using static Raiders;
 
 public static class News
 {
-    public static void AddNews(int _input, int _amount, string _string, string _string2)
+    public enum Transactions { Counterfeit = 6 }
+
+    public static void AddNews(int _input, int _amount, string _string = null, string _string2 = null)
     {
         switch (_input)
         {
@@ -128,7 +130,7 @@ public static class News
         }
     }
 
-    public static void AddOtherJournal(int _input, string _name, int _amount)
+    public static void AddOtherJournal(int _input, string _name = null, int _amount = 0)
     {
         switch (_input)
         {
@@ -408,7 +410,7 @@ public static class News
         }
     }
 
-    public static void AddSpyNews(int _input, int _amount, string _string, string _string2)
+    public static void AddSpyNews(int _input, int _amount, string _string, string _string2 = null)
     {
         if (!PlayerOperation.hasSpy)
         {
@@ -459,7 +461,7 @@ public static class News
         }
     }
 
-    public static void AddTransactions(int _input, int _amount, string _item)
+    public static void AddTransactions(int _input, int _amount, string _item = null)
     {
         if (_amount == 0)
         {

@@ -1,8 +1,4 @@
-using Raiders;
-using Raiders.Character;
-using Raiders.Merchant;
-using Raiders.Stored;
-using Raiders.Utility; 
+using static Raiders;
 
 public static class GameOverScore
 {

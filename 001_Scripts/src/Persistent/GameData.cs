@@ -19,6 +19,8 @@ public static class GameData
     public static float hillSpeed = 2.0f;
     public static float rockSpeed = 3.0f;
 
+    public static int startingMorale = 650;
+    public static int startingLeaderMorale = 1000;
     public static int moraleScavenging = -1;
     public static int moraleNoPay = -100;
     public static int moraleNoFood = -300;

@@ -1,4 +1,4 @@
-using Raiders;
+using static Raiders;
 using System;
 using UnityEngine;
 

@@ -1,5 +1,5 @@
 using System;
-using Raiders;
+using static Raiders;
 using UnityEngine;
 using Random = UnityEngine.Random;
 

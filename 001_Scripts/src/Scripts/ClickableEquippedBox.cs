@@ -7,7 +7,7 @@ public class ClickableEquippedBox : MonoBehaviour
     public Image itemImage;
     public bool isEquipped;
     [HideInInspector]
-    public Raiders.Unit RaiderToEquip;
+    public Unit RaiderToEquip;
     [HideInInspector]
     RaiderViewScreen ViewScreen;
     TooltipTrigger _tool;

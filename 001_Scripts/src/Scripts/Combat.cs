@@ -5,6 +5,11 @@ using UnityEngine;
 public static class Combat
 {
     public static int combatType;
+    // the duels (20 with a party's leader, 21 the hideout arena, 22 a settlement's fight pit) and capturing a location
+    public const int COMBATHOME = 20;
+    public const int COMBATCAPITAL = 21;
+    public const int COMBATMANUAL = 22;
+    public const int COMBATCAPTURE = 6;
     public static bool humanWon;
     public static bool partyDuel;
     public static bool eventCombat;

@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Raiders;
+using static Raiders;
 
 public class LedgerScreen : MonoBehaviour
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using Raiders;
+using static Raiders;
 
 public class LocationDefense : MonoBehaviour
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Raiders;
+using static Raiders;
 using TMPro;
 using UnityEngine;
 using Random = UnityEngine.Random;

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Raiders;
+using static Raiders;
 
 public class RegulatorParty : NPCParty
 {

@@ -1,4 +1,4 @@
-using Raiders;
+using static Raiders;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -6,6 +6,8 @@ using UnityEngine;
 [System.Serializable]
 public class Recipe
 {
+    public class RecipeTypeList { public enum List { Siege = 16 } }
+
     public int recipeNumber;
     public int recipeCategory;
     public bool isArmor;

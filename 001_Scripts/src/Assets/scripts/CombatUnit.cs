@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using Raiders.PlayerOperation;
+using static Raiders;
 
 public class CombatUnit : MonoBehaviour
 {
@@ -317,9 +317,9 @@ public class CombatUnit : MonoBehaviour
         tmpHead = UnitContained.portraitNumber;
         if(!UnitContained.isTribal)
         {
-            if(UnitContained.isPlayerLeader && OrganizationPlayerCharacter.initialCharacterStillAlive)
+            if(UnitContained.isPlayerLeader && PlayerOperation.OrganizationPlayerCharacter.initialCharacterStillAlive)
             {
-                tmpHead = OrganizationPlayerCharacter.playerPortraitNumber;
+                tmpHead = PlayerOperation.OrganizationPlayerCharacter.playerPortraitNumber;
             }
             if(UnitContained.isMale)
             {

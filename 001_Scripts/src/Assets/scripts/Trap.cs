@@ -1,4 +1,4 @@
-using Raiders;
+using static Raiders;
 using UnityEngine;
 
 public class Trap : MonoBehaviour

@@ -736,7 +736,7 @@ public class PartyMovement : MonoBehaviour
         {
             for (int w = 0; w < WorldMapHex.gridWidth; w++)
             {
-                if (WorldMapHex.instance.TileGrid[w, h].transform.position == _start || ThisParty.partyType != PartyTypes.playerHorde &&
+                if (WorldMapHex.instance.TileGrid[w, h].transform.position == _start || ThisParty.partyType != PartyType.playerHorde &&
                     transform.position == WorldMapHex.instance.TileGrid[w, h].transform.position)
                 {
                     startCoords = new Vector2(w, h);

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
-using Raiders;
+using static Raiders;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Audio;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Raiders;
+using static Raiders;
 
     [System.Serializable]
     public class Building

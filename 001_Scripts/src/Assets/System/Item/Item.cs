@@ -1,5 +1,5 @@
 using UnityEngine;
-using Raiders;
+using static Raiders;
 public static class ResourcesForItem
 {
 	public static int steelAmount;

@@ -1,5 +1,5 @@
 using System;
-using Raiders;
+using static Raiders;
 
 [System.Serializable]
 public class SiegeMachine: Item

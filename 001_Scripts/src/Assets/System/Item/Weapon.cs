@@ -1,8 +1,5 @@
 using System;
-using Raiders;
 
-namespace Raiders
-{
 	[Serializable]
 	public class Weapon : Item
 	{
@@ -15,9 +12,9 @@ namespace Raiders
 		public int killNotches;
 		public string nextLevelBlurb;
 
-		public void InitializeItem(int _category, int _number, bool _crafted)
+		public void InitializeItem(int _category, int _number, bool isCrafted)
 		{
-			isCraftedItem = _crafted; // This is actually marketGenerated, however really any item the player gets outside craft uses this too!
+			isCraftedItem = isCrafted; // This is actually marketGenerated, however really any item the player gets outside craft uses this too!
 
 			itemMasterCategory = (int)ItemCategoryList.weapon;
 			itemCategory = _category;
@@ -618,4 +615,3 @@ namespace Raiders
         	weaponSpecialName = specialName[randomNumber];
         }
 	}
-}

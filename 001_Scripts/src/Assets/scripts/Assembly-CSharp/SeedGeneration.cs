@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using DevionGames.InventorySystem;
 using UnityEngine.EventSystems;
 using System.Linq;
 using System;

@@ -1,13 +1,11 @@
 using System;
 
-namespace Raiders
-{
     [Serializable]
     public class Shield : Item
     {
-        public void InitializeItem(int _category, int _number, bool _marketGenerated)
+        public void InitializeItem(int _category, int _number, bool isCrafted)
         {
-            isCraftedItem = _marketGenerated; // This is actually marketGenerated, however really any item the player gets outside craft uses this too!
+            isCraftedItem = isCrafted; // This is actually marketGenerated, however really any item the player gets outside craft uses this too!
             itemMasterCategory = (int)ItemCategoryList.shield;
             itemCategory = _category; // Field from item, link type
             itemNumber = _number;
@@ -109,4 +107,3 @@ namespace Raiders
             ActionsAvailable.Add(new Action(_input));
         }
     }
-}

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Raiders;
-using SavegameProScripts;
+using static Raiders;
 using TMPro;
 
 public class SideAlertPanel : MonoBehaviour

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using SavegameProScripts;
-using Raiders;
+using static Raiders;
 
 public class TileInfoLabels : MonoBehaviour
 {

@@ -3,8 +3,6 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using SavegameProScripts;
-using SavegameProScripts.Extras;
 
 public class Pathing : MonoBehaviour
 {

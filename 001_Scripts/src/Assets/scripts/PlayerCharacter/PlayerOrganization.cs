@@ -386,7 +386,7 @@ public class PlayerOrganization : Organization
     
     
 
-    public void AddFear(bool _combat, int _amount, bool _applyDivider)
+    public void AddFear(bool positive, int _amount, bool _applyDivider)
     {
         if (_applyDivider)
         {

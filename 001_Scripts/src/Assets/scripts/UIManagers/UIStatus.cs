@@ -1,4 +1,4 @@
-using Raiders;
+using static Raiders;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Rendering;

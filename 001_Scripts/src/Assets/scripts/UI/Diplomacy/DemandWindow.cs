@@ -1,5 +1,5 @@
 using UnityEngine;
-using Raiders;
+using static Raiders;
 using UnityEngine.UI;
 using TMPro;
 

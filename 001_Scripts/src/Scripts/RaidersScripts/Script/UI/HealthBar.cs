@@ -1,4 +1,4 @@
-using Raiders;
+using static Raiders;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,5 +1,4 @@
-using Raiders;
-using Rimworld_Save_Manager;
+using static Raiders;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Raiders;
+using static Raiders;
 
 [System.Serializable]
 public class ArmsDealer : Location

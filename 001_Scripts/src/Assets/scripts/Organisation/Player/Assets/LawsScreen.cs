@@ -1,4 +1,4 @@
-using Raiders;
+using static Raiders;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;

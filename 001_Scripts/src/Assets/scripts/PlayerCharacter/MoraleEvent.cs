@@ -1,0 +1,8 @@
+/// <summary>
+/// Events of Unit.AdjustMorale.
+/// </summary>
+public enum MoraleEvent
+{
+    Paid = 21,
+    Jester = 50,
+}

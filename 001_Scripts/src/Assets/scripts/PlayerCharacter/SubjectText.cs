@@ -1,0 +1,7 @@
+/// <summary>
+/// Entries of News.AddNews.
+/// </summary>
+public enum SubjectText
+{
+    governor = 20,
+}

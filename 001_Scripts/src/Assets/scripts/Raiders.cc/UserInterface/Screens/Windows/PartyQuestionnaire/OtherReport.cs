@@ -1,0 +1,7 @@
+/// <summary>
+/// Entries of News.AddOtherJournal.
+/// </summary>
+public static class OtherReport
+{
+    public const int Duel = 50;
+}
