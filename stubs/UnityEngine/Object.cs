@@ -55,7 +55,10 @@ namespace UnityEngine
             IEnumerable<Object> all = type == typeof(GameObject)
                 ? GameObject.scene.Where(g => g.activeInHierarchy)
                 : GameObject.scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components).Where(type.IsInstanceOfType);
-            return all.ToArray();
+            Object[] found = all.ToArray();
+            var typed = Array.CreateInstance(type, found.Length);
+            Array.Copy(found, typed, found.Length);
+            return (Object[])typed;
         }
         public static T FindObjectOfType<T>() where T : Object => (T)FindObjectsOfType(typeof(T)).FirstOrDefault();
     }
