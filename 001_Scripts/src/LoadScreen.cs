@@ -1,15 +1,15 @@
-using System;
 using UnityEngine;
+using UnityEngine.UI;
 
 // The load screen of the menu: one box per save slot in its grid.
 public class LoadScreen : MonoBehaviour
 {
-    const string Pending = "The start: host/, the main menu, a new game, save, load, options, quit and game over";
-
+    public Text Label;
     public Transform grid;
 
     public void Open()
     {
-        throw new NotImplementedException(Pending);
+        GameSounds.instance.PlaySubButton();
+        Label.text = GameText.load;
     }
 }

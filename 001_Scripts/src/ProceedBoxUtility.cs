@@ -1,17 +1,19 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 
-// The yes/no box of the menus.
+// The yes/no box of the menus: quit, back to the main menu, delete or overwrite a save. The caller gives the yes button
+// its action.
 public class ProceedBoxUtility : MonoBehaviour
 {
-    const string Pending = "The start: host/, the main menu, a new game, save, load, options, quit and game over";
-
     public static ProceedBoxUtility instance;
+
+    [Header("Labels")]
+    public Text Label;
 
     [Header("Buttons")]
     public Button YesButton;
     public Button YesButtonDelete;
+    public Button NoButton;
 
     void Awake()
     {
@@ -23,30 +25,40 @@ public class ProceedBoxUtility : MonoBehaviour
         {
             Destroy(gameObject);
         }
+
+        NoButton.onClick.AddListener(ProceedNo);
     }
 
     public void PopulateQuitGameBox()
     {
-        throw new NotImplementedException(Pending);
+        Populate(GameText.quitGame, YesButton);
     }
 
     public void PopulateReturnToMainMenuBox()
     {
-        throw new NotImplementedException(Pending);
+        Populate(GameText.returnToMainMenu, YesButton);
     }
 
     public void PopulateDeleteSave()
     {
-        throw new NotImplementedException(Pending);
+        Populate(GameText.deleteGame, YesButtonDelete);
     }
 
     public void PopulateOverwriteSave()
     {
-        throw new NotImplementedException(Pending);
+        Populate(GameText.overwriteSave, YesButtonDelete);
+    }
+
+    void Populate(string _question, Button _yes)
+    {
+        Label.text = _question;
+        YesButton.gameObject.SetActive(_yes == YesButton);
+        YesButtonDelete.gameObject.SetActive(_yes == YesButtonDelete);
     }
 
     public void ProceedNo()
     {
-        throw new NotImplementedException(Pending);
+        UIStatus.proceedBoxOpen = false;
+        gameObject.SetActive(false);
     }
 }

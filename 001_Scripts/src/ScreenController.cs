@@ -1,23 +1,30 @@
-using System;
+using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
-// Switches the game's screens and the map's buttons on and off.
+// Switches the game's screens: the main menu before a game, the map and its panels during one, and the map's
+// buttons while a window is open over it.
 public class ScreenController : MonoBehaviour
 {
-    const string Pending = "The start: host/, the main menu, a new game, save, load, options, quit and game over";
-
     public static ScreenController instance;
 
     [Header("Buttons")]
+    public Button MenuButton;
     public Button RaiderPediaButton;
 
     [Header("Boxes")]
     public PausedLabel PausedBox;
     public ScavengeBox ScavengeBox;
+    public GameStatusSlide StatusSlide;
 
     [Header("Screens")]
     public GameObject FadeStartScreen;
+    public GameSetupScreen SetupScreen;
+    public MenuWindow Menu;
+
+    [Header("Map Panels")]
+    public ResourcePanel ResourcesPanel;
+    public SideAlertPanel SideAlerts;
 
     void Awake()
     {
@@ -29,45 +36,119 @@ public class ScreenController : MonoBehaviour
         {
             Destroy(gameObject);
         }
+
+        MenuButton.onClick.AddListener(Menu.Open);
+        RaiderPediaButton.onClick.AddListener(() => Raiderpedia.instance.Open());
     }
 
+    // The main menu, with nothing of a game shown
     public void PrepareGameUIBeforeStart()
     {
-        throw new NotImplementedException(Pending);
+        ShowMapInterface(false);
+        SetupScreen.gameObject.SetActive(false);
+        FadeStartScreen.SetActive(false);
+        StatusSlide.gameObject.SetActive(false);
+
+        MonoBehaviour[] windows = { Raiderpedia.instance, ProceedBox.instance, ProceedBoxUtility.instance, PartyWindow.instance, LocationScreen.instance,
+            BanditBaseWindow.instance, OperationWindow.instance, EventsWindow.instance, CombatUI.instance, GameOverScreen.instance, Tutorial.instance };
+        foreach (MonoBehaviour window in windows)
+        {
+            window.gameObject.SetActive(false);
+        }
+
+        StartScreen.instance.gameObject.SetActive(true);
+        StartScreen.instance.LoadingLabel.text = GameText.loadingGame;
+        StartScreen.instance.LoadingLabel.gameObject.SetActive(false);
+        StartScreen.instance.ContinueButton.interactable = StartScreen.instance.CheckIfSaveDirectoryEmpty();
+        StartScreen.instance.LoadButton.interactable = StartScreen.instance.CheckIfSaveDirectoryEmpty();
+        StartScreen.instance.StartButton.interactable = true;
+        StartScreen.instance.OptionsButton.interactable = true;
+        StartScreen.instance.ExitButton.interactable = true;
     }
 
+    // The map, its panels and buttons: a new game starts here (and a loaded one is rebuilt here from its seed)
+    public void ShowMap()
+    {
+        StartScreen.instance.gameObject.SetActive(false);
+        SetupScreen.gameObject.SetActive(false);
+
+        Raiders.instance.GameStart();
+
+        ShowMapInterface(true);
+        HeaderPanel.instance.UpdateStats();
+        MusicSounds.instance.PlayMapMusic();
+        MusicSounds.instance.FadeInMusic(2f);
+        StartCoroutine(WaitToHideFade());
+    }
+
+    IEnumerator WaitToHideFade()
+    {
+        yield return new WaitForSeconds(1.5f);
+        FadeStartScreen.SetActive(false);
+    }
+
+    // After a saved game is loaded: the map instead of the menus
+    public void ScreensAfterLoad()
+    {
+        StartScreen.instance.LoadingLabel.gameObject.SetActive(false);
+        StartScreen.instance.gameObject.SetActive(false);
+        SetupScreen.gameObject.SetActive(false);
+        ShowMapInterface(true);
+        HeaderPanel.instance.UpdateStats();
+        UnitTracker.instance.Populate();
+        ActivateButtons();
+    }
+
+    void ShowMapInterface(bool _show)
+    {
+        HeaderPanel.instance.gameObject.SetActive(_show);
+        TimePanel.instance.gameObject.SetActive(_show);
+        UnitTracker.instance.gameObject.SetActive(_show);
+        ResourcesPanel.gameObject.SetActive(_show);
+        SideAlerts.gameObject.SetActive(_show);
+        MenuButton.gameObject.SetActive(_show);
+        RaiderPediaButton.gameObject.SetActive(_show);
+        ScavengeBox.gameObject.SetActive(false);
+        PausedBox.gameObject.SetActive(false);
+    }
+
+    // The map's buttons, off while a window is open over the map
     public void ActivateButtons()
     {
-        throw new NotImplementedException(Pending);
+        ToggleButtons.ShowButton(MenuButton);
+        ToggleButtons.ShowButton(RaiderPediaButton);
     }
 
     public void DeactivateButtons()
     {
-        throw new NotImplementedException(Pending);
+        ToggleButtons.HideButton(MenuButton);
+        ToggleButtons.HideButton(RaiderPediaButton);
     }
 
-    public void ActivateStatusSlide(int _slide)
+    // 0 saving, 1 loading
+    public void ActivateStatusSlide(int _status)
     {
-        throw new NotImplementedException(Pending);
+        StatusSlide.StatusText.text = _status == 0 ? GameText.savingGame : GameText.loadingGame;
+        StatusSlide.gameObject.SetActive(true);
     }
 
     public void DeactivateStatusSlide()
     {
-        throw new NotImplementedException(Pending);
+        StatusSlide.gameObject.SetActive(false);
     }
 
-    public void ScreensAfterLoad()
-    {
-        throw new NotImplementedException(Pending);
-    }
-
-    public void ShowMap()
-    {
-        throw new NotImplementedException(Pending);
-    }
-
+    // Back to the main menu: the game's data starts over (the scene is loaded again)
     public void GameReset()
     {
-        throw new NotImplementedException(Pending);
+        GameData.isMainMenu = true;
+        GameData.isLoading = false;
+        Raiders.instance.GameReset();
+        GameTime.instance.GameReset();
+        RazingTimer.instance.GameReset();
+        EventsWindow.instance.GameReset();
+        WorldMapHex.instance.GameReset();
+        Temperature.temperatureDegrees = 32;
+        UIStatus.GameReset();
+        Lists.ResetLists();
     }
 }

@@ -1,12 +1,10 @@
-using System;
+using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 
-// The main menu.
+// The main menu: continue the newest save, start a new game, load a save, options, and exit.
 public class StartScreen : MonoBehaviour
 {
-    const string Pending = "The start: host/, the main menu, a new game, save, load, options, quit and game over";
-
     public static StartScreen instance;
 
     [Header("Buttons")]
@@ -19,8 +17,10 @@ public class StartScreen : MonoBehaviour
     [Header("Labels")]
     public Text LoadingLabel;
 
-    [Header("Save")]
+    [Header("Screens")]
     public SaveLoad saveLoad;
+    public MenuWindow Menu;
+    public GameSetupScreen SetupScreen;
 
     void Awake()
     {
@@ -32,10 +32,38 @@ public class StartScreen : MonoBehaviour
         {
             Destroy(gameObject);
         }
+
+        // the game's texts, before anything reads them
+        GameText.English();
+
+        ContinueButton.onClick.AddListener(ContinueGame);
+        StartButton.onClick.AddListener(StartGame);
+        LoadButton.onClick.AddListener(Menu.OpenLoadFromStart);
+        OptionsButton.onClick.AddListener(Menu.OpenOptionsFromStart);
+        ExitButton.onClick.AddListener(Menu.ExitGameClick);
     }
 
+    // True when there is a saved game to load
     public bool CheckIfSaveDirectoryEmpty()
     {
-        throw new NotImplementedException(Pending);
+        string saveDirectory = Application.persistentDataPath + "/SavedGames";
+        return Directory.Exists(saveDirectory) && Directory.GetFiles(saveDirectory, "SaveGame-*.sav").Length != 0;
+    }
+
+    // Loads the newest save
+    void ContinueGame()
+    {
+        GameSounds.instance.PlayButton();
+        Menu.CheckSaveFiles();
+        Menu.LoadLatest();
+    }
+
+    // Opens the setup screen of a new game
+    void StartGame()
+    {
+        GameSounds.instance.PlayButton();
+        gameObject.SetActive(false);
+        SetupScreen.gameObject.SetActive(true);
+        SetupScreen.Open();
     }
 }

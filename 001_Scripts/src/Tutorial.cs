@@ -1,12 +1,15 @@
-using System;
 using UnityEngine;
+using UnityEngine.UI;
 
-// The tutorial boxes.
+// The tutorial box: each tutorial (GameText t0, t1, ...) is shown the first time the player reaches it, while
+// tutorials are on.
 public class Tutorial : MonoBehaviour
 {
-    const string Pending = "The start: host/, the main menu, a new game, save, load, options, quit and game over";
-
     public static Tutorial instance;
+
+    public Text TutorialLabel;
+    public Toggle ShowTutorialsToggle;
+    public Button CloseButton;
 
     void Awake()
     {
@@ -18,10 +21,22 @@ public class Tutorial : MonoBehaviour
         {
             Destroy(gameObject);
         }
+
+        CloseButton.onClick.AddListener(delegate { gameObject.SetActive(false); });
+        ShowTutorialsToggle.onValueChanged.AddListener(delegate (bool _on) { Raiders.MiscGameData.showTutorials = _on; });
     }
 
     public void OpenTutorial(int _tutorial)
     {
-        throw new NotImplementedException(Pending);
+        if (Lists.TutorialsViewed.Contains(_tutorial))
+        {
+            return;
+        }
+        Lists.TutorialsViewed.Add(_tutorial);
+
+        gameObject.SetActive(true);
+        TutorialLabel.text = (string)typeof(GameText).GetField("t" + _tutorial).GetValue(null);
+        ShowTutorialsToggle.GetComponentInChildren<Text>().text = GameText.showTutorials;
+        ShowTutorialsToggle.isOn = Raiders.MiscGameData.showTutorials;
     }
 }

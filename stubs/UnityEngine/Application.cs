@@ -70,20 +70,16 @@ namespace UnityEngine
         public static void LogError(object message) => Console.Error.WriteLine("Error: " + message);
     }
 
-    /// <summary>Prefabs are views: a data file (Resources/prefabs.txt beside the game) lists each prefab's name and
-    /// the components it carries; Load builds that GameObject once, as an asset that Instantiate copies.</summary>
+    /// <summary>Prefabs are views: the views file lists each prefab's name and the components it carries; Load builds
+    /// that GameObject once, as an asset that Instantiate copies.</summary>
     public static class Resources
     {
         static readonly Dictionary<string, GameObject> loaded = new Dictionary<string, GameObject>();
-        static Dictionary<string, string[]> views;
 
         public static Object Load(string path)
         {
             if (loaded.TryGetValue(path, out GameObject prefab)) return prefab;
-            views ??= File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Resources", "prefabs.txt"))
-                .Where(l => l.Contains(':') && !l.StartsWith("#"))
-                .ToDictionary(l => l.Split(':')[0].Trim(), l => l.Split(':')[1].Split(',').Select(s => s.Trim()).Where(s => s != "").ToArray());
-            if (!views.TryGetValue(path, out string[] components)) return null;
+            if (!(Views.Get("prefab", path) is string[] components)) return null;
             prefab = Prefabs.NewAsset(path);
             foreach (string name in components) prefab.AddComponent(Prefabs.FindType(name));
             Prefabs.Fill(prefab, null);

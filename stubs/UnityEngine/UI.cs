@@ -11,7 +11,8 @@ namespace UnityEngine.Events
 
     public abstract class UnityEventBase
     {
-        [NonSerialized] protected List<Delegate> listeners = new List<Delegate>();
+        [NonSerialized] List<Delegate> calls;
+        protected List<Delegate> listeners => calls ??= new List<Delegate>();
         public void RemoveAllListeners() => listeners.Clear();
         public int GetListenerCount() => listeners.Count;
     }

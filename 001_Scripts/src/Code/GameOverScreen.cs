@@ -1,12 +1,20 @@
-using System;
 using UnityEngine;
+using UnityEngine.UI;
 
-// The end of the game and its score.
+// The end of the game: how it ended, the final score and the leader's story.
 public class GameOverScreen : MonoBehaviour
 {
-    const string Pending = "The start: host/, the main menu, a new game, save, load, options, quit and game over";
-
     public static GameOverScreen instance;
+
+    [Header("Labels")]
+    public Text TitleLabel;
+    public Text EndingLabel;
+    public Text ScoreLabel;
+    public Text StoryLabel;
+
+    [Header("Buttons")]
+    public Button MainMenuButton;
+    public MenuWindow Menu;
 
     void Awake()
     {
@@ -18,10 +26,29 @@ public class GameOverScreen : MonoBehaviour
         {
             Destroy(gameObject);
         }
+
+        MainMenuButton.onClick.AddListener(Menu.GoToMainMenu);
     }
 
+    // 0: the leader retired
     public void Open(int _ending)
     {
-        throw new NotImplementedException(Pending);
+        gameObject.SetActive(true);
+        if (!TimePanel.instance.timePaused)
+        {
+            TimePanel.instance.PauseTime();
+        }
+        UIStatus.utilityWindowOpen = true;
+        ScreenController.instance.DeactivateButtons();
+        MusicSounds.instance.FadeOutMusic(2f);
+        Raiders.MiscGameData.gameOverShown = true;
+
+        GameOverScore.CalculateScore();
+        GameOverScore.GenerateCharacterStory();
+
+        TitleLabel.text = GameText.gameOver;
+        EndingLabel.text = _ending == 0 ? GameText.youHaveRetired : GameText.youHaveFailed;
+        ScoreLabel.text = GameOverScore.finalScoreBlurb;
+        StoryLabel.text = GameOverScore.characterStory;
     }
 }

@@ -2397,5 +2397,6 @@ public static partial class GameText
         returnToMainMenu = "Return To Main Menu?";
         quitGame = "Quit Game?";
         deleteGame = "Delete Saved Game?";
+        overwriteSave = "Overwrite Saved Game?";
     } 
 }

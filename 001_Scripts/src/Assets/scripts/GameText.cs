@@ -2477,4 +2477,5 @@ public static partial class GameText
 	public static string returnToMainMenu;
 	public static string quitGame;
 	public static string deleteGame;
+	public static string overwriteSave;
 }

@@ -1,11 +1,9 @@
-using System;
+using Steamworks;
 using UnityEngine;
 
-// The game's achievements.
+// The game's achievements, unlocked on Steam.
 public class SteamAchievements : MonoBehaviour
 {
-    const string Pending = "The start: host/, the main menu, a new game, save, load, options, quit and game over";
-
     public static SteamAchievements instance;
 
     void Awake()
@@ -22,6 +20,7 @@ public class SteamAchievements : MonoBehaviour
 
     public void ActivateAchievement(string _achievement)
     {
-        throw new NotImplementedException(Pending);
+        SteamUserStats.SetAchievement(_achievement);
+        SteamUserStats.StoreStats();
     }
 }
