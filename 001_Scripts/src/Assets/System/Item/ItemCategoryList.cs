@@ -3,6 +3,9 @@
 /// </summary>
 public enum ItemCategoryList
 {
+    helmet = 0,
     shield = 1,
+    armor = 2,
     weapon = 3,
+    accessory = 4,
 }
