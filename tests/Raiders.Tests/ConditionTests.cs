@@ -15,7 +15,7 @@ public class ConditionTests : IDisposable
         Raiders.PlayerOperation = new PlayerOrganization();
         Raiders.MiscGameData = new MiscData();
         Lists.PlayerBaseList.Add(new GameObject("Hideout").AddComponent<RaiderHideout>());
-        if (GameTime.instance == null) new GameObject("GameTime").AddComponent<GameTime>();
+        if (GameTime.instance == null) Scene.Build();
     }
 
     public void Dispose()

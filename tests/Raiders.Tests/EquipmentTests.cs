@@ -16,9 +16,9 @@ public class EquipmentTests : IDisposable
         UnityEngine.Random.InitState(5);
         Raiders.PlayerOperation = new PlayerOrganization();
         Raiders.MiscGameData = new MiscData();
+        if (GameSprites.instance == null) Scene.Build();
         hideout = new GameObject("Hideout").AddComponent<RaiderHideout>();
         Lists.PlayerBaseList.Add(hideout);
-        if (GameSprites.instance == null) new GameObject("GameSprites").AddComponent<GameSprites>();
     }
 
     public void Dispose()
