@@ -1,17 +1,31 @@
 using System;
 using UnityEngine;
+using UnityEngine.UI;
 
-// The window of the map's events.
+// The window of the wasteland's events, by number:
+//   1-12     the special tiles (PartyMovement, eventTile.eventNumber): the land sail (1-6) and artillery (7-12) wrecks;
+//            a wreck with scavengers on it (SelectedTile.UnitsAttached) offers a fight, and 1001-1012 follow a won
+//            one (LootWindow.Close opens eventNumber + 1000)
+//   101-104  the random events (EventMonitor.RandomEvents): a night of revelry, bad omens, a buried stash, thieves
+//   154      a raider escaped from the citadel (EscapedUnit, set by Location.PrisonerEscape)
+//   502      a captured location with no garrison retaken (SelectedLocation, from Location.DefenseLost)
 public class EventsWindow : MonoBehaviour
 {
-    const string Pending = "Encounters and locations: PartyWindow, LocationScreen, EventsWindow, ProduceUtility";
-
     public static EventsWindow instance;
 
-    public int eventNumber;
-    public Location SelectedLocation;
-    public Tile SelectedTile;
-    public Unit EscapedUnit;
+    const string CombatPending = "Combat: CombatUI and every fight the player takes part in (no opening of a fight on an event tile yet)";
+
+    [HideInInspector] public int eventNumber;
+    [HideInInspector] public Location SelectedLocation;
+    [HideInInspector] public Tile SelectedTile;
+    [HideInInspector] public Unit EscapedUnit;
+
+    [Header("Labels")]
+    public Text TitleLabel;
+    public Text ContentLabel;
+
+    [Header("Buttons")]
+    public Button[] ChoiceButtons = new Button[2];
 
     void Awake()
     {
@@ -27,11 +41,148 @@ public class EventsWindow : MonoBehaviour
 
     public void Open(int _eventNumber)
     {
-        throw new NotImplementedException(Pending);
+        if (!(_eventNumber >= 1 && _eventNumber <= 12 || _eventNumber >= 1001 && _eventNumber <= 1012 || _eventNumber >= 101 && _eventNumber <= 104
+            || _eventNumber == 154 || _eventNumber == 502))
+        {
+            throw new ArgumentOutOfRangeException(nameof(_eventNumber), _eventNumber, "No such event");
+        }
+
+        eventNumber = _eventNumber;
+        if (!Lists.EventsShown.Contains(_eventNumber))
+        {
+            Lists.EventsShown.Add(_eventNumber);
+        }
+
+        UIStatus.OpenWindowProtocols();
+        gameObject.SetActive(true);
+        GameSounds.instance.PlayQuestDrum();
+
+        SetChoice(0, GameText.close, Close);
+        ChoiceButtons[1].gameObject.SetActive(false);
+
+        if (_eventNumber >= 1 && _eventNumber <= 12)
+        {
+            TileEvent();
+        }
+        else if (_eventNumber >= 1001 && _eventNumber <= 1012)
+        {
+            TitleLabel.text = GameText.schematicsLocated;
+            ContentLabel.text = GameText.eventSiteCleared;
+        }
+        else if (_eventNumber >= 101 && _eventNumber <= 104)
+        {
+            RandomEvent();
+        }
+        else if (_eventNumber == 154)
+        {
+            TitleLabel.text = GameText.eventEscapeTitle;
+            ContentLabel.text = EscapedUnit.unitName + " " + GameText.eventEscape;
+        }
+        else
+        {
+            TitleLabel.text = GameText.eventLocationLostTitle;
+            ContentLabel.text = SelectedLocation.locationName + " " + GameText.eventLocationLost;
+        }
+    }
+
+    void SetChoice(int _index, string _label, UnityEngine.Events.UnityAction _action)
+    {
+        ChoiceButtons[_index].gameObject.SetActive(true);
+        ChoiceButtons[_index].GetComponentInChildren<Text>().text = _label;
+        ChoiceButtons[_index].onClick.RemoveAllListeners();
+        ChoiceButtons[_index].onClick.AddListener(_action);
+    }
+
+    // A wreck of the ancients; scavengers camped on it must be fought off first
+    void TileEvent()
+    {
+        TitleLabel.text = GameText.schematicsLocated;
+        ContentLabel.text = eventNumber <= 6 ? GameText.eventLandSailWreck : GameText.eventArtilleryWreck;
+
+        if (SelectedTile != null && SelectedTile.UnitsAttached != null && SelectedTile.UnitsAttached.Count != 0)
+        {
+            ContentLabel.text += "\n\n" + GameText.eventSiteGuarded;
+            SetChoice(0, GameText.fight, FightForTile);
+            SetChoice(1, GameText.leave, Close);
+        }
+    }
+
+    // The fight for the tile as the combat's aftermath reads it (the loot window, then the follow-up event)
+    void FightForTile()
+    {
+        GameSounds.instance.PlayHorn();
+        Combat.eventCombat = true;
+        Combat.combatType = 100;
+        Combat.SelectedCombatTile = SelectedTile;
+        Combat.SelectedPlayerParty = Lists.PlayerPartyList[0];
+        Combat.SelectedEnemyParty = null;
+        Combat.SelectedLocation = null;
+        gameObject.SetActive(false);
+        throw new NotImplementedException(CombatPending);
+    }
+
+    // The day's random event happens as the window opens
+    void RandomEvent()
+    {
+        Raiders.MiscGameData.dailyEventTriggered = true;
+        Party party = Lists.PlayerPartyList[0];
+
+        switch (eventNumber)
+        {
+            case 101:
+                TitleLabel.text = GameText.eventRevelryTitle;
+                ContentLabel.text = GameText.eventRevelry;
+                foreach (Unit unit in party.UnitsAttached)
+                {
+                    unit.AdjustMorale(23, 0);
+                }
+                break;
+
+            case 102:
+                TitleLabel.text = GameText.eventBadOmensTitle;
+                ContentLabel.text = GameText.eventBadOmens;
+                foreach (Unit unit in party.UnitsAttached)
+                {
+                    unit.AdjustMorale(8, 0);
+                }
+                break;
+
+            case 103:
+                TitleLabel.text = GameText.eventStashTitle;
+                ContentLabel.text = GameText.eventStash + " (+" + GameData.eventChipsFound.ToString("n0") + " " + GameText.chips + ")";
+                Raiders.PlayerOperation.AdjustChips(GameData.eventChipsFound);
+                News.AddTransactions(10, GameData.eventChipsFound);
+                News.AddOtherJournal(68, null, GameData.eventChipsFound);
+                break;
+
+            case 104:
+                int stolen = Mathf.Clamp(GameData.eventChipsStolen, 0, Raiders.PlayerOperation.chips);
+                TitleLabel.text = GameText.eventThievesTitle;
+                ContentLabel.text = GameText.eventThieves + " (-" + stolen.ToString("n0") + " " + GameText.chips + ")";
+                Raiders.PlayerOperation.AdjustChips(-stolen);
+                News.AddTransactions(11, stolen);
+                News.AddOtherJournal(69, null, stolen);
+                break;
+        }
+    }
+
+    public void Close()
+    {
+        GameSounds.instance.PlayCloseButton();
+        gameObject.SetActive(false);
+        if (eventNumber == 154)
+        {
+            EscapedUnit = null;
+        }
+        UIStatus.CloseWindowProtocols();
     }
 
     public void GameReset()
     {
-        throw new NotImplementedException(Pending);
+        eventNumber = 0;
+        SelectedLocation = null;
+        SelectedTile = null;
+        EscapedUnit = null;
+        gameObject.SetActive(false);
     }
 }

@@ -2398,5 +2398,21 @@ public static partial class GameText
         quitGame = "Quit Game?";
         deleteGame = "Delete Saved Game?";
         overwriteSave = "Overwrite Saved Game?";
+        eventLandSailWreck = "The bleached wreck of a wind-driven vehicle lies half buried in the sand. Somewhere in its hull there may still be a blueprint of the ancients' land sail.";
+        eventArtilleryWreck = "A shattered gun emplacement of the ancients stands on the ridge, its barrel pointing at nothing. Its bunker may still hold a blueprint of their artillery.";
+        eventSiteGuarded = "Scavengers have made camp here and will not give the place up without a fight.";
+        eventSiteCleared = "With the scavengers dead, the site is yours to search.";
+        eventRevelryTitle = "A Night Of Revelry";
+        eventRevelry = "Under a clear sky the raiders drink, brawl and sing until dawn. Spirits in the party are high.";
+        eventBadOmensTitle = "Bad Omens";
+        eventBadOmens = "A two-headed calf, a black storm on the horizon, a dead man's boots by the road. The raiders mutter about curses.";
+        eventStashTitle = "Buried Stash";
+        eventStash = "A loose board in an abandoned shack hides a tin of chips.";
+        eventThievesTitle = "Thieves In The Night";
+        eventThieves = "Someone crept into camp while the watch slept and made off with some of the organization's chips.";
+        eventEscapeTitle = "Escape From The Citadel";
+        eventEscape = "escaped imprisonment in the citadel and found the way back to the organization.";
+        eventLocationLostTitle = "Location Lost";
+        eventLocationLost = "had no garrison to defend it and has been retaken.";
     } 
 }

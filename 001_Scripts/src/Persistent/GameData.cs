@@ -34,6 +34,8 @@ public static class GameData
     public static int moraleInitiativePenaltySmall = 10;
     public static int moraleIncreaseEvent = 500;
     public static int moraleDecreaseEvent = -500;
+    public static int eventChipsFound = 500;
+    public static int eventChipsStolen = 300;
     public static int moraleDuel = 100;
     public static int moraleBattle = 30;
     public static int moraleGarrison = 100;

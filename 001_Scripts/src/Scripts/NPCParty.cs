@@ -243,7 +243,7 @@ public class NPCParty : Party
             News.AddSpyNews(NewsType.Unload, inventoryWood, GameText.wood, _settlement.locationName);
             AdjustNPCChips(inventoryWood * GameData.woodCost);
             _settlement.AdjustChips(-inventoryWood * GameData.woodCost);
-            ProduceUtility.AddProduceToLocation(_settlement, this, 2, inventoryWood);
+            ProduceUtility.AddProduceToLocation(_settlement, this, 1, inventoryWood);
             inventoryWood = 0;
         }
 
@@ -252,7 +252,7 @@ public class NPCParty : Party
             News.AddSpyNews(NewsType.Unload, inventoryBarley, GameText.barley, _settlement.locationName);
             AdjustNPCChips(inventoryBarley * GameData.barleyCost);
             _settlement.AdjustChips(-inventoryBarley * GameData.barleyCost);
-            ProduceUtility.AddProduceToLocation(_settlement, this, 3, inventoryBarley);
+            ProduceUtility.AddProduceToLocation(_settlement, this, 2, inventoryBarley);
             inventoryBarley = 0;
         }
 
@@ -261,7 +261,7 @@ public class NPCParty : Party
             News.AddSpyNews(NewsType.Unload, inventorySaltpeter, GameText.saltpeter, _settlement.locationName);
             AdjustNPCChips(inventorySaltpeter * GameData.saltpeterCost);
             _settlement.AdjustChips(-inventorySaltpeter * GameData.saltpeterCost);
-            ProduceUtility.AddProduceToLocation(_settlement, this, 4, inventorySaltpeter);
+            ProduceUtility.AddProduceToLocation(_settlement, this, 3, inventorySaltpeter);
             inventorySaltpeter = 0;
         }
 
@@ -270,7 +270,7 @@ public class NPCParty : Party
             News.AddSpyNews(NewsType.Unload, inventoryGarbage, GameText.garbage, _settlement.locationName);
             AdjustNPCChips(inventoryGarbage * GameData.garbageCost);
             _settlement.AdjustChips(-inventoryGarbage * GameData.garbageCost);
-            ProduceUtility.AddProduceToLocation(_settlement, this, 5, inventoryGarbage);
+            ProduceUtility.AddProduceToLocation(_settlement, this, 4, inventoryGarbage);
             inventoryGarbage = 0;
         }
 
@@ -279,7 +279,7 @@ public class NPCParty : Party
             News.AddSpyNews(NewsType.Unload, inventoryHide, GameText.hide, _settlement.locationName);
             AdjustNPCChips(inventoryHide * GameData.hideCost);
             _settlement.AdjustChips(-inventoryHide * GameData.hideCost);
-            ProduceUtility.AddProduceToLocation(_settlement, this, 6, inventoryHide);
+            ProduceUtility.AddProduceToLocation(_settlement, this, 5, inventoryHide);
             inventoryHide = 0;
         }
 
@@ -288,7 +288,7 @@ public class NPCParty : Party
             News.AddSpyNews(NewsType.Unload, inventoryScrap, GameText.scrap, _settlement.locationName);
             AdjustNPCChips(inventoryScrap * GameData.scrapCost);
             _settlement.AdjustChips(-inventoryScrap * GameData.scrapCost);
-            ProduceUtility.AddProduceToLocation(_settlement, this, 7, inventoryScrap);
+            ProduceUtility.AddProduceToLocation(_settlement, this, 6, inventoryScrap);
             inventoryScrap = 0;
         }
 
@@ -297,7 +297,7 @@ public class NPCParty : Party
             News.AddSpyNews(NewsType.Unload, inventoryCattle, GameText.cattle, _settlement.locationName);
             AdjustNPCChips(inventoryCattle * GameData.cattleCost);
             _settlement.AdjustChips(-inventoryCattle * GameData.cattleCost);
-            ProduceUtility.AddProduceToLocation(_settlement, this, 8, inventoryCattle);
+            ProduceUtility.AddProduceToLocation(_settlement, this, 7, inventoryCattle);
             inventoryCattle = 0;
         }
 
@@ -306,7 +306,7 @@ public class NPCParty : Party
             News.AddSpyNews(NewsType.Unload, inventoryCamels, GameText.camels, _settlement.locationName);
             AdjustNPCChips(inventoryCamels * GameData.camelCost);
             _settlement.AdjustChips(-inventoryCamels * GameData.camelCost);
-            ProduceUtility.AddProduceToLocation(_settlement, this, 9, inventoryCamels);
+            ProduceUtility.AddProduceToLocation(_settlement, this, 8, inventoryCamels);
             inventoryCamels = 0;
         }
 

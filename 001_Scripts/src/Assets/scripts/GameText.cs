@@ -2478,4 +2478,22 @@ public static partial class GameText
 	public static string quitGame;
 	public static string deleteGame;
 	public static string overwriteSave;
+
+	// EVENTS WINDOW
+	public static string eventLandSailWreck;
+	public static string eventArtilleryWreck;
+	public static string eventSiteGuarded;
+	public static string eventSiteCleared;
+	public static string eventRevelryTitle;
+	public static string eventRevelry;
+	public static string eventBadOmensTitle;
+	public static string eventBadOmens;
+	public static string eventStashTitle;
+	public static string eventStash;
+	public static string eventThievesTitle;
+	public static string eventThieves;
+	public static string eventEscapeTitle;
+	public static string eventEscape;
+	public static string eventLocationLostTitle;
+	public static string eventLocationLost;
 }

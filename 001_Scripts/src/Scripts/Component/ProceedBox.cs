@@ -1,17 +1,19 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-// The yes/no box of the game.
+// The yes/no box of the game: attack, butcher, exile, retire, raze, challenge, leak the hideout, surrender. The caller
+// shows it, fills it with one of the Populate methods and gives the yes button its action; no closes it.
 public class ProceedBox : MonoBehaviour
 {
-    const string Pending = "Encounters and locations: PartyWindow, LocationScreen, EventsWindow, ProduceUtility";
-
     public static ProceedBox instance;
+
+    [Header("Labels")]
+    public Text Label;
 
     [Header("Buttons")]
     public Button YesButton;
+    public Button NoButton;
 
     void Awake()
     {
@@ -23,45 +25,55 @@ public class ProceedBox : MonoBehaviour
         {
             Destroy(gameObject);
         }
+
+        NoButton.onClick.AddListener(ProceedNo);
     }
 
+    // A word of caution when the enemy outnumbers the party
     public void PopulateAttackBox(List<Unit> _playerUnits, List<Unit> _enemyUnits)
     {
-        throw new NotImplementedException(Pending);
+        Label.text = _enemyUnits.Count > _playerUnits.Count ? GameText.cautionWithAttack : GameText.proceedWithAttack;
     }
 
     public void PopulateButcherBox(Unit _unit)
     {
-        throw new NotImplementedException(Pending);
+        Label.text = _unit.unitName + ": " + GameText.proceedWithButcher;
     }
 
     public void PopulateReleaseBox(Unit _unit)
     {
-        throw new NotImplementedException(Pending);
+        Label.text = _unit.unitName + ": " + GameText.proceedWithRelease;
     }
 
     public void PopulateRetireBox()
     {
-        throw new NotImplementedException(Pending);
+        Label.text = GameText.proceedWithRetire;
     }
 
     public void PopulateRazeBox()
     {
-        throw new NotImplementedException(Pending);
+        Label.text = GameText.proceedWithRaze;
     }
 
     public void PopulateIssueChallenge()
     {
-        throw new NotImplementedException(Pending);
+        Label.text = GameText.proceedWithIssueChallenge;
     }
 
     public void PopulateRevealBaseBox()
     {
-        throw new NotImplementedException(Pending);
+        Label.text = GameText.proceedWithLeak;
     }
 
     public void PopulateSurrenderBox()
     {
-        throw new NotImplementedException(Pending);
+        Label.text = GameText.proceedWithSurrender;
+    }
+
+    public void ProceedNo()
+    {
+        GameSounds.instance.PlayCancel();
+        UIStatus.proceedBoxOpen = false;
+        gameObject.SetActive(false);
     }
 }

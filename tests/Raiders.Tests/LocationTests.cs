@@ -1,0 +1,172 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Visiting locations: the location screen and the market, demands, attack and loot, recruits, equipment and fight pit.
+public class LocationTests : IDisposable
+{
+    readonly Party party;
+    readonly StringWriter output = new StringWriter();
+    readonly Session session;
+    static readonly Vector3 Away = new Vector3(500, 500, 0);
+
+    public LocationTests()
+    {
+        GameText.English();
+        UnityEngine.Random.InitState(7);
+        if (GameSprites.instance == null) Scene.Build();
+        World.Clear();
+        session = new Session(output);
+        party = World.PlayerParty(3);
+    }
+
+    public void Dispose() => World.Clear();
+
+    void Run(params string[] lines)
+    {
+        foreach (string line in lines) session.Run(line);
+    }
+
+    string Said() => output.ToString();
+
+    // Arriving at a settlement opens its screen; its market sells and buys, and refuses what the party cannot carry
+    // or the organisation cannot pay.
+    [Fact]
+    public void TradingInASettlementsMarket()
+    {
+        Settlement town = World.Location<Settlement>(party.transform.position, 1, GameText.town1);
+        Frame.Step();
+        Assert.True(LocationScreen.instance.gameObject.activeSelf);
+        Assert.Equal(GameText.town1, LocationScreen.instance.NameLabel.text);
+        Assert.Equal(MessageOutput.GetLocationGreetingDialogue(1), LocationScreen.instance.MessageSection.MessageLabel.text);
+
+        Raiders.PlayerOperation.chips = 1000;
+        party.inventorySteel = 2;
+        Run("click LocationScreen.TradeButton", "click LocationScreen.MarketSubScreen.AvailableItems[1].ButtonTwo");
+        Assert.Equal((1000 - GameData.waterCost, 1, 49), (Raiders.PlayerOperation.chips, party.inventoryWater, town.inventoryWater));
+
+        Run("click LocationScreen.MarketSubScreen.SellButton", "click LocationScreen.MarketSubScreen.AvailableItems[6].ButtonTwo");
+        Assert.Equal((1, 21), (party.inventorySteel, town.inventorySteel));
+        Assert.Equal(5000 + GameData.waterCost - GameData.steelCost / GameData.produceSellDivider, town.inventoryChips);
+
+        party.inventoryScrap = party.GetWeightCapacity() / GameData.scrapWeight;
+        Raiders.PlayerOperation.chips = GameData.steelCost;
+        Run("click LocationScreen.MarketSubScreen.BuyButton", "click LocationScreen.MarketSubScreen.AvailableItems[6].ButtonTwo");
+        Raiders.PlayerOperation.chips = GameData.waterCost - 1;
+        Run("click LocationScreen.MarketSubScreen.SellButton", "click LocationScreen.MarketSubScreen.BuyButton",
+            "click LocationScreen.MarketSubScreen.AvailableItems[1].ButtonTwo");
+        Assert.Equal(2, Said().Split("(not available)").Length - 1);
+        Assert.Equal((1, 1), (party.inventorySteel, party.inventoryWater));
+
+        Run("click LocationScreen.BackButton");
+        Assert.Empty(Frame.exceptions);
+        Assert.False(LocationScreen.instance.MarketSubScreen.gameObject.activeSelf);
+        Assert.Contains(Lists.Transactions, t => t.Contains("Bought " + GameText.water + " for " + GameData.waterCost));
+    }
+
+    // An industry hands over its produce and its chips for fear; leaving the demands enters the extortion.
+    [Fact]
+    public void DemandingTributeFromAnIndustry()
+    {
+        Industry growers = World.Location<Industry>(Away, 0, GameText.cottonGrowers);
+        growers.IndustryType(0);
+        growers.produceStored = 30;
+        Raiders.PlayerOperation.fear = 50;
+        LocationScreen.instance.Open(growers, party);
+
+        Run("click LocationScreen.DemandButton", "click LocationScreen.DemandSubScreen.AvailableItems[11].ButtonTwo",
+            "click LocationScreen.DemandSubScreen.AvailableItems[0].ButtonTwo", "click LocationScreen.BackButton");
+
+        Assert.Empty(Frame.exceptions);
+        Assert.Equal((29, 1, 1), (growers.produceStored, party.inventoryCotton, Raiders.PlayerOperation.cottonDemanded));
+        Assert.Equal(50 - GameData.fearCotton - GameData.fearChips, Raiders.PlayerOperation.fear);
+        Assert.Equal((1, 4999), (Raiders.PlayerOperation.chips, growers.inventoryChips));
+        Assert.Contains(Lists.Transactions, t => t.Contains("Extorted 1 from " + GameText.cottonGrowers));
+        Assert.False(LocationScreen.instance.DemandSubScreen.gameObject.activeSelf);
+    }
+
+    // An undefended settlement falls to the attack; its loot window leads to the decision: captured, it is the
+    // organisation's and the screen greets its new owner.
+    [Fact]
+    public void AttackingLootingAndCapturingASettlement()
+    {
+        Settlement town = World.Location<Settlement>(Away, 1, GameText.town2, 0);
+        LocationScreen.instance.Open(town, party);
+
+        Run("click LocationScreen.AttackButton", "click ProceedBox.YesButton");
+        Assert.True(LocationScreen.instance.LootWindow.gameObject.activeSelf, Said());
+        Assert.Equal(GameText.town2, LocationScreen.instance.LootWindow.NameLabel.text);
+
+        Run("click LootWindow.NextButton", "click LootWindow.NextButton", "click LootWindow.NextButton");
+        Assert.True(LocationScreen.instance.LootWindow.SectionFour.activeSelf);
+        Run("click LootWindow.DecisionBoxes[2].DecideButton");
+
+        Assert.Empty(Frame.exceptions);
+        Assert.True(town.isCaptured);
+        Assert.Equal(1, Raiders.PlayerOperation.capturedLocations);
+        Assert.False(LocationScreen.instance.LootWindow.gameObject.activeSelf);
+        Assert.Equal(MessageOutput.GetLocationGreetingDialogue(201), LocationScreen.instance.MessageSection.MessageLabel.text);
+        Assert.False(LocationScreen.instance.TradeButton.gameObject.activeSelf);
+    }
+
+    // A raider for hire joins the party for the upfront cost; with the party full nobody can be hired.
+    [Fact]
+    public void RecruitingARaider()
+    {
+        Settlement town = World.Location<Settlement>(Away, 1, GameText.town3);
+        var recruit = new Raider(true, true);
+        town.UnitsAvailableForRecruitment.Add(recruit);
+        Raiders.PlayerOperation.chips = recruit.upfrontCost;
+        LocationScreen.instance.Open(town, party);
+
+        Run("click LocationScreen.RecruitButton", "click LocationScreen.RecruitGrid[0].RecruitBox.RecruitButton");
+
+        Assert.Empty(Frame.exceptions);
+        Assert.Contains(recruit, party.UnitsAttached);
+        Assert.Contains(recruit, Lists.PlayerUnits);
+        Assert.True(recruit.isInParty);
+        Assert.Empty(town.UnitsAvailableForRecruitment);
+        Assert.Equal(0, Raiders.PlayerOperation.chips);
+        Assert.Contains(Lists.Transactions, t => t.Contains("Hired " + recruit.unitName));
+    }
+
+    // The arms dealer's gear is bought into the organisation's stores and sold back for a quarter.
+    [Fact]
+    public void BuyingEquipmentFromTheArmsDealer()
+    {
+        ArmsDealer dealer = World.Location<ArmsDealer>(Away, 8, GameText.armsDealer);
+        dealer.AddEquipmentForSale();
+        Weapon weapon = dealer.WeaponsForSale[0];
+        Raiders.PlayerOperation.chips = weapon.itemCost;
+        LocationScreen.instance.Open(dealer, party);
+
+        Run("click LocationScreen.EquipmentButton", "click LocationScreen.EquipmentGrid[0].MarketEquipmentPanel.BuyButton");
+        Assert.Contains(weapon, Raiders.PlayerOperation.OrganizationWeapons);
+        Assert.DoesNotContain(weapon, dealer.WeaponsForSale);
+        Assert.Equal(0, Raiders.PlayerOperation.chips);
+
+        Run("click LocationScreen.SellEquipmentButton", "click LocationScreen.EquipmentGrid[0].MarketEquipmentPanel.SellButton");
+        Assert.Empty(Frame.exceptions);
+        Assert.Contains(weapon, dealer.WeaponsForSale);
+        Assert.Equal(5000 + weapon.itemCost - weapon.itemCost / GameData.equipmentSellDivider, dealer.inventoryChips);
+    }
+
+    // The fight pit takes a bet in thousands and sends the chosen raider to the pit's fight.
+    [Fact]
+    public void BettingOnTheSettlementsFightPit()
+    {
+        Settlement town = World.Location<Settlement>(Away, 1, GameText.town4);
+        Raiders.PlayerOperation.chips = 1500;
+        LocationScreen.instance.Open(town, party);
+
+        Run("click LocationScreen.ArenaButton", "click LocationScreen.ArenaSubScreen.BetOne.ButtonTwo");
+        Assert.Equal((1000, 500), (Raiders.PlayerOperation.playerBet, Raiders.PlayerOperation.chips));
+
+        Run("click LocationScreen.ArenaSubScreen.FightButton");
+        Assert.True(Said().Contains("Combat: CombatUI"), Said());
+        Assert.False(LocationScreen.instance.gameObject.activeSelf);
+        Assert.Equal(1000, Raiders.PlayerOperation.playerBet);
+    }
+}
