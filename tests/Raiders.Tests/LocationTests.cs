@@ -169,4 +169,44 @@ public class LocationTests : IDisposable
         Assert.False(LocationScreen.instance.gameObject.activeSelf);
         Assert.Equal(1000, Raiders.PlayerOperation.playerBet);
     }
+    // What a location offers depends on its kind; at the wasteland's highest vigilance a settlement shuts its gates.
+    [Fact]
+    public void WhatALocationOffers()
+    {
+        Industry growers = World.Location<Industry>(Away, 0, GameText.cottonGrowers);
+        LocationScreen.instance.Open(growers, party);
+        LocationScreen screen = LocationScreen.instance;
+        Assert.Equal((true, true, true), (screen.TradeButton.gameObject.activeSelf, screen.DemandButton.gameObject.activeSelf, screen.AttackButton.gameObject.activeSelf));
+        Assert.Equal((false, false, false), (screen.RecruitButton.gameObject.activeSelf, screen.EquipmentButton.gameObject.activeSelf, screen.ArenaButton.gameObject.activeSelf));
+
+        Settlement town = World.Location<Settlement>(Away, 1, GameText.town5);
+        Raiders.WastelandVigilance.infamyLevel = 5;
+        LocationScreen.instance.Open(town, party);
+        Assert.Equal(MessageOutput.GetLocationGreetingDialogue(402), screen.MessageSection.MessageLabel.text);
+        Assert.Equal((false, false, false, false), (screen.TradeButton.interactable, screen.RecruitButton.interactable, screen.EquipmentButton.interactable, screen.ArenaButton.interactable));
+        Assert.True(screen.DemandButton.interactable && screen.AttackButton.interactable);
+    }
+
+    // Captured locations are looked at from afar one after the other; a captured one attacked is defended by its
+    // garrison, which the combat screen then takes over.
+    [Fact]
+    public void CapturedLocationsSeenFromAfarAndDefended()
+    {
+        Settlement town = World.Location<Settlement>(Away, 1, GameText.town6);
+        Industry growers = World.Location<Industry>(Away, 0, GameText.cottonGrowers);
+        town.isCaptured = growers.isCaptured = true;
+        LocationScreen.instance.BuildOwnedList();
+        LocationScreen.instance.Open(town);
+        Assert.False(LocationScreen.instance.TradeButton.gameObject.activeSelf);
+        Run("click LocationScreen.NextButton");
+        Assert.Equal(GameText.cottonGrowers, LocationScreen.instance.NameLabel.text);
+
+        NPCParty regulators = World.HostileRaiders(Away);
+        LocationScreen.instance.OpenDefenseCombat(growers, regulators);
+        Assert.True(LocationScreen.instance.DefenseSubScreen.gameObject.activeSelf);
+        Assert.False(LocationScreen.instance.BackButton.gameObject.activeSelf || LocationScreen.instance.CloseButton.gameObject.activeSelf);
+        Run("click LocationScreen.DefenseSubScreen.DefendButton");
+        Assert.Contains("Combat: CombatUI", Said());
+        Assert.False(LocationScreen.instance.gameObject.activeSelf);
+    }
 }
