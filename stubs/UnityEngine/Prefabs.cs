@@ -92,7 +92,10 @@ namespace UnityEngine
                         : f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>) ? f.FieldType.GetGenericArguments()[0] : null;
                     if (f.FieldType.IsArray && element != null && typeof(Object).IsAssignableFrom(element))
                     {
-                        var array = (Array)value ?? Array.CreateInstance(element, int.Parse((Views.Get("length", key) ?? new[] { "0" })[0]));
+                        // the scene's length wins over the field's initializer, as Unity's serialized data does
+                        string[] length = Views.Get("length", key);
+                        var array = value != null && (length == null || ((Array)value).Length == int.Parse(length[0])) ? (Array)value
+                            : Array.CreateInstance(element, int.Parse((length ?? new[] { "0" })[0]));
                         for (int i = 0; i < array.Length; i++)
                             if (array.GetValue(i) == null) array.SetValue(Make(go, element, f.Name + i, key, lookup, depth), i);
                         f.SetValue(c, array);
