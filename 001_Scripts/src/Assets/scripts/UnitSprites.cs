@@ -31,56 +31,56 @@ public class UnitSprites : MonoBehaviour
     public Sprite[] ArmorMelee1hIdleLight = new Sprite[3];
     public Sprite[] ArmorMelee1hIdleMedium = new Sprite[3];
     public Sprite[] ArmorMelee1hIdleHeavy = new Sprite[3];
-    public Sprite[] ArmorMelee1hIdleSoldier = new Sprite[1];
+    public Sprite[] ArmorMelee1hIdleSoldier = new Sprite[2];
     public Sprite[] ArmorMelee2hIdleNone = new Sprite[2];
     public Sprite[] ArmorMelee2hIdleLight = new Sprite[3];
     public Sprite[] ArmorMelee2hIdleMedium = new Sprite[3];
     public Sprite[] ArmorMelee2hIdleHeavy = new Sprite[3];
-    public Sprite[] ArmorMelee2hIdleSoldier = new Sprite[1];
+    public Sprite[] ArmorMelee2hIdleSoldier = new Sprite[2];
     public Sprite[] ArmorRanged2hIdleNone = new Sprite[2];
     public Sprite[] ArmorRanged2hIdleLight = new Sprite[3];
     public Sprite[] ArmorRanged2hIdleMedium = new Sprite[3];
     public Sprite[] ArmorRanged2hIdleHeavy = new Sprite[3];
-    public Sprite[] ArmorRanged2hIdleSoldier = new Sprite[1];
+    public Sprite[] ArmorRanged2hIdleSoldier = new Sprite[2];
 
     [Header("Armor Attack")]
     public Sprite[] ArmorMelee1hAttackNone = new Sprite[2];
     public Sprite[] ArmorMelee1hAttackLight = new Sprite[3];
     public Sprite[] ArmorMelee1hAttackMedium = new Sprite[3];
     public Sprite[] ArmorMelee1hAttackHeavy = new Sprite[3];
-    public Sprite[] ArmorMelee1hAttackSoldier = new Sprite[1];
+    public Sprite[] ArmorMelee1hAttackSoldier = new Sprite[2];
     public Sprite[] ArmorMelee2hAttackNone = new Sprite[2];
     public Sprite[] ArmorMelee2hAttackLight = new Sprite[3];
     public Sprite[] ArmorMelee2hAttackMedium = new Sprite[3];
     public Sprite[] ArmorMelee2hAttackHeavy = new Sprite[3];
-    public Sprite[] ArmorMelee2hAttackSoldier = new Sprite[1];
+    public Sprite[] ArmorMelee2hAttackSoldier = new Sprite[2];
     public Sprite[] ArmorRanged1hAttackNone = new Sprite[2];
     public Sprite[] ArmorRanged1hAttackLight = new Sprite[3];
     public Sprite[] ArmorRanged1hAttackMedium = new Sprite[3];
     public Sprite[] ArmorRanged1hAttackHeavy = new Sprite[3];
-    public Sprite[] ArmorRanged1hAttackSoldier = new Sprite[1];
+    public Sprite[] ArmorRanged1hAttackSoldier = new Sprite[2];
     public Sprite[] ArmorRanged2hAttackNone = new Sprite[2];
     public Sprite[] ArmorRanged2hAttackLight = new Sprite[3];
     public Sprite[] ArmorRanged2hAttackMedium = new Sprite[3];
     public Sprite[] ArmorRanged2hAttackHeavy = new Sprite[3];
-    public Sprite[] ArmorRanged2hAttackSoldier = new Sprite[1];
+    public Sprite[] ArmorRanged2hAttackSoldier = new Sprite[2];
 
     [Header("Armor Hurt")]
     public Sprite[] ArmorMelee1hHurtNone = new Sprite[2];
     public Sprite[] ArmorMelee1hHurtLight = new Sprite[3];
     public Sprite[] ArmorMelee1hHurtMedium = new Sprite[3];
     public Sprite[] ArmorMelee1hHurtHeavy = new Sprite[3];
-    public Sprite[] ArmorMelee1hHurtSoldier = new Sprite[1];
+    public Sprite[] ArmorMelee1hHurtSoldier = new Sprite[2];
     public Sprite[] ArmorMelee2hHurtNone = new Sprite[2];
     public Sprite[] ArmorMelee2hHurtLight = new Sprite[3];
     public Sprite[] ArmorMelee2hHurtMedium = new Sprite[3];
     public Sprite[] ArmorMelee2hHurtHeavy = new Sprite[3];
-    public Sprite[] ArmorMelee2hHurtSoldier = new Sprite[1];
+    public Sprite[] ArmorMelee2hHurtSoldier = new Sprite[2];
     public Sprite[] ArmorRanged2hHurtNone = new Sprite[2];
     public Sprite[] ArmorRanged2hHurtLight = new Sprite[3];
     public Sprite[] ArmorRanged2hHurtMedium = new Sprite[3];
     public Sprite[] ArmorRanged2hHurtHeavy = new Sprite[3];
-    public Sprite[] ArmorRanged2hHurtSoldier = new Sprite[1];
+    public Sprite[] ArmorRanged2hHurtSoldier = new Sprite[2];
 
     [Header("Weapons")]
     public Sprite[] EdgedIdle1h = new Sprite[4];
