@@ -34,10 +34,7 @@ public class HideoutTests : IDisposable
     {
         Lists.PlayerBaseList.Clear();
         RaiderHideout empty = new GameObject("Ruin").AddComponent<RaiderHideout>();
-        empty.GenerateFortifications();
-        empty.GenerateBuildings();
-        empty.UnitsAttached.Add(new Raider(true, false) { isPlayerOwned = false });
-        empty.UnitsAttached.Add(new Raider(true, false) { isPlayerOwned = false });
+        empty.InitializeLocation();
         int unitsBefore = Lists.PlayerUnits.Count;
 
         BanditBaseWindow.instance.Open(empty, party, null, true, false);
@@ -217,7 +214,7 @@ public class HideoutTests : IDisposable
     {
         RaiderHideout enemy = new GameObject("Enemy").AddComponent<RaiderHideout>();
         enemy.locationName = "The Eels";
-        enemy.UnitsAttached.Add(new Raider(true, false) { isPlayerOwned = false });
+        enemy.UnitsAttached.Add(new Raider(false, false));
         Lists.EnemyRaiderBaseList.Add(enemy);
 
         BanditBaseWindow.instance.Open(enemy, party, null, true, false);
@@ -249,7 +246,7 @@ public class HideoutTests : IDisposable
     {
         NPCParty raiders = new GameObject("Raiders").AddComponent<NPCParty>();
         raiders.partyType = 3;
-        raiders.UnitsAttached.Add(new Raider(true, false) { isPlayerOwned = false });
+        raiders.UnitsAttached.Add(new Raider(false, false));
 
         BanditBaseWindow.instance.Open(hideout, null, raiders, false, false);
         string output = Run("frames 1");
