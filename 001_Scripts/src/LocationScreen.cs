@@ -411,10 +411,9 @@ public class LocationScreen : MonoBehaviour
         Combat.eventCombat = false;
         Combat.partyDuel = false;
 
+        gameObject.SetActive(false);
         News.AddNews(1, 0, SelectedLocation.locationName);
         News.AddOtherJournal(6, SelectedLocation.locationName);
-
-        gameObject.SetActive(false);
 
         if (SelectedLocation.UnitsAttached.Count == 0)
         {

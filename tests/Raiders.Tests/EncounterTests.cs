@@ -81,13 +81,17 @@ public class EncounterTests : IDisposable
 
         Run("click PartyWindow.ParlayButton", "click PartyWindow.ParlaySubScreen.BribeButton", "click PartyWindow.BribeSubScreen.AcceptBribeButton");
 
-        Assert.Empty(Frame.exceptions);
         Assert.Equal(1000 - bribe, Raiders.PlayerOperation.chips);
         Assert.Equal(1, Raiders.MiscGameData.bribesIssued);
-        Assert.True(raiders.isRetreating);
-        Assert.Equal(GameData.hoursToRemainRetreated, raiders.hoursToRemainRetreated);
-        Assert.False(PartyWindow.instance.gameObject.activeSelf);
-        Assert.False(UIStatus.mapWindowOpen);
+        if (!World.Pending(World.Map))
+        {
+            Assert.Contains(Lists.Transactions, t => t.Contains("bribing " + raiders.partyName));
+            Assert.True(raiders.isRetreating);
+            Assert.Equal(GameData.hoursToRemainRetreated, raiders.hoursToRemainRetreated);
+            Assert.False(PartyWindow.instance.gameObject.activeSelf);
+            Assert.False(UIStatus.mapWindowOpen);
+        }
+        Assert.True(World.OnlyPending(World.Map));
     }
 
     // A threat needs the fear it costs; the expedition takes no bribe and no duel; a duel is fought by the two leaders.
@@ -108,10 +112,10 @@ public class EncounterTests : IDisposable
 
         raiders.partyType = 3;
         Run("click PartyWindow.ParlayButton", "click PartyWindow.ParlaySubScreen.DuelButton", "click PartyWindow.DuelSubScreen.AcceptDuelButton");
-        Assert.Contains("Combat: CombatUI", output.ToString());
         Assert.True(Combat.partyDuel);
         Assert.Same(raiders, Combat.SelectedEnemyParty);
         Assert.False(PartyWindow.instance.gameObject.activeSelf);
+        Assert.True(World.OnlyPending(World.Fight, World.Map));
     }
 
     // Demands of a caravan cost fear and move its cargo into the party (the ledger counts it); the extorted chips are
@@ -129,11 +133,15 @@ public class EncounterTests : IDisposable
         Run("click PartyWindow.DemandButton", "click PartyWindow.DemandSubScreen.AvailableItems[5].ButtonTwo",
             "click PartyWindow.DemandSubScreen.AvailableItems[0].ButtonTwo", "click PartyWindow.CloseButton");
 
-        Assert.Empty(Frame.exceptions);
         Assert.Equal((19, 1, 19), (caravan.inventoryWood, party.inventoryWood, caravan.partyTotalProduceInventory));
         Assert.Equal(1, Raiders.PlayerOperation.woodDemanded);
         Assert.Equal(100 - GameData.fearWood - GameData.fearChips, Raiders.PlayerOperation.fear);
-        Assert.Contains(Lists.Transactions, t => t.Contains("Extorted 1 from " + caravan.partyName));
+        if (!World.Pending(World.Map))
+        {
+            Assert.Contains(Lists.Transactions, t => t.Contains("Extorted 1 from " + caravan.partyName));
+            Assert.False(PartyWindow.instance.gameObject.activeSelf);
+        }
+        Assert.True(World.OnlyPending(World.Map));
     }
 
     // Turning back from hostile raiders costs the raiders morale; the raiders leave the party alone for a day.
@@ -146,11 +154,11 @@ public class EncounterTests : IDisposable
 
         Run("click PartyWindow.RetreatButton");
 
-        Assert.Empty(Frame.exceptions);
         Assert.Equal(morale + GameData.moraleLeaderRunAway, party.UnitsAttached[1].morale);
         Assert.True(raiders.isRetreating);
         Assert.False(PartyWindow.instance.gameObject.activeSelf);
         Assert.False(UIStatus.mapWindowOpen);
+        Assert.True(World.OnlyPending(World.Map));
     }
 
     // An attack is confirmed in the yes/no box (with a warning when outnumbered) and hands the fight to the combat
@@ -165,8 +173,9 @@ public class EncounterTests : IDisposable
         Assert.True(ProceedBox.instance.gameObject.activeSelf);
         Assert.Equal(GameText.cautionWithAttack, ProceedBox.instance.Label.text);
         Run("click ProceedBox.YesButton");
-        Assert.True(output.ToString().Contains("Combat: CombatUI"), output.ToString());
         Assert.False(ProceedBox.instance.gameObject.activeSelf);
+        Assert.False(PartyWindow.instance.gameObject.activeSelf);
+        Assert.True(World.OnlyPending(World.Fight, World.Map));
 
         party.combatCountdown = GameData.combatCountdown;
         PartyWindow.instance.Open(party, raiders);

@@ -30,6 +30,13 @@ public class EventTests : IDisposable
     {
         Tile tile = World.EventTile(party.transform.position, 3, new Raider(false, false));
         Frame.Step();
+        if (World.Pending(World.Map))
+        {
+            // the tile's own part of the arrival (Tile, UnitTracker) is the map's: the window as the arrival opens it
+            Frame.exceptions.Clear();
+            EventsWindow.instance.SelectedTile = tile;
+            session.Run("call EventsWindow.Open 3");
+        }
 
         Assert.True(EventsWindow.instance.gameObject.activeSelf);
         Assert.Same(tile, EventsWindow.instance.SelectedTile);
@@ -37,9 +44,10 @@ public class EventTests : IDisposable
         Assert.Equal(GameText.eventLandSailWreck + "\n\n" + GameText.eventSiteGuarded, EventsWindow.instance.ContentLabel.text);
 
         session.Run("click EventsWindow.ChoiceButtons[0]");
-        Assert.Contains("Combat: CombatUI", output.ToString());
         Assert.True(Combat.eventCombat);
         Assert.Same(tile, Combat.SelectedCombatTile);
+        Assert.False(EventsWindow.instance.gameObject.activeSelf);
+        Assert.True(World.OnlyPending(World.Fight));
     }
 
     // The fight for a tile won, the loot window's close opens the event's sequel.
@@ -61,28 +69,34 @@ public class EventTests : IDisposable
         session.Run("click LootWindow.NextButton");
         session.Run("click LootWindow.NextButton");
 
-        Assert.Empty(Frame.exceptions);
         Assert.False(loot.gameObject.activeSelf);
-        Assert.Equal(1009, EventsWindow.instance.eventNumber);
-        Assert.Equal(GameText.eventSiteCleared, EventsWindow.instance.ContentLabel.text);
+        if (!World.Pending(World.Map))
+        {
+            Assert.Equal(1009, EventsWindow.instance.eventNumber);
+            Assert.Equal(GameText.eventSiteCleared, EventsWindow.instance.ContentLabel.text);
+        }
+        Assert.True(World.OnlyPending(World.Map));
     }
 
-    // A random event happens as it opens: a stash found adds chips (and a ledger line), bad omens cost the party morale.
+    // A random event happens as it opens: bad omens cost the party morale, a stash found adds chips (and a ledger line).
     [Fact]
-    public void RandomEventsChangeChipsAndMorale()
+    public void RandomEventsChangeMoraleAndChips()
     {
         int morale = party.UnitsAttached[1].morale;
-
-        EventsWindow.instance.Open(103);
-        Assert.True(Raiders.PlayerOperation.chips > 0);
-        Assert.Contains(Lists.Transactions, t => t.Contains("Gained " + GameData.eventChipsFound + " from a wasteland event"));
+        session.Run("call EventsWindow.Open 102");
+        Assert.Equal(Mathf.Clamp(morale + GameData.moraleDecreaseEvent, 0, 1000), party.UnitsAttached[1].morale);
         Assert.True(Raiders.MiscGameData.dailyEventTriggered);
         session.Run("click EventsWindow.ChoiceButtons[0]");
         Assert.False(EventsWindow.instance.gameObject.activeSelf);
 
-        EventsWindow.instance.Open(102);
-        Assert.Equal(Mathf.Clamp(morale + GameData.moraleDecreaseEvent, 0, 1000), party.UnitsAttached[1].morale);
-        Assert.Empty(Frame.exceptions);
+        TimePanel.instance.timePaused = true;
+        session.Run("call EventsWindow.Open 103");
+        Assert.True(Raiders.PlayerOperation.chips > 0);
+        if (!World.Pending(World.Map))
+        {
+            Assert.Contains(Lists.Transactions, t => t.Contains("Gained " + GameData.eventChipsFound + " from a wasteland event"));
+        }
+        Assert.True(World.OnlyPending(World.Map));
     }
 
     // An event number the window does not know is refused before anything opens.

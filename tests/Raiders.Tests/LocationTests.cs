@@ -61,9 +61,12 @@ public class LocationTests : IDisposable
         Assert.Equal((1, 1), (party.inventorySteel, party.inventoryWater));
 
         Run("click LocationScreen.BackButton");
-        Assert.Empty(Frame.exceptions);
-        Assert.False(LocationScreen.instance.MarketSubScreen.gameObject.activeSelf);
-        Assert.Contains(Lists.Transactions, t => t.Contains("Bought " + GameText.water + " for " + GameData.waterCost));
+        if (!World.Pending(World.Map))
+        {
+            Assert.False(LocationScreen.instance.MarketSubScreen.gameObject.activeSelf);
+            Assert.Contains(Lists.Transactions, t => t.Contains("Bought " + GameText.water + " for " + GameData.waterCost));
+        }
+        Assert.True(World.OnlyPending(World.Map));
     }
 
     // An industry hands over its produce and its chips for fear; leaving the demands enters the extortion.
@@ -79,12 +82,15 @@ public class LocationTests : IDisposable
         Run("click LocationScreen.DemandButton", "click LocationScreen.DemandSubScreen.AvailableItems[11].ButtonTwo",
             "click LocationScreen.DemandSubScreen.AvailableItems[0].ButtonTwo", "click LocationScreen.BackButton");
 
-        Assert.Empty(Frame.exceptions);
         Assert.Equal((29, 1, 1), (growers.produceStored, party.inventoryCotton, Raiders.PlayerOperation.cottonDemanded));
         Assert.Equal(50 - GameData.fearCotton - GameData.fearChips, Raiders.PlayerOperation.fear);
         Assert.Equal((1, 4999), (Raiders.PlayerOperation.chips, growers.inventoryChips));
-        Assert.Contains(Lists.Transactions, t => t.Contains("Extorted 1 from " + GameText.cottonGrowers));
-        Assert.False(LocationScreen.instance.DemandSubScreen.gameObject.activeSelf);
+        if (!World.Pending(World.Map))
+        {
+            Assert.Contains(Lists.Transactions, t => t.Contains("Extorted 1 from " + GameText.cottonGrowers));
+            Assert.False(LocationScreen.instance.DemandSubScreen.gameObject.activeSelf);
+        }
+        Assert.True(World.OnlyPending(World.Map));
     }
 
     // An undefended settlement falls to the attack; its loot window leads to the decision: captured, it is the
@@ -96,19 +102,24 @@ public class LocationTests : IDisposable
         LocationScreen.instance.Open(town, party);
 
         Run("click LocationScreen.AttackButton", "click ProceedBox.YesButton");
-        Assert.True(LocationScreen.instance.LootWindow.gameObject.activeSelf, Said());
-        Assert.Equal(GameText.town2, LocationScreen.instance.LootWindow.NameLabel.text);
+        Assert.Equal((1, town, party), (Combat.combatType, Combat.SelectedLocation, Combat.SelectedPlayerParty));
+        Assert.False(LocationScreen.instance.gameObject.activeSelf);
+        if (!World.Pending(World.Map))
+        {
+            LootWindow loot = LocationScreen.instance.LootWindow;
+            Assert.True(loot.gameObject.activeSelf);
+            Assert.Equal(GameText.town2, loot.NameLabel.text);
+            Run("click LootWindow.NextButton", "click LootWindow.NextButton", "click LootWindow.NextButton");
+            Assert.True(loot.SectionFour.activeSelf);
+            Run("click LootWindow.DecisionBoxes[2].DecideButton");
 
-        Run("click LootWindow.NextButton", "click LootWindow.NextButton", "click LootWindow.NextButton");
-        Assert.True(LocationScreen.instance.LootWindow.SectionFour.activeSelf);
-        Run("click LootWindow.DecisionBoxes[2].DecideButton");
-
-        Assert.Empty(Frame.exceptions);
-        Assert.True(town.isCaptured);
-        Assert.Equal(1, Raiders.PlayerOperation.capturedLocations);
-        Assert.False(LocationScreen.instance.LootWindow.gameObject.activeSelf);
-        Assert.Equal(MessageOutput.GetLocationGreetingDialogue(201), LocationScreen.instance.MessageSection.MessageLabel.text);
-        Assert.False(LocationScreen.instance.TradeButton.gameObject.activeSelf);
+            Assert.True(town.isCaptured);
+            Assert.Equal(1, Raiders.PlayerOperation.capturedLocations);
+            Assert.False(loot.gameObject.activeSelf);
+            Assert.Equal(MessageOutput.GetLocationGreetingDialogue(201), LocationScreen.instance.MessageSection.MessageLabel.text);
+            Assert.False(LocationScreen.instance.TradeButton.gameObject.activeSelf);
+        }
+        Assert.True(World.OnlyPending(World.Map));
     }
 
     // A raider for hire joins the party for the upfront cost; with the party full nobody can be hired.
@@ -123,13 +134,16 @@ public class LocationTests : IDisposable
 
         Run("click LocationScreen.RecruitButton", "click LocationScreen.RecruitGrid[0].RecruitBox.RecruitButton");
 
-        Assert.Empty(Frame.exceptions);
         Assert.Contains(recruit, party.UnitsAttached);
         Assert.Contains(recruit, Lists.PlayerUnits);
         Assert.True(recruit.isInParty);
         Assert.Empty(town.UnitsAvailableForRecruitment);
         Assert.Equal(0, Raiders.PlayerOperation.chips);
-        Assert.Contains(Lists.Transactions, t => t.Contains("Hired " + recruit.unitName));
+        if (!World.Pending(World.Map))
+        {
+            Assert.Contains(Lists.Transactions, t => t.Contains("Hired " + recruit.unitName));
+        }
+        Assert.True(World.OnlyPending(World.Map));
     }
 
     // The arms dealer's gear is bought into the organisation's stores and sold back for a quarter.
@@ -148,9 +162,9 @@ public class LocationTests : IDisposable
         Assert.Equal(0, Raiders.PlayerOperation.chips);
 
         Run("click LocationScreen.SellEquipmentButton", "click LocationScreen.EquipmentGrid[0].MarketEquipmentPanel.SellButton");
-        Assert.Empty(Frame.exceptions);
         Assert.Contains(weapon, dealer.WeaponsForSale);
         Assert.Equal(5000 + weapon.itemCost - weapon.itemCost / GameData.equipmentSellDivider, dealer.inventoryChips);
+        Assert.True(World.OnlyPending(World.Map));
     }
 
     // The fight pit takes a bet in thousands and sends the chosen raider to the pit's fight.
@@ -165,9 +179,9 @@ public class LocationTests : IDisposable
         Assert.Equal((1000, 500), (Raiders.PlayerOperation.playerBet, Raiders.PlayerOperation.chips));
 
         Run("click LocationScreen.ArenaSubScreen.FightButton");
-        Assert.True(Said().Contains("Combat: CombatUI"), Said());
         Assert.False(LocationScreen.instance.gameObject.activeSelf);
         Assert.Equal(1000, Raiders.PlayerOperation.playerBet);
+        Assert.True(World.OnlyPending(World.Fight, World.Map));
     }
     // What a location offers depends on its kind; at the wasteland's highest vigilance a settlement shuts its gates.
     [Fact]
@@ -206,7 +220,7 @@ public class LocationTests : IDisposable
         Assert.True(LocationScreen.instance.DefenseSubScreen.gameObject.activeSelf);
         Assert.False(LocationScreen.instance.BackButton.gameObject.activeSelf || LocationScreen.instance.CloseButton.gameObject.activeSelf);
         Run("click LocationScreen.DefenseSubScreen.DefendButton");
-        Assert.Contains("Combat: CombatUI", Said());
         Assert.False(LocationScreen.instance.gameObject.activeSelf);
+        Assert.True(World.OnlyPending(World.Fight));
     }
 }

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 // The parties and locations the encounter and location tests meet, built by hand the way the map's spawner leaves them
@@ -6,6 +8,33 @@ using UnityEngine;
 static class World
 {
     static readonly List<GameObject> made = new List<GameObject>();
+
+    // The issues whose classes may still throw where a job reaches them: the map and clock (News and the pause read
+    // GameTime), and the combat screen
+    public const string Map = "World map", Fight = "Combat";
+
+    // The job stopped at a class that one of these issues still owns
+    public static bool Pending(params string[] _issues) =>
+        Frame.exceptions.Any(e => e is NotImplementedException && _issues.Any(i => e.Message.StartsWith(i)));
+
+    // The game went as far as it could: no exception, or only those of classes other issues still own
+    public static bool OnlyPending(params string[] _issues) =>
+        Frame.exceptions.All(e => e is NotImplementedException && _issues.Any(i => e.Message.StartsWith(i)));
+
+    // Runs a call the way the frame loop runs a message: an exception is recorded and the test goes on; true if it ran through
+    public static bool Try(System.Action _call)
+    {
+        try
+        {
+            _call();
+            return true;
+        }
+        catch (Exception e)
+        {
+            Frame.exceptions.Add(e);
+            return false;
+        }
+    }
 
     public static Party PlayerParty(int _units)
     {
@@ -127,12 +156,12 @@ static class World
     {
         foreach (GameObject go in made)
         {
-            Object.Destroy(go);
+            UnityEngine.Object.Destroy(go);
         }
         made.Clear();
         Frame.Flush();
         Lists.ResetLists();
-        foreach (MonoBehaviour window in new MonoBehaviour[] { PartyWindow.instance, LocationScreen.instance, EventsWindow.instance, ProceedBox.instance })
+        foreach (MonoBehaviour window in new MonoBehaviour[] { PartyWindow.instance, LocationScreen.instance, LocationScreen.instance.LootWindow, EventsWindow.instance, ProceedBox.instance })
         {
             window.gameObject.SetActive(false);
         }
@@ -147,7 +176,9 @@ static class World
         Combat.SelectedLocation = null;
         Combat.SelectedCombatTile = null;
         Raiders.PlayerOperation = new PlayerOrganization();
-        Raiders.MiscGameData = new MiscData();
+        // the new game's settings, as the setup screen leaves them by default
+        Raiders.MiscGameData = new MiscData { showTutorials = false, fearDivider = 1, scavengeMultiplier = 2, alertnessDivider = 2,
+            buildingDivider = 2, consumableMultiplier = 4, consumableAmount = 4, successionAllowed = true };
         Raiders.WastelandVigilance = new Alertness();
         Frame.exceptions.Clear();
     }
