@@ -66,7 +66,6 @@ public class PartyWindow : MonoBehaviour
 
         SelectedPlayerParty = _party;
         SelectedEnemyParty = _enemyParty;
-        SelectedEnemyParty.GetTotalInventory();
 
         gameObject.SetActive(true);
         ScreenLabel.text = GameText.partyEncounter;
@@ -112,15 +111,17 @@ public class PartyWindow : MonoBehaviour
         return "";
     }
 
-    // A hostile party must be fought, talked out of it or fled from; a peaceful one (or one that has withdrawn) can be left
+    // A hostile party must be fought, talked out of it or fled from (unless it has withdrawn); a peaceful one can be
+    // left, or made to hand over its goods
     void TopButtons()
     {
-        bool hostile = (SelectedEnemyParty.isHostileParty || SelectedEnemyParty.isAngryAtPlayer) && SelectedEnemyParty.hoursToRemainRetreated <= 0;
+        bool hostile = SelectedEnemyParty.isHostileParty || SelectedEnemyParty.isAngryAtPlayer;
+        bool threatening = hostile && SelectedEnemyParty.hoursToRemainRetreated <= 0;
 
-        ParlayButton.gameObject.SetActive(hostile);
-        RetreatButton.gameObject.SetActive(hostile);
+        ParlayButton.gameObject.SetActive(threatening);
+        RetreatButton.gameObject.SetActive(threatening);
         DemandButton.gameObject.SetActive(!hostile);
-        CloseButton.gameObject.SetActive(!hostile);
+        CloseButton.gameObject.SetActive(!threatening);
 
         if (SelectedEnemyParty.UnitsAttached.Count == 0)
         {

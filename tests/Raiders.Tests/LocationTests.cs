@@ -143,6 +143,13 @@ public class LocationTests : IDisposable
         {
             Assert.Contains(Lists.Transactions, t => t.Contains("Hired " + recruit.unitName));
         }
+
+        party.UnitsAttached.Add(new Raider(true, true));
+        town.UnitsAvailableForRecruitment.Add(new Raider(true, true));
+        Raiders.PlayerOperation.chips = 100000;
+        Run("click LocationScreen.RecruitButton", "click LocationScreen.RecruitGrid[0].RecruitBox.RecruitButton");
+        Assert.Contains("(not available)", Said());
+        Assert.Single(town.UnitsAvailableForRecruitment);
         Assert.True(World.OnlyPending(World.Map));
     }
 
