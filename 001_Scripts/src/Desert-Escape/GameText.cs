@@ -2398,5 +2398,33 @@ public static partial class GameText
         quitGame = "Quit Game?";
         deleteGame = "Delete Saved Game?";
         overwriteSave = "Overwrite Saved Game?";
+
+        // combat log and messages
+        round = "Round";
+        combatBegins = "The Fight Begins";
+        endOfRound = "End Of Round";
+        takes = "takes";
+        landsCriticalHit = "lands a critical hit";
+        misses = "misses";
+        grazesTarget = "grazes the target";
+        blocksTheAttack = "blocks the attack";
+        bypassesArmor = "bypasses the armor";
+        exhausted = "Exhausted";
+        wasKnockedOut = "was knocked out";
+        skipsTurn = "skips the turn";
+        joinsFromReserves = "joins the fight from the reserves";
+        success = "Success";
+        failed = "Failed";
+        criticalHit = "Critical Hit!";
+        alreadyAffected = "Already Affected";
+        noShield = "No Shield";
+        armorBypassed = "Armor Bypassed";
+        outOfReach = "Out Of Reach";
+        protectedByFrontRow = "Protected By Front Row";
+        notInCombat = "Not In Combat";
+        insulted = "Insulted";
+        missed = "Miss";
+        blocked = "Blocked";
+        attacks = "attacks";
     } 
 }

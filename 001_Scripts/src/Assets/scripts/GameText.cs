@@ -2478,4 +2478,32 @@ public static partial class GameText
 	public static string quitGame;
 	public static string deleteGame;
 	public static string overwriteSave;
+
+	// COMBAT LOG AND MESSAGES
+	public static string round;
+	public static string combatBegins;
+	public static string endOfRound;
+	public static string takes;
+	public static string landsCriticalHit;
+	public static string misses;
+	public static string grazesTarget;
+	public static string blocksTheAttack;
+	public static string bypassesArmor;
+	public static string exhausted;
+	public static string wasKnockedOut;
+	public static string skipsTurn;
+	public static string joinsFromReserves;
+	public static string success;
+	public static string failed;
+	public static string criticalHit;
+	public static string alreadyAffected;
+	public static string noShield;
+	public static string armorBypassed;
+	public static string outOfReach;
+	public static string protectedByFrontRow;
+	public static string notInCombat;
+	public static string insulted;
+	public static string missed;
+	public static string blocked;
+	public static string attacks;
 }
