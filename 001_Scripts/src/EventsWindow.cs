@@ -13,8 +13,6 @@ public class EventsWindow : MonoBehaviour
 {
     public static EventsWindow instance;
 
-    const string CombatPending = "Combat: CombatUI and every fight the player takes part in (no opening of a fight on an event tile yet)";
-
     [HideInInspector] public int eventNumber;
     [HideInInspector] public Location SelectedLocation;
     [HideInInspector] public Tile SelectedTile;
@@ -66,6 +64,7 @@ public class EventsWindow : MonoBehaviour
         }
         else if (_eventNumber >= 1001 && _eventNumber <= 1012)
         {
+            Combat.eventCombat = false;
             TitleLabel.text = GameText.schematicsLocated;
             ContentLabel.text = GameText.eventSiteCleared;
         }
@@ -107,18 +106,13 @@ public class EventsWindow : MonoBehaviour
         }
     }
 
-    // The fight for the tile as the combat's aftermath reads it (the loot window, then the follow-up event)
+    // The fight for the tile; won, the loot window's close brings the event's sequel
     void FightForTile()
     {
         GameSounds.instance.PlayHorn();
-        Combat.eventCombat = true;
-        Combat.combatType = 100;
-        Combat.SelectedCombatTile = SelectedTile;
-        Combat.SelectedPlayerParty = Lists.PlayerPartyList[0];
-        Combat.SelectedEnemyParty = null;
-        Combat.SelectedLocation = null;
         gameObject.SetActive(false);
-        throw new NotImplementedException(CombatPending);
+        Combat.eventCombat = true;
+        CombatUI.instance.OpenTileCombat(SelectedTile, Lists.PlayerPartyList[0]);
     }
 
     // The day's random event happens as the window opens

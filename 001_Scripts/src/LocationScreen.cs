@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -8,8 +7,6 @@ using UnityEngine.UI;
 public class LocationScreen : MonoBehaviour
 {
     public static LocationScreen instance;
-
-    const string CombatPending = "Combat: CombatUI and every fight the player takes part in (no opening of a fight against a location's garrison yet)";
 
     [HideInInspector] Location SelectedLocation;
     [HideInInspector] Party SelectedPlayerParty;
@@ -394,13 +391,23 @@ public class LocationScreen : MonoBehaviour
         ProceedBox.instance.YesButton.onClick.AddListener(ProceedWithAttack);
     }
 
-    // The fight's sides as the combat and its aftermath read them (the combat type is the location's type); with no one
-    // left to defend it the location falls at once and the loot window follows
+    // The attack: the garrison's fortifications hurt the attackers before the fight (the combat screen shows who);
+    // with no one left to defend the location it falls at once, as the combat screen would end a won fight
     void ProceedWithAttack()
     {
         UIStatus.proceedBoxOpen = false;
         ProceedBox.instance.gameObject.SetActive(false);
         GameSounds.instance.PlayHorn();
+        gameObject.SetActive(false);
+        News.AddNews(1, 0, SelectedLocation.locationName);
+        News.AddOtherJournal(6, SelectedLocation.locationName);
+
+        if (SelectedLocation.UnitsAttached.Count != 0)
+        {
+            Combat.InflictFortificationDamageOnAttackers(SelectedPlayerParty, SelectedLocation);
+            CombatUI.instance.OpenLocationCombat(SelectedLocation, SelectedPlayerParty);
+            return;
+        }
 
         Combat.combatType = SelectedLocation.locationType;
         Combat.SelectedPlayerParty = SelectedPlayerParty;
@@ -409,23 +416,10 @@ public class LocationScreen : MonoBehaviour
         Combat.SelectedCombatTile = null;
         Combat.SelectedRaiderBase = null;
         Combat.eventCombat = false;
-        Combat.partyDuel = false;
-
-        gameObject.SetActive(false);
-        News.AddNews(1, 0, SelectedLocation.locationName);
-        News.AddOtherJournal(6, SelectedLocation.locationName);
-
-        if (SelectedLocation.UnitsAttached.Count == 0)
-        {
-            Combat.humanWon = true;
-            CombatAftermath.CombatConcludedVsLocation();
-            LootWindow.gameObject.SetActive(true);
-            LootWindow.Open(SelectedLocation, SelectedPlayerParty, SelectedLocation.locationType);
-            return;
-        }
-
-        Combat.InflictFortificationDamageOnAttackers(SelectedPlayerParty, SelectedLocation);
-        throw new NotImplementedException(CombatPending);
+        Combat.humanWon = true;
+        CombatAftermath.CombatConcludedVsLocation();
+        LootWindow.gameObject.SetActive(true);
+        LootWindow.Open(SelectedLocation, SelectedPlayerParty, SelectedLocation.locationType);
     }
 
     #endregion

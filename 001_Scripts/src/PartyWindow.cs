@@ -214,17 +214,13 @@ public class PartyWindow : MonoBehaviour
         CombatUI.instance.OpenPartyCombat(SelectedEnemyParty, SelectedPlayerParty);
     }
 
-    // The leaders fight it out (the duel screen's accept button); the fight pit's opening with Combat.partyDuel set
-    // makes it a duel with the other party's leader
+    // The leaders fight it out (the duel screen's accept button): the party's fight, as a duel
     public void ProceedWithDuel()
     {
         ReportDemands();
         gameObject.SetActive(false);
         Combat.partyDuel = true;
-        Combat.SelectedPlayerParty = SelectedPlayerParty;
-        Combat.SelectedEnemyParty = SelectedEnemyParty;
-        Unit leader = SelectedPlayerParty.UnitsAttached[Raiders.PlayerOperation.UnitIndexToShow(SelectedPlayerParty.UnitsAttached)];
-        CombatUI.instance.OpenArenaCombat(leader, SelectedEnemyParty.UnitsAttached[0], SelectedPlayerParty);
+        CombatUI.instance.OpenPartyCombat(SelectedEnemyParty, SelectedPlayerParty);
     }
 
     // The other party withdraws and leaves the player alone for a while (after a bribe, a threat or a retreat)

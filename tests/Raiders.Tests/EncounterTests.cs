@@ -112,10 +112,13 @@ public class EncounterTests : IDisposable
 
         raiders.partyType = 3;
         Run("click PartyWindow.ParlayButton", "click PartyWindow.ParlaySubScreen.DuelButton", "click PartyWindow.DuelSubScreen.AcceptDuelButton");
-        Assert.True(Combat.partyDuel);
+        Assert.Equal(Combat.COMBATHOME, Combat.combatType);
         Assert.Same(raiders, Combat.SelectedEnemyParty);
+        Assert.Equal(new[] { party.UnitsAttached[0] }, Combat.PlayerList);
+        Assert.Equal(new[] { raiders.UnitsAttached[0] }, Combat.EnemyList);
+        Assert.True(CombatUI.instance.gameObject.activeSelf);
         Assert.False(PartyWindow.instance.gameObject.activeSelf);
-        Assert.True(World.OnlyPending(World.Fight, World.Map));
+        Assert.True(World.OnlyPending(World.Map));
     }
 
     // Demands of a caravan cost fear and move its cargo into the party (the ledger counts it); the extorted chips are
@@ -175,7 +178,9 @@ public class EncounterTests : IDisposable
         Run("click ProceedBox.YesButton");
         Assert.False(ProceedBox.instance.gameObject.activeSelf);
         Assert.False(PartyWindow.instance.gameObject.activeSelf);
-        Assert.True(World.OnlyPending(World.Fight, World.Map));
+        Assert.True(CombatUI.instance.gameObject.activeSelf);
+        Assert.Equal((3, raiders), (Combat.combatType, Combat.SelectedEnemyParty));
+        Assert.True(World.OnlyPending(World.Map));
 
         party.combatCountdown = GameData.combatCountdown;
         PartyWindow.instance.Open(party, raiders);

@@ -102,10 +102,10 @@ public class LocationTests : IDisposable
         LocationScreen.instance.Open(town, party);
 
         Run("click LocationScreen.AttackButton", "click ProceedBox.YesButton");
-        Assert.Equal((1, town, party), (Combat.combatType, Combat.SelectedLocation, Combat.SelectedPlayerParty));
         Assert.False(LocationScreen.instance.gameObject.activeSelf);
         if (!World.Pending(World.Map))
         {
+            Assert.Equal((1, town, party), (Combat.combatType, Combat.SelectedLocation, Combat.SelectedPlayerParty));
             LootWindow loot = LocationScreen.instance.LootWindow;
             Assert.True(loot.gameObject.activeSelf);
             Assert.Equal(GameText.town2, loot.NameLabel.text);

@@ -161,12 +161,12 @@ static class World
         made.Clear();
         Frame.Flush();
         Lists.ResetLists();
-        foreach (MonoBehaviour window in new MonoBehaviour[] { PartyWindow.instance, LocationScreen.instance, LocationScreen.instance.LootWindow, EventsWindow.instance, ProceedBox.instance })
+        foreach (MonoBehaviour window in new MonoBehaviour[] { PartyWindow.instance, LocationScreen.instance, LocationScreen.instance.LootWindow, EventsWindow.instance, ProceedBox.instance, CombatUI.instance })
         {
             window.gameObject.SetActive(false);
         }
         UIStatus.GameReset();
-        TimePanel.instance.timePaused = false;
+        TimePanel.instance.timePaused = true;
         Combat.humanWon = false;
         Combat.partyDuel = false;
         Combat.eventCombat = false;

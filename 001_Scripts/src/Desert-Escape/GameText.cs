@@ -2398,6 +2398,34 @@ public static partial class GameText
         quitGame = "Quit Game?";
         deleteGame = "Delete Saved Game?";
         overwriteSave = "Overwrite Saved Game?";
+
+        // combat log and messages
+        round = "Round";
+        combatBegins = "The Fight Begins";
+        endOfRound = "End Of Round";
+        takes = "takes";
+        landsCriticalHit = "lands a critical hit";
+        misses = "misses";
+        grazesTarget = "grazes the target";
+        blocksTheAttack = "blocks the attack";
+        bypassesArmor = "bypasses the armor";
+        exhausted = "Exhausted";
+        wasKnockedOut = "was knocked out";
+        skipsTurn = "skips the turn";
+        joinsFromReserves = "joins the fight from the reserves";
+        success = "Success";
+        failed = "Failed";
+        criticalHit = "Critical Hit!";
+        alreadyAffected = "Already Affected";
+        noShield = "No Shield";
+        armorBypassed = "Armor Bypassed";
+        outOfReach = "Out Of Reach";
+        protectedByFrontRow = "Protected By Front Row";
+        notInCombat = "Not In Combat";
+        insulted = "Insulted";
+        missed = "Miss";
+        blocked = "Blocked";
+        attacks = "attacks";
         eventLandSailWreck = "The bleached wreck of a wind-driven vehicle lies half buried in the sand. Somewhere in its hull there may still be a blueprint of the ancients' land sail.";
         eventArtilleryWreck = "A shattered gun emplacement of the ancients stands on the ridge, its barrel pointing at nothing. Its bunker may still hold a blueprint of their artillery.";
         eventSiteGuarded = "Scavengers have made camp here and will not give the place up without a fight.";
