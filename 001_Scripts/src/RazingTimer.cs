@@ -1,12 +1,13 @@
-using System;
+using System.Collections;
 using UnityEngine;
 
-// Counts down the razing of locations.
+// Counts down the razing of locations: the location burns for razeSeconds, then it is destroyed
+// (Location.DestroyLocation; an enemy hideout, locationType 10, by RaiderHideout.DestroyRaiderBase).
 public class RazingTimer : MonoBehaviour
 {
-    const string Pending = "World map, time and the world's life: WorldMapHex, Tile, GenerateAsset, GameTime and the hourly and daily tick";
-
     public static RazingTimer instance;
+
+    public float razeSeconds = 3f;
 
     void Awake()
     {
@@ -22,11 +23,25 @@ public class RazingTimer : MonoBehaviour
 
     public void RazeLocation(Location _location, int _locationType)
     {
-        throw new NotImplementedException(Pending);
+        StartCoroutine(Raze(_location, _locationType));
+    }
+
+    IEnumerator Raze(Location _location, int _locationType)
+    {
+        yield return new WaitForSeconds(razeSeconds);
+
+        if (_locationType == 10)
+        {
+            ((RaiderHideout)_location).DestroyRaiderBase();
+        }
+        else
+        {
+            _location.DestroyLocation();
+        }
     }
 
     public void GameReset()
     {
-        throw new NotImplementedException(Pending);
+        StopAllCoroutines();
     }
 }

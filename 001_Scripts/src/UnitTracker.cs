@@ -1,12 +1,20 @@
-using System;
+using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.UI;
 
-// The side list of the player's parties and units.
+// The side list of the map: the discovered locations, the parties in view and the event tiles (a click sends
+// the player's party there, PartyMovement.SideBoxMove), each with its distance in hexes and compass direction
+// from the player's party; and the player's units (a click opens the roster).
 public class UnitTracker : MonoBehaviour
 {
-    const string Pending = "World map, time and the world's life: WorldMapHex, Tile, GenerateAsset, GameTime and the hourly and daily tick";
-
     public static UnitTracker instance;
+
+    [Header("Panels")]
+    public GameObject TrackerPanel;
+    public Transform PartyContent;
+    public Transform UnitContent;
+
+    static readonly string[] compass = { "E", "NE", "N", "NW", "W", "SW", "S", "SE" };
 
     void Awake()
     {
@@ -22,21 +30,110 @@ public class UnitTracker : MonoBehaviour
 
     public void Populate()
     {
-        throw new NotImplementedException(Pending);
+        Clear(PartyContent);
+        if (Lists.PlayerPartyList.Count == 0)
+        {
+            return;
+        }
+        PartyMovement playerMovement = Lists.PlayerPartyList[0].GetComponent<PartyMovement>();
+        Vector3 from = playerMovement.transform.position;
+
+        foreach (Location location in Lists.MainLocationList)
+        {
+            if (!location.locationDiscovered || location.isDestroyed)
+            {
+                continue;
+            }
+            location.distanceFromParty = Distance(from, location.LocationVector);
+            location.directionFromParty = Direction(from, location.LocationVector);
+            RightBarBox box = NewBox(location.locationName, location.distanceFromParty, location.directionFromParty);
+            box.CapturedIcon.gameObject.SetActive(location.isCaptured);
+            Tile tile = location.GetComponent<Tile>();
+            box.ClickButton.onClick.AddListener(() => playerMovement.SideBoxMove(tile));
+        }
+
+        foreach (Party party in Lists.MainPartyList)
+        {
+            if (!party.partyInViewRadius || party.isDestroyed)
+            {
+                continue;
+            }
+            party.distanceFromParty = Distance(from, party.transform.position);
+            party.directionFromParty = Direction(from, party.transform.position);
+            RightBarBox box = NewBox(party.partyName, party.distanceFromParty, party.directionFromParty);
+            box.CaptivePortraitActivator(party);
+            box.ClickButton.onClick.AddListener(() => playerMovement.SideBoxMove(party));
+        }
+
+        foreach (Tile tile in Lists.SpecialTileSideBar)
+        {
+            Vector3 position = tile.transform.position;
+            RightBarBox box = NewBox(GameText.schematic, Distance(from, position), Direction(from, position));
+            box.ClickButton.onClick.AddListener(() => playerMovement.SideBoxMove(tile));
+        }
     }
 
     public void PopulateUnitsExternally()
     {
-        throw new NotImplementedException(Pending);
+        Clear(UnitContent);
+        foreach (Unit unit in Lists.PlayerUnits)
+        {
+            RightBarBoxUnit box = (Instantiate(Resources.Load("UI-RightBarBoxUnit"), UnitContent) as GameObject).GetComponent<RightBarBoxUnit>();
+            box.UnitAttached = unit;
+            box.TextLabel.text = unit.unitName;
+            box.LocationLabel.text = unit.location;
+            box.Mounted.gameObject.SetActive(unit.isMounted);
+            box.ClickButton.onClick.AddListener(() =>
+            {
+                GameSounds.instance.PlaySubButton();
+                OperationWindow.instance.Open();
+                OperationWindow.instance.ShowRaiders();
+            });
+        }
     }
 
+    // The list shows on the map, not over a window.
     public void ToggleView()
     {
-        throw new NotImplementedException(Pending);
+        TrackerPanel.SetActive(!UIStatus.mapWindowOpen && !UIStatus.operationWindowOpen && !UIStatus.utilityWindowOpen);
+        Populate();
+        PopulateUnitsExternally();
     }
 
+    // A scout (specialist) reveals every location of the wasteland.
     public void UncoverAllLocations()
     {
-        throw new NotImplementedException(Pending);
+        foreach (Location location in Lists.MainLocationList)
+        {
+            location.locationDiscovered = true;
+        }
+        Populate();
+    }
+
+    RightBarBox NewBox(string _name, float _distance, string _direction)
+    {
+        RightBarBox box = (Instantiate(Resources.Load("UI-RightBarBox"), PartyContent) as GameObject).GetComponent<RightBarBox>();
+        box.TextLabel.text = _name;
+        box.BottomLabel.text = _distance + " " + _direction;
+        return box;
+    }
+
+    float Distance(Vector3 _from, Vector3 _to)
+    {
+        return Mathf.Round(Vector3.Distance(_from, _to) / WorldMapHex.instance.hexWidth);
+    }
+
+    string Direction(Vector3 _from, Vector3 _to)
+    {
+        float angle = (float)System.Math.Atan2(_to.y - _from.y, _to.x - _from.x) * 180f / (float)System.Math.PI;
+        return compass[(Mathf.RoundToInt(angle / 45f) + 8) % 8];
+    }
+
+    void Clear(Transform _content)
+    {
+        foreach (Transform child in _content)
+        {
+            Destroy(child.gameObject);
+        }
     }
 }

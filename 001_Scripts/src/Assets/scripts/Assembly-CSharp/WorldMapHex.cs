@@ -1,25 +1,34 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 
 // The hex world map: its grid of tiles and the seed it is generated from.
+// Rows are offset: an odd row lies half a hex to the right (the neighbours of PartyMovement/Pathing.CheckAdjacent).
+// World units are pixels: a hex is 100 wide, as the parties' radii (agro 300, trap 350, view 410) measure them.
 public class WorldMapHex : MonoBehaviour
 {
-    const string Pending = "World map, time and the world's life: WorldMapHex, Tile, GenerateAsset, GameTime and the hourly and daily tick";
-
     public static WorldMapHex instance;
 
-    public static int gridWidth;
-    public static int gridHeight;
+    // A square grid (SeedGeneration bounds block rows by gridWidth too); the base shelter is placed
+    // between 16 and gridWidth - 16, so the map is more than 32 hexes wide.
+    public static int gridWidth = 40;
+    public static int gridHeight = 40;
 
     [Header("Map")]
     public GameObject MapArea;
     public Tile[,] TileGrid;
     public int gridWidthAccess;
+    public SeedGeneration SeedGenerator;
+    public float hexWidth = 100f;
+    public float rowHeight = 86f;
+
+    [Header("Sprites")]
+    public Sprite[] TerrainSprites = new Sprite[6]; // plain, desert, hills, rocks, dry river, wreckage
+    public Sprite RoadSprite;
+    public Sprite CitadelSprite;
 
     [Header("Seed")]
     public int[][][] seed;
-    public string sharableSeed;
+    public string sharableSeed = "";
     public string roadString;
     public string locationString;
 
@@ -27,11 +36,15 @@ public class WorldMapHex : MonoBehaviour
     public Vector2 gridPosA;
     public Vector2 gridPosB;
     public float tileDistance;
-    public List<Vector2> locationCoords;
-    public List<Vector2> connectedLocations;
-    public List<Vector2> roadCoords;
-    public List<Vector2> mainRoadCoords;
-    public List<Vector2> specialCoords;
+    public List<Vector2> locationCoords = new List<Vector2>();
+    public List<Vector2> connectedLocations = new List<Vector2>();
+    public List<Vector2> roadCoords = new List<Vector2>();
+    public List<Vector2> mainRoadCoords = new List<Vector2>();
+    public List<Vector2> specialCoords = new List<Vector2>();
+
+    // The blocks of the seed (seed[1..5]: blob, dot, thread, river, noise) paint squares of this side,
+    // each a terrain of its own: its tileType is the block's index.
+    static readonly int[] blockSizes = { 0, 3, 2, 1, 2, 1 };
 
     void Awake()
     {
@@ -45,13 +58,280 @@ public class WorldMapHex : MonoBehaviour
         }
     }
 
+    // Lays the grid, generates the seed (a seed of fewer than 10 digits is padded at random) and builds
+    // terrain, roads, specials and locations from it; a new game (not a load) then gets the player's party.
     public void CreateNewMap()
     {
-        throw new NotImplementedException(Pending);
+        MapArea.name = "MapGridHex"; // SaveLoad finds the map by this name
+        gridWidthAccess = gridWidth;
+        ClearGeneration();
+        seed = new int[8][][];
+
+        LayTiles();
+        SeedGenerator.GenerateSeeds(sharableSeed);
+        PaintTerrain();
+        PlaceSpecials();
+        PlaceLocations();
+
+        foreach (Tile tile in Lists.TilesList)
+        {
+            tile.ChangeTileSprite();
+        }
+
+        roadString = string.Join("|", roadCoords.ConvertAll(item => item.x + "," + item.y));
+        locationString = string.Join("|", locationCoords.ConvertAll(item => item.x + "," + item.y));
+
+        if (!GameData.isLoading)
+        {
+            GenerateAsset.instance.GenerateRaiderParty(Lists.PlayerBaseList[0].LocationVector, MapArea.transform);
+        }
     }
 
+    void LayTiles()
+    {
+        TileGrid = new Tile[gridWidth, gridHeight];
+        for (int y = 0; y < gridHeight; y++)
+        {
+            for (int x = 0; x < gridWidth; x++)
+            {
+                GameObject hex = new GameObject("Tile-" + x + "-" + y);
+                hex.transform.SetParent(MapArea.transform, false);
+                hex.transform.position = new Vector3(x * hexWidth + (y % 2) * hexWidth / 2, y * rowHeight, 0);
+
+                // the hex itself: what a click's raycast finds and what a party meets at a location
+                CircleCollider2D area = hex.AddComponent<CircleCollider2D>();
+                area.radius = hexWidth / 2;
+                area.isTrigger = true;
+
+                Tile tile = hex.AddComponent<Tile>();
+                tile.TileSprite = hex.AddComponent<SpriteRenderer>();
+                tile.TileSprite.sortingOrder = -1000;
+
+                // the ground a party stands on (PartyMovement/Pathing keep it as CurrentTile)
+                GameObject ground = new GameObject("Movement");
+                ground.tag = "Movement";
+                ground.transform.SetParent(hex.transform, false);
+                CircleCollider2D groundArea = ground.AddComponent<CircleCollider2D>();
+                groundArea.radius = hexWidth * 0.4f;
+                groundArea.isTrigger = true;
+
+                TileGrid[x, y] = tile;
+                Lists.TilesList.Add(tile);
+            }
+        }
+    }
+
+    void PaintTerrain()
+    {
+        for (int block = 1; block <= 5; block++)
+        {
+            int size = blockSizes[block];
+            foreach (int[] points in seed[block])
+            {
+                for (int i = 0; i < points.Length; i += 2)
+                {
+                    for (int dx = 0; dx < size; dx++)
+                    {
+                        for (int dy = 0; dy < size; dy++)
+                        {
+                            TileGrid[points[i] + dx, points[i + 1] + dy].tileType = block;
+                        }
+                    }
+                }
+            }
+        }
+
+        System.Random scavenge = SeedGenerator.randomBlocks;
+        foreach (Tile tile in Lists.TilesList)
+        {
+            switch (tile.tileType)
+            {
+                case 1:
+                    tile.movementSpeed = GameData.desertSpeed;
+                    break;
+                case 2:
+                    tile.movementSpeed = GameData.hillSpeed;
+                    break;
+                case 3:
+                    tile.movementSpeed = GameData.rockSpeed;
+                    break;
+                case 5:
+                    // wreckage: what there is to scavenge (wood as much as scrap), times MiscData.scavengeMultiplier
+                    tile.movementSpeed = GameData.hillSpeed;
+                    tile.inventoryWood = scavenge.Next(0, GameData.scrapGatherAmount) * Raiders.MiscGameData.scavengeMultiplier;
+                    tile.inventoryScrap = scavenge.Next(0, GameData.scrapGatherAmount) * Raiders.MiscGameData.scavengeMultiplier;
+                    tile.inventoryGarbage = scavenge.Next(0, GameData.garbageGatherAmount) * Raiders.MiscGameData.scavengeMultiplier;
+                    tile.inventoryRubber = scavenge.Next(0, GameData.rubberGatherAmount) * Raiders.MiscGameData.scavengeMultiplier;
+                    break;
+            }
+        }
+
+        foreach (Vector2 coords in roadCoords)
+        {
+            Tile tile = TileGrid[(int)coords.x, (int)coords.y];
+            tile.isRoad = true;
+            tile.movementSpeed = GameData.roadSpeed;
+        }
+    }
+
+    // The specials hold the land sail (first six) and artillery (last six) blueprints; each is a tile event.
+    void PlaceSpecials()
+    {
+        for (int i = 0; i < specialCoords.Count; i++)
+        {
+            Tile tile = TileGrid[(int)specialCoords[i].x, (int)specialCoords[i].y];
+            if (i < 6)
+            {
+                tile.SchematicsAttached.Add(new LandSailSchematic(i));
+            }
+            else
+            {
+                tile.ArtillerySchematicsAttached.Add(new ArtillerySchematic(i - 6));
+            }
+            tile.eventTrigger = true;
+            tile.eventNumber = i + 1;
+            Lists.SpecialTilesForQuests.Add(tile);
+        }
+    }
+
+    // The assets of the seed (seed[7]): the citadel, industries, settlements, the player's hideout
+    // (base shelter), the enemy hideout (forest shelter), tribes (beach shelters), slavers (caves) and
+    // the arms dealer (crash site), each on its tile and initialised through its own class.
+    void PlaceLocations()
+    {
+        for (int asset = 0; asset < 8; asset++)
+        {
+            for (int n = 0; n < seed[7][0][asset]; n++)
+            {
+                Tile tile = TileGrid[seed[7][asset + 1][n * 2], seed[7][asset + 1][n * 2 + 1]];
+                tile.isLocation = true;
+
+                GameObject spriteObject = new GameObject("LocationSprite");
+                spriteObject.transform.SetParent(tile.transform, false);
+                SpriteRenderer locationSprite = spriteObject.AddComponent<SpriteRenderer>();
+
+                GameObject destruction = new GameObject("DestructionSprite");
+                destruction.transform.SetParent(tile.transform, false);
+                tile.DestructionSprite = destruction.AddComponent<SpriteRenderer>();
+                destruction.SetActive(false);
+
+                Location location = AddLocation(asset, tile.gameObject);
+                location.LocationVector = tile.transform.position;
+                location.LocationSprite = locationSprite;
+                Lists.MainLocationList.Add(location);
+                InitializeLocation(asset, n, location);
+            }
+        }
+    }
+
+    Location AddLocation(int _asset, GameObject _tile)
+    {
+        switch (_asset)
+        {
+            case 0:
+                Citadel citadel = _tile.AddComponent<Citadel>();
+                Lists.CitadelList.Add(citadel);
+                return citadel;
+            case 1:
+                Industry industry = _tile.AddComponent<Industry>();
+                Lists.IndustryList.Add(industry);
+                return industry;
+            case 2:
+                Settlement settlement = _tile.AddComponent<Settlement>();
+                Lists.SettlementList.Add(settlement);
+                return settlement;
+            case 3:
+                RaiderHideout playerBase = _tile.AddComponent<RaiderHideout>();
+                playerBase.isPlayerBase = true;
+                Lists.PlayerBaseList.Add(playerBase);
+                return playerBase;
+            case 4:
+                RaiderHideout enemyBase = _tile.AddComponent<RaiderHideout>();
+                Lists.EnemyRaiderBaseList.Add(enemyBase);
+                return enemyBase;
+            case 5:
+                Tribe tribe = _tile.AddComponent<Tribe>();
+                Lists.TribeList.Add(tribe);
+                return tribe;
+            case 6:
+                Slavers slavers = _tile.AddComponent<Slavers>();
+                Lists.SlaversList.Add(slavers);
+                return slavers;
+            default:
+                ArmsDealer armsDealer = _tile.AddComponent<ArmsDealer>();
+                Lists.ArmsDealerList.Add(armsDealer);
+                return armsDealer;
+        }
+    }
+
+    void InitializeLocation(int _asset, int _number, Location _location)
+    {
+        switch (_asset)
+        {
+            case 0:
+                ((Citadel)_location).InitializeLocation();
+                _location.LocationSprite.sprite = CitadelSprite;
+                break;
+            case 1:
+                ((Industry)_location).InitializeLocation(_number);
+                _location.LocationSprite.sprite = TileSpritesHexArray.instance.IndustrySprites[_location.produceType];
+                break;
+            case 2:
+                ((Settlement)_location).InitializeLocation(_number);
+                _location.spriteNumber = _number;
+                _location.LocationSprite.sprite = TileSpritesHexArray.instance.SettlementSprites[_number];
+                break;
+            case 3:
+                RaiderHideout playerBase = (RaiderHideout)_location;
+                playerBase.GenerateRaiderBaseName();
+                playerBase.InitializeLocation();
+                playerBase.locationDiscovered = true;
+                playerBase.AssignSpriteHideout();
+                break;
+            case 4:
+                RaiderHideout enemyBase = (RaiderHideout)_location;
+                enemyBase.GenerateEnemyRaiderBaseName();
+                enemyBase.InitializeLocation();
+                enemyBase.GenerateEnemyConsumables();
+                enemyBase.GenerateRaiderOrganization();
+                enemyBase.AssignSpriteHideout();
+                break;
+            case 5:
+                ((Tribe)_location).InitializeLocation();
+                _location.locationName = _number == 0 ? GameText.tribeOne : GameText.tribeTwo;
+                _location.LocationSprite.sprite = TileSpritesHexArray.instance.TribeSprites[0];
+                break;
+            case 6:
+                ((Slavers)_location).InitializeLocation();
+                _location.LocationSprite.sprite = TileSpritesHexArray.instance.SlaversSprites[0];
+                break;
+            default:
+                ((ArmsDealer)_location).InitializeLocation();
+                _location.LocationSprite.sprite = TileSpritesHexArray.instance.ArmsDealerSprites[0];
+                break;
+        }
+    }
+
+    // Forgets the map that was generated (SaveLoad destroys the tiles under MapGridHex).
     public void GameReset()
     {
-        throw new NotImplementedException(Pending);
+        TileGrid = null;
+        seed = null;
+        sharableSeed = "";
+        roadString = "";
+        locationString = "";
+        ClearGeneration();
+    }
+
+    void ClearGeneration()
+    {
+        gridPosA = Vector2.zero;
+        gridPosB = Vector2.zero;
+        tileDistance = 0;
+        locationCoords.Clear();
+        connectedLocations.Clear();
+        roadCoords.Clear();
+        mainRoadCoords.Clear();
+        specialCoords.Clear();
     }
 }
