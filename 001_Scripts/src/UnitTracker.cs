@@ -81,8 +81,7 @@ public class UnitTracker : MonoBehaviour
             RightBarBoxUnit box = (Instantiate(Resources.Load("UI-RightBarBoxUnit"), UnitContent) as GameObject).GetComponent<RightBarBoxUnit>();
             box.UnitAttached = unit;
             box.TextLabel.text = unit.unitName;
-            box.LocationLabel.text = unit.location;
-            box.Mounted.gameObject.SetActive(unit.isMounted);
+            box.UpdateStatus();
             box.ClickButton.onClick.AddListener(() =>
             {
                 GameSounds.instance.PlaySubButton();
