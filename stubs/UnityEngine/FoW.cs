@@ -46,8 +46,9 @@ namespace FoW
     {
         public int team;
         public float circleRadius = 5f;
-        /// <summary>Map units a sprite pixel makes (Unity's default of 100 pixels a unit).</summary>
-        public float pixelsPerUnit = 100f;
+        /// <summary>Pixels a map unit holds: the map's units are its pixels (a hex is 100 wide, and the parties' ranges of
+        /// 200 to 600 in Pathing sit beside GameData.visibilityRange, 410).</summary>
+        public float pixelsPerUnit = 1f;
 
         /// <summary>Takes the radius from the object's GetVisibilityRange() (in pixels), where the object has one.</summary>
         public void UpdateCircleRadius()

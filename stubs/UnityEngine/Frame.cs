@@ -219,7 +219,7 @@ namespace UnityEngine
             var now = new HashSet<(Collider2D, Collider2D)>();
             foreach (Collider2D a in colliders.Where(c => c.attachedRigidbody != null))
                 foreach (Collider2D b in colliders)
-                    if (a != b && (a.isTrigger || b.isTrigger) && a.attachedRigidbody != b.attachedRigidbody && a.Overlaps(b))
+                    if (a != b && (a.isTrigger || b.isTrigger) && a.Overlaps(b) && a.attachedRigidbody != b.attachedRigidbody)
                         now.Add(a.GetHashCode() < b.GetHashCode() ? (a, b) : (b, a));
             foreach (var pair in now.Where(p => !touching.Contains(p)).ToList()) Trigger(pair, "OnTriggerEnter2D");
             foreach (var pair in touching.Where(p => !now.Contains(p)).ToList()) Trigger(pair, "OnTriggerExit2D");

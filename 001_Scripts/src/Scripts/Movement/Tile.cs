@@ -72,7 +72,6 @@ public class Tile : MonoBehaviour
             DustCloud.AddComponent<SpriteRenderer>().sortingOrder = 10;
             DustCloud.AddComponent<Animation>();
         }
-        DustCloud.SetActive(true);
         DustCloud.GetComponent<Animation>().Play("TileDust");
         CancelInvoke("EndTileDust");
         Invoke("EndTileDust", 3f);
@@ -80,7 +79,7 @@ public class Tile : MonoBehaviour
 
     void EndTileDust()
     {
-        DustCloud.SetActive(false);
+        Destroy(DustCloud);
     }
 
     public string Save()

@@ -8,10 +8,11 @@ public class WorldMapHex : MonoBehaviour
 {
     public static WorldMapHex instance;
 
-    // A square grid (SeedGeneration bounds block rows by gridWidth too); the base shelter is placed
-    // between 16 and gridWidth - 16, so the map is more than 32 hexes wide.
-    public static int gridWidth = 40;
-    public static int gridHeight = 40;
+    // The grid the seed's ranges take (SeedGeneration): square, as the blocks' rows are bounded by gridWidth too,
+    // and the least that its assets fit in (the base shelter from 16 to gridWidth - 16, the citadel from 25 to
+    // gridWidth - 3): the player's hideout lies at the centre, hex (16, 16).
+    public static int gridWidth = 32;
+    public static int gridHeight = 32;
 
     [Header("Map")]
     public GameObject MapArea;

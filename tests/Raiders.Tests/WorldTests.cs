@@ -1,0 +1,393 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// The world map, time and the world's life, through the scene as the host builds it: a new game from the setup
+// screen, clicks on the map, the time panel and the frame loop.
+public class WorldTests : IDisposable
+{
+    public WorldTests()
+    {
+        GameText.English();
+        NewScene();
+    }
+
+    public void Dispose() => NewScene(build: false);
+
+    // The map names its industries by ProduceUtility (issue "Encounters and locations"): while that still throws,
+    // the tests that generate a map are skipped.
+    public sealed class MapFactAttribute : FactAttribute
+    {
+        public MapFactAttribute()
+        {
+            try { ProduceUtility.ProduceName(0); }
+            catch (NotImplementedException e) { Skip = "waits for " + e.Message; }
+        }
+    }
+
+    static void NewScene(bool build = true)
+    {
+        foreach (GameObject go in UnityEngine.Object.FindObjectsOfType(typeof(GameObject)).Cast<GameObject>().Where(g => g.transform.parent == null))
+            UnityEngine.Object.Destroy(go);
+        Frame.Flush();
+        Lists.ResetLists();
+        Raiders.PlayerOperation = new PlayerOrganization();
+        Raiders.WastelandVigilance = new Alertness();
+        Raiders.MiscGameData = new MiscData();
+        GameData.isLoading = false;
+        UIStatus.mapWindowOpen = UIStatus.operationWindowOpen = UIStatus.utilityWindowOpen = UIStatus.proceedBoxOpen = false;
+        UnityEngine.Random.InitState(4);
+        if (build) Scene.Build();
+        Frame.exceptions.Clear();
+    }
+
+    // A new game as the setup screen starts it; the party begins at its hideout (whose window pauses the game).
+    static Party NewGame(string seed = "1234567890")
+    {
+        NewScene();
+        var setup = (GameSetupScreen)Scene.Find("GameSetupScreen");
+        setup.MapSeed.text = seed;
+        setup.ChangeMapSeed();
+        if (seed.Length < 10) WorldMapHex.instance.sharableSeed = seed;
+        setup.StartNewGame();
+        Raiders.MiscGameData.enableAutoSave = false;
+        Frame.Step();
+        return Lists.PlayerPartyList[0];
+    }
+
+    // The player leaves the window opened over the map and plays on, at a speed of 1 to 3.
+    static void Play(int speed = 1)
+    {
+        UIStatus.mapWindowOpen = false;
+        TimePanel.instance.PlayButtonPress();
+        while (GameTime.instance.gameSpeedSetting != speed) TimePanel.instance.GameSpeedClick();
+    }
+
+    static void Steps(int frames)
+    {
+        for (int i = 0; i < frames; i++) Frame.Step();
+    }
+
+    static void UntilMidnight()
+    {
+        GameTime.instance.LoadString("22|1|0|2101|2101|22");
+        while (GameTime.instance.day == 1) Frame.Step();
+    }
+
+    static string MapOf() => string.Join(",", Lists.TilesList.Select(t => t.tileType + (t.isRoad ? "r" : "") + (t.isLocation ? "L" : "")
+        + (t.SchematicsAttached.Count + t.ArtillerySchematicsAttached.Count > 0 ? "s" : "")))
+        + string.Join(",", Lists.MainLocationList.Select(l => l.GetType().Name + l.LocationVector));
+
+    // The same seed gives the same map, another seed another; a short seed is padded to ten digits. The map holds the
+    // locations in the numbers GameData gives, and the player's party of leader and raiders waits at the hideout.
+    [MapFact]
+    public void ASeedMakesItsMap()
+    {
+        Party party = NewGame();
+        string map = MapOf();
+        Assert.Equal(WorldMapHex.gridWidth * WorldMapHex.gridHeight, Lists.TilesList.Count);
+        Assert.Equal((GameData.settlementsToGenerate, GameData.industryToGenerate, 1, 1, 1), (Lists.SettlementList.Count,
+            Lists.IndustryList.Count, Lists.CitadelList.Count, Lists.PlayerBaseList.Count, Lists.EnemyRaiderBaseList.Count));
+        Assert.Equal(Lists.PlayerBaseList[0].LocationVector, party.transform.position);
+        Assert.Equal(1 + GameData.startingRaiderAmount, party.UnitsAttached.Count);
+        Assert.Equal(party.UnitsAttached, Lists.PlayerUnits.Where(u => u.isInParty));
+        Assert.Equal(GameData.roadSpeed, Lists.TilesList.First(t => t.isRoad).movementSpeed);
+
+        NewGame();
+        Assert.Equal(map, MapOf());
+        NewGame("9876543210");
+        Assert.NotEqual(map, MapOf());
+
+        NewGame("12345");
+        Assert.Matches("^12345[0-9]{5}$", WorldMapHex.instance.sharableSeed);
+    }
+
+    // A click on a location's tile sends the party along its path, hex by hex, frame by frame; arriving, it stops
+    // and the game pauses for the location.
+    [MapFact]
+    public void APartySentToALocationFollowsItsPathThere()
+    {
+        Party party = NewGame();
+        Play();
+        Location town = Lists.MainLocationList.Where(l => l != Lists.PlayerBaseList[0])
+            .OrderBy(l => Vector3.Distance(l.LocationVector, party.transform.position)).First();
+
+        Input.Click(0, town.LocationVector);
+        Frame.Step();
+        List<Vector3> path = party.GetComponent<PartyMovement>().path.ToList();
+        var visited = new List<Vector3>();
+        for (int i = 0; i < 200 && !TimePanel.instance.timePaused; i++)
+        {
+            Vector3 before = party.transform.position;
+            Frame.Step();
+            Assert.True(Vector3.Distance(before, party.transform.position) <= party.speed * GameTime.instance.moveSpeed + 0.01f);
+            visited.Add(party.transform.position);
+        }
+
+        Assert.True(path.Count > 1 && path.Last() == town.LocationVector);
+        Assert.All(path.Skip(1).SkipLast(1), waypoint => Assert.Contains(waypoint, visited));
+        Assert.True(TimePanel.instance.timePaused);
+        Assert.InRange(Vector3.Distance(party.transform.position, town.LocationVector), 0, WorldMapHex.instance.hexWidth / 2 + 10);
+    }
+
+    // A party on the way stops the player's party for the encounter.
+    [MapFact]
+    public void APartyMetOnTheWayStopsTheParty()
+    {
+        Party party = NewGame();
+        Play();
+        GenerateAsset.instance.GenerateRefugees(Lists.SettlementList[0]);
+        Party refugees = Lists.RefugeeList[0];
+        Tile next = Lists.TilesList.Where(t => !t.isLocation).OrderBy(t => Vector3.Distance(t.transform.position, party.transform.position)).First();
+        refugees.transform.position = next.transform.position;
+        refugees.ThisPartyPathing.pauseCountdown = 5;
+
+        Input.Click(0, next.transform.position);
+        for (int i = 0; i < 40 && !TimePanel.instance.timePaused; i++) Frame.Step();
+
+        Assert.True(TimePanel.instance.timePaused);
+        Assert.InRange(Vector3.Distance(party.transform.position, refugees.transform.position), 0, 2 * GenerateAsset.instance.partyRadius);
+    }
+
+    static int FramesOfAnHour()
+    {
+        int hour = GameTime.instance.hour, frames = 0;
+        while (GameTime.instance.hour == hour) Frame.Step();
+        for (hour = GameTime.instance.hour; GameTime.instance.hour == hour; frames++) Frame.Step();
+        return frames;
+    }
+
+    // The time panel: play, the speed button through 1, 2 and 3 (an hour in 20, 10 and 5 frames), pause (no hour passes).
+    [MapFact]
+    public void TheTimePanelPlaysPausesAndSpeedsTheClock()
+    {
+        NewGame();
+        TimePanel panel = TimePanel.instance;
+        Assert.True(panel.timePaused);
+
+        panel.PlayButtonPress();
+        Assert.Equal((1, 5f, false), (GameTime.instance.gameSpeedSetting, GameTime.instance.moveSpeed, ScreenController.instance.PausedBox.gameObject.activeSelf));
+        Assert.Equal(20, FramesOfAnHour());
+        panel.GameSpeedClick();
+        Assert.Equal(10, FramesOfAnHour());
+        panel.GameSpeedClick();
+        Assert.Equal(5, FramesOfAnHour());
+        Assert.Equal(ButtonSprites.instance.SpeedButtons[3], panel.SpeedButton.GetComponent<Image>().sprite);
+        Assert.Equal(GameTime.instance.hour + ":00 " + GameTime.instance.timePeriodLabel, panel.HourLabel.text);
+
+        panel.PauseButtonPress();
+        int hour = GameTime.instance.hour;
+        Steps(30);
+        Assert.Equal((hour, 0, 0f, true, false), (GameTime.instance.hour, GameTime.instance.gameSpeedSetting, GameTime.instance.moveSpeed,
+            Raiders.MiscGameData.noMovement, panel.SpeedButton.interactable));
+        panel.PlayButtonPress();
+        Assert.Equal(3, GameTime.instance.gameSpeedSetting);
+        panel.GameSpeedClick();
+        Assert.Equal(1, GameTime.instance.gameSpeedSetting);
+    }
+
+    // The calendar turns over at the end of the month and the year, and a saved date loads back.
+    [MapFact]
+    public void TheCalendarTurnsOverAndLoadsBack()
+    {
+        NewGame();
+        Play(3);
+        GameTime.instance.LoadString("23|30|11|2101|2101|24");
+        Steps(5);
+        Assert.Equal((0, 1, 0, 2102, 1), (GameTime.instance.hour, GameTime.instance.day, GameTime.instance.month, GameTime.instance.year, GameTime.instance.counter));
+        Assert.Equal((GameText.january, GameText.night), (GameTime.instance.GetMonthLabel(), GameTime.instance.timePeriodLabel));
+
+        string saved = GameTime.instance.SaveString();
+        GameTime.instance.GameReset();
+        Assert.Equal((8, 2101), (GameTime.instance.hour, GameTime.instance.year));
+        GameTime.instance.LoadString(saved);
+        Assert.Equal(saved, GameTime.instance.SaveString());
+    }
+
+    // At midnight the party drinks, eats and drinks beer (MiscData.consumableAmount each), its raiders lose morale for
+    // no pay and gain it for the beer; each hour counts down the building under construction at the hideout.
+    [MapFact]
+    public void TheDayFeedsThePartyAndTheHoursBuild()
+    {
+        Party party = NewGame();
+        Play(3);
+        Building pen = Lists.PlayerBaseList[0].BuildingsAvailableForConstruction[0];
+        pen.BuildBuilding();
+        int countdown = pen.buildTimeHoursCountdown;
+        var before = (party.inventoryWater, party.inventoryMeat, party.inventoryBeer);
+        Unit raider = party.UnitsAttached.First(u => !u.isPlayerLeader);
+        int morale = raider.morale;
+
+        UntilMidnight();
+
+        int used = Raiders.MiscGameData.consumableAmount * party.UnitsAttached.Count;
+        Assert.Equal((before.inventoryWater - used, before.inventoryMeat - used, before.inventoryBeer - used),
+            (party.inventoryWater, party.inventoryMeat, party.inventoryBeer));
+        Assert.Equal(morale + GameData.moraleNoPay + GameData.moraleAlcohol, raider.morale);
+        Assert.Equal(countdown - 2, pen.buildTimeHoursCountdown);
+    }
+
+    // The world lives: at day's end the enemy hideout sends out its raiders; a caravan sets out along its path from its
+    // settlement; raiders that reach it fight it out (SimulatedCombat): the loser leaves debris, the wasteland grows
+    // more vigilant and the hours count the expedition down.
+    [MapFact]
+    public void RaidersFromTheHideoutFallOnACaravan()
+    {
+        NewGame();
+        Play(3);
+        int arrival = Raiders.WastelandVigilance.countdownUntilArrival;
+        UntilMidnight();
+        Party raiders = Assert.Single(Lists.EnemyRaiderPartyList);
+        Assert.Equal(Lists.EnemyRaiderBaseList[0].LocationVector, raiders.transform.position);
+        Assert.Equal(arrival - 1, Raiders.WastelandVigilance.countdownUntilArrival);
+
+        Settlement town = (Settlement)Lists.SettlementList[0];
+        GenerateAsset.instance.GenerateCaravan(town, 0, WorldMapHex.instance.MapArea.transform);
+        Party caravan = Lists.CaravanList.Last();
+        Pathing route = caravan.ThisPartyPathing;
+        Assert.Equal(town.LocationVector, route.path[0]);
+        Assert.Equal(route.DestinationTarget.LocationVector, route.path.Last());
+        for (int i = 0; i < 60 && Vector3.Distance(caravan.transform.position, town.LocationVector) < 20; i++) Frame.Step();
+        Steps(2);
+        Assert.True(Vector3.Distance(caravan.transform.position, route.path[1]) < Vector3.Distance(town.LocationVector, route.path[1]));
+
+        GenerateAsset.instance.GenerateEnemyRaiderParty(caravan.transform.position + new Vector3(3 * GenerateAsset.instance.partyRadius, 0, 0), Lists.EnemyRaiderBaseList[0]);
+        raiders = Lists.EnemyRaiderPartyList.Last();
+        int vigilance = Raiders.WastelandVigilance.vigilance;
+        for (int i = 0; i < 60 && !caravan.isDestroyed && !raiders.isDestroyed; i++) Frame.Step();
+
+        Party loser = caravan.isDestroyed ? caravan : raiders;
+        Assert.True(caravan.isDestroyed ^ raiders.isDestroyed);
+        Assert.DoesNotContain(loser, Lists.MainPartyList);
+        Assert.Equal(loser.partyName, Lists.DebrisList.Last().partyName);
+        Assert.Equal(vigilance + GameData.infamyFromPartyAttack / GameData.infamyFromEnemyAttacksDivider, Raiders.WastelandVigilance.vigilance);
+    }
+
+    // A razed settlement burns down (RazingTimer), its people leave as refugees, the wasteland grows vigilant; each day
+    // it sends wood and scrap to the hideout, until it is rebuilt.
+    [MapFact]
+    public void ARazedSettlementBurnsDownThenFeedsTheHideout()
+    {
+        NewGame();
+        Location town = Lists.SettlementList[0];
+        int wood = Lists.PlayerBaseList[0].inventoryWood;
+        int vigilance = Raiders.WastelandVigilance.vigilance;
+
+        town.RazeLocation();
+        Steps(10);
+        Assert.False(town.isDestroyed);
+        Steps((int)(RazingTimer.instance.razeSeconds / Frame.step));
+        Assert.True(town.isDestroyed);
+        Assert.DoesNotContain(town, Lists.SettlementList);
+        Assert.Equal(TileSpritesHexArray.instance.SettlementDebrisSprites[town.spriteNumber], town.LocationSprite.sprite);
+        Assert.Single(Lists.RefugeeList);
+        Assert.True(Raiders.WastelandVigilance.vigilance > vigilance);
+
+        Play(3);
+        town.rebuildCountdown = 2;
+        UntilMidnight();
+        Assert.Equal((wood + town.razeWoodAmount, 1, 1), (Lists.PlayerBaseList[0].inventoryWood, town.daysRazed, town.rebuildCountdown));
+        GameTime.instance.LoadString("23|2|0|2101|2101|23");
+        while (GameTime.instance.day == 2) Frame.Step();
+        Assert.False(town.isDestroyed);
+        Assert.Equal(TileSpritesHexArray.instance.SettlementSprites[town.spriteNumber], town.LocationSprite.sprite);
+    }
+
+    // The side list: every location once a scout uncovers them, with its distance in hexes and its direction from the
+    // party; a click on one sends the party there; a box for each of the player's units.
+    [MapFact]
+    public void TheSideListSendsThePartyToWhatItShows()
+    {
+        Party party = NewGame();
+        UnitTracker tracker = UnitTracker.instance;
+        Location town = Lists.SettlementList[0];
+        party.transform.position = town.LocationVector - new Vector3(3 * WorldMapHex.instance.hexWidth, 0, 0);
+        tracker.UncoverAllLocations();
+        tracker.PopulateUnitsExternally();
+        Frame.Flush();
+
+        RightBarBox[] boxes = tracker.PartyContent.GetComponentsInChildren<RightBarBox>();
+        Assert.Equal(Lists.MainLocationList.Select(l => l.locationName), boxes.Select(b => b.TextLabel.text));
+        Assert.Equal((3f, "E"), (town.distanceFromParty, town.directionFromParty));
+        Assert.Equal("3 E", boxes[Lists.MainLocationList.IndexOf(town)].BottomLabel.text);
+
+        boxes[Lists.MainLocationList.IndexOf(town)].ClickButton.onClick.Invoke();
+        Assert.Equal(town.LocationVector, party.GetComponent<PartyMovement>().path.Last());
+        Assert.Equal(Lists.PlayerUnits.Select(u => u.unitName), tracker.UnitContent.GetComponentsInChildren<RightBarBoxUnit>().Select(b => b.TextLabel.text));
+    }
+
+    static NPCParty PartyOf(params (int hitPoints, int hitChance, int hitDamage)[] units)
+    {
+        if (Lists.PlayerBaseList.Count == 0) Lists.PlayerBaseList.Add(new GameObject("Hideout").AddComponent<RaiderHideout>());
+        var party = new GameObject("Party").AddComponent<NPCParty>();
+        foreach (var u in units)
+            party.UnitsAttached.Add(new Unit { unitName = "U", hitPoints = u.hitPoints, hitChance = u.hitChance, hitDamage = u.hitDamage, initiative = 100 });
+        return party;
+    }
+
+    // SimulatedCombat: the side left standing wins; the winner's fallen are struck off its party.
+    [Fact]
+    public void ASimulatedFightGoesToTheSideLeftStanding()
+    {
+        NPCParty strong = PartyOf((100, 100, 30), (5, 0, 0)), weak = PartyOf((20, 50, 10), (20, 50, 10));
+        SimulatedCombat.instance.SetUpSimulatedCombat(strong, weak);
+        Assert.True(SimulatedCombat.instance.attackersWon);
+        Assert.All(weak.UnitsAttached, u => Assert.True(u.wasKilled));
+        Assert.True(strong.UnitsAttached.Count >= 1 && strong.UnitsAttached.All(u => !u.wasKilled));
+
+        NPCParty attackers = PartyOf((10, 0, 0));
+        SimulatedCombat.instance.SetUpSimulatedCombat(attackers, PartyOf((100, 100, 30)));
+        Assert.False(SimulatedCombat.instance.attackersWon);
+        SimulatedCombat.instance.SetUpSimulatedCombat(attackers, PartyOf());
+        Assert.True(SimulatedCombat.instance.attackersWon);
+    }
+
+    // A tile keeps through a save what can change on it (what lies there to scavenge, its blueprint, its event), and
+    // shows the blueprint while it holds one, its terrain once it is taken.
+    [Fact]
+    public void ATileSavesWhatLiesOnItAndShowsItsBlueprint()
+    {
+        Tile Hex() { var go = new GameObject("Hex"); var t = go.AddComponent<Tile>(); t.TileSprite = go.AddComponent<SpriteRenderer>(); return t; }
+        Tile tile = Hex(), loaded = Hex();
+        tile.tileType = 5;
+        tile.movementSpeed = GameData.hillSpeed;
+        tile.inventoryScrap = 12;
+        tile.eventTrigger = true;
+        tile.eventNumber = 3;
+        tile.ArtillerySchematicsAttached.Add(new ArtillerySchematic(2));
+
+        loaded.Load(tile.Save());
+        Assert.Equal(tile.Save(), loaded.Save());
+        Assert.False(loaded.CheckIfEmpty());
+        loaded.ChangeTileSprite();
+        Assert.Equal(TileSpritesHexArray.instance.SpecialSprites[6 + 2], loaded.TileSprite.sprite);
+
+        loaded.ArtillerySchematicsAttached.Clear();
+        loaded.inventoryScrap = 0;
+        loaded.ChangeTileSprite();
+        Assert.Equal(WorldMapHex.instance.TerrainSprites[5], loaded.TileSprite.sprite);
+        Assert.True(loaded.CheckIfEmpty());
+    }
+
+    // The event monitor opens a story event only once its flag is raised and while it was not shown (the escaped
+    // prisoner's is 154), at most one a day.
+    [Fact]
+    public void AStoryEventComesOnlyWhenItsFlagIsRaised()
+    {
+        EventMonitor.instance.RandomEvents();
+        Assert.False(Raiders.MiscGameData.dailyEventTriggered);
+
+        Raiders.MiscGameData.prisonerEscaped = true;
+        Lists.EventsShown.Add(154);
+        EventMonitor.instance.RandomEvents();
+        Assert.False(Raiders.MiscGameData.dailyEventTriggered);
+
+        Lists.EventsShown.Clear();
+        Exception pending = Record.Exception(() => EventMonitor.instance.RandomEvents());
+        Assert.True(pending == null || pending is NotImplementedException);
+        Assert.True(Raiders.MiscGameData.dailyEventTriggered);
+    }
+}
