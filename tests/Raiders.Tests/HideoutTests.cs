@@ -213,6 +213,7 @@ public class HideoutTests : IDisposable
     public void AnEnemyHideoutIsAttackedOrDestroyedWhenEmpty()
     {
         RaiderHideout enemy = new GameObject("Enemy").AddComponent<RaiderHideout>();
+        enemy.LocationSprite = enemy.gameObject.AddComponent<SpriteRenderer>();
         enemy.locationName = "The Eels";
         enemy.UnitsAttached.Add(new Raider(false, false));
         Lists.EnemyRaiderBaseList.Add(enemy);
