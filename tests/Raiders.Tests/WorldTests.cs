@@ -58,11 +58,10 @@ public class WorldTests : IDisposable
         return Lists.PlayerPartyList[0];
     }
 
-    // The player leaves the window opened over the map and plays on, at a speed of 1 to 3.
+    // The player closes the hideout's window (which unpauses the game) and plays on, at a speed of 1 to 3.
     static void Play(int speed = 1)
     {
-        UIStatus.mapWindowOpen = false;
-        TimePanel.instance.PlayButtonPress();
+        BanditBaseWindow.instance.Close();
         while (GameTime.instance.gameSpeedSetting != speed) TimePanel.instance.GameSpeedClick();
     }
 
@@ -166,6 +165,9 @@ public class WorldTests : IDisposable
     {
         NewGame();
         TimePanel panel = TimePanel.instance;
+        Assert.True(panel.timePaused);
+        Play();
+        panel.PauseButtonPress();
         Assert.True(panel.timePaused);
 
         panel.PlayButtonPress();
@@ -372,22 +374,18 @@ public class WorldTests : IDisposable
         Assert.True(loaded.CheckIfEmpty());
     }
 
-    // The event monitor opens a story event only once its flag is raised and while it was not shown (the escaped
-    // prisoner's is 154), at most one a day.
-    [Fact]
-    public void AStoryEventComesOnlyWhenItsFlagIsRaised()
+    // Once a day at most, and never over an open window, the event monitor opens one of the random events.
+    [MapFact]
+    public void ARandomEventComesOnceADayAndNotOverAWindow()
     {
+        NewGame();
+        Assert.True(UIStatus.mapWindowOpen);
         EventMonitor.instance.RandomEvents();
         Assert.False(Raiders.MiscGameData.dailyEventTriggered);
 
-        Raiders.MiscGameData.prisonerEscaped = true;
-        Lists.EventsShown.Add(154);
+        Play();
         EventMonitor.instance.RandomEvents();
-        Assert.False(Raiders.MiscGameData.dailyEventTriggered);
-
-        Lists.EventsShown.Clear();
-        Exception pending = Record.Exception(() => EventMonitor.instance.RandomEvents());
-        Assert.True(pending == null || pending is NotImplementedException);
         Assert.True(Raiders.MiscGameData.dailyEventTriggered);
+        Assert.InRange(EventsWindow.instance.eventNumber, EventMonitor.instance.firstRandomEvent, EventMonitor.instance.lastRandomEvent);
     }
 }

@@ -1,15 +1,15 @@
-using System.Collections.Generic;
 using UnityEngine;
 using static Raiders;
 
-// Rolls the random events of the wasteland: the story events that the game's flags (MiscData) have made
-// ready and that were not shown yet. They are EventsWindow's numbers from firstStoryEvent on, in the order
-// of MiscData's flags (so the escaped prisoner is 154, as Location.PrisonerEscape reads it).
+// Rolls the random events of the wasteland: one of EventsWindow's random events (firstRandomEvent to
+// lastRandomEvent: a night of revelry, bad omens, a buried stash, thieves), at most one a day
+// (BackgroundActions rolls it each hour until MiscData.dailyEventTriggered), never over an open window.
 public class EventMonitor : MonoBehaviour
 {
     public static EventMonitor instance;
 
-    public int firstStoryEvent = 111;
+    public int firstRandomEvent = 101;
+    public int lastRandomEvent = 104;
 
     void Awake()
     {
@@ -23,7 +23,6 @@ public class EventMonitor : MonoBehaviour
         }
     }
 
-    // At most one a day (BackgroundActions rolls it hourly until MiscData.dailyEventTriggered).
     public void RandomEvents()
     {
         if (UIStatus.mapWindowOpen || UIStatus.operationWindowOpen)
@@ -31,37 +30,7 @@ public class EventMonitor : MonoBehaviour
             return;
         }
 
-        bool[] flags = StoryFlags();
-        List<int> ready = new List<int>();
-        for (int i = 0; i < flags.Length; i++)
-        {
-            if (flags[i] && !Lists.EventsShown.Contains(firstStoryEvent + i))
-            {
-                ready.Add(firstStoryEvent + i);
-            }
-        }
-        if (ready.Count == 0)
-        {
-            return;
-        }
-
         MiscGameData.dailyEventTriggered = true;
-        EventsWindow.instance.Open(ready[Random.Range(0, ready.Count)]);
-    }
-
-    bool[] StoryFlags()
-    {
-        MiscData m = MiscGameData;
-        return new bool[]
-        {
-            m.raiderRanAway, m.raiderDiedArena, m.raiderLowMorale, m.locationRazed, m.atrocityCommitted, m.caravanDestroyed,
-            m.tileScavenged, m.raiderBaseDestroyed, m.manpowerEscaped, m.newLeader, m.tribalHired, m.recruitHired,
-            m.radioLooted, m.artilleryUsed, m.suicideVestUsed, m.camelAcquired, m.defectorAdded, m.raiderExiled,
-            m.workerEscaped, m.trapArmed, m.regulatorPartyDefeated, m.settlementCloseToUprising, m.citadelVisited,
-            m.armsDealerVisited, m.slaversVisited, m.brothelActive, m.gamblingDenActive, m.counterfeitBuildingActive,
-            m.madeArt, m.sledFound, m.iedTrapLaid, m.tractorFound, m.leakedBase, m.hostageTaken, m.bigHaulTaken,
-            m.tribalLeader, m.raiderPrisoner, m.expeditionaryPartyDefeated, m.governorRaidersDefeated,
-            m.governorRaidersReturned, m.wastelandJanitor, m.treasureDiscovered, m.lowAmmoReported, m.prisonerEscaped,
-        };
+        EventsWindow.instance.Open(Random.Range(firstRandomEvent, lastRandomEvent + 1));
     }
 }
