@@ -1,6 +1,4 @@
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
 // The side list of the map: the discovered locations, the parties in view and the event tiles (a click sends
 // the player's party there, PartyMovement.SideBoxMove), each with its distance in hexes and compass direction

@@ -20,7 +20,7 @@ public class WorldMapHex : MonoBehaviour
     public int gridWidthAccess;
     public SeedGeneration SeedGenerator;
     public float hexWidth = 100f;
-    public float rowHeight = 86f;
+    public float rowHeight = 86.6f; // hexes of 100 touch their six neighbours
 
     [Header("Sprites")]
     public Sprite[] TerrainSprites = new Sprite[6]; // plain, desert, hills, rocks, dry river, wreckage
@@ -43,8 +43,9 @@ public class WorldMapHex : MonoBehaviour
     public List<Vector2> mainRoadCoords = new List<Vector2>();
     public List<Vector2> specialCoords = new List<Vector2>();
 
-    // The blocks of the seed (seed[1..5]: blob, dot, thread, river, noise) paint squares of this side,
-    // each a terrain of its own: its tileType is the block's index.
+    // The blocks of the seed (seed[1..5]: blob, dot, thread, river, noise) paint squares of this side from each
+    // point (the room SeedGeneration leaves them at the grid's edge), each a terrain of its own: its tileType is the
+    // block's index, later blocks over earlier ones.
     static readonly int[] blockSizes = { 0, 3, 2, 1, 2, 1 };
 
     void Awake()
