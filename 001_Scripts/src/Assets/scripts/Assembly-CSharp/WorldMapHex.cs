@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -206,112 +207,80 @@ public class WorldMapHex : MonoBehaviour
             for (int n = 0; n < seed[7][0][asset]; n++)
             {
                 Tile tile = TileGrid[seed[7][asset + 1][n * 2], seed[7][asset + 1][n * 2 + 1]];
-                tile.isLocation = true;
-
-                GameObject spriteObject = new GameObject("LocationSprite");
-                spriteObject.transform.SetParent(tile.transform, false);
-                SpriteRenderer locationSprite = spriteObject.AddComponent<SpriteRenderer>();
-
-                GameObject destruction = new GameObject("DestructionSprite");
-                destruction.transform.SetParent(tile.transform, false);
-                tile.DestructionSprite = destruction.AddComponent<SpriteRenderer>();
-                destruction.SetActive(false);
-
-                Location location = AddLocation(asset, tile.gameObject);
-                location.LocationVector = tile.transform.position;
-                location.LocationSprite = locationSprite;
-                Lists.MainLocationList.Add(location);
-                InitializeLocation(asset, n, location);
+                switch (asset)
+                {
+                    case 0:
+                        Citadel citadel = AddLocation<Citadel>(tile, Lists.CitadelList);
+                        citadel.InitializeLocation();
+                        citadel.LocationSprite.sprite = CitadelSprite;
+                        break;
+                    case 1:
+                        Industry industry = AddLocation<Industry>(tile, Lists.IndustryList);
+                        industry.InitializeLocation(n);
+                        industry.LocationSprite.sprite = TileSpritesHexArray.instance.IndustrySprites[industry.produceType];
+                        break;
+                    case 2:
+                        Settlement settlement = AddLocation<Settlement>(tile, Lists.SettlementList);
+                        settlement.InitializeLocation(n);
+                        settlement.spriteNumber = n;
+                        settlement.LocationSprite.sprite = TileSpritesHexArray.instance.SettlementSprites[n];
+                        break;
+                    case 3:
+                        RaiderHideout playerBase = AddLocation<RaiderHideout>(tile, Lists.PlayerBaseList);
+                        playerBase.isPlayerBase = true;
+                        playerBase.GenerateRaiderBaseName();
+                        playerBase.InitializeLocation();
+                        playerBase.locationDiscovered = true;
+                        playerBase.AssignSpriteHideout();
+                        break;
+                    case 4:
+                        RaiderHideout enemyBase = AddLocation<RaiderHideout>(tile, Lists.EnemyRaiderBaseList);
+                        enemyBase.GenerateEnemyRaiderBaseName();
+                        enemyBase.InitializeLocation();
+                        enemyBase.GenerateEnemyConsumables();
+                        enemyBase.GenerateRaiderOrganization();
+                        enemyBase.AssignSpriteHideout();
+                        break;
+                    case 5:
+                        Tribe tribe = AddLocation<Tribe>(tile, Lists.TribeList);
+                        tribe.InitializeLocation();
+                        tribe.locationName = n == 0 ? GameText.tribeOne : GameText.tribeTwo;
+                        tribe.LocationSprite.sprite = TileSpritesHexArray.instance.TribeSprites[0];
+                        break;
+                    case 6:
+                        Slavers slavers = AddLocation<Slavers>(tile, Lists.SlaversList);
+                        slavers.InitializeLocation();
+                        slavers.LocationSprite.sprite = TileSpritesHexArray.instance.SlaversSprites[0];
+                        break;
+                    default:
+                        ArmsDealer armsDealer = AddLocation<ArmsDealer>(tile, Lists.ArmsDealerList);
+                        armsDealer.InitializeLocation();
+                        armsDealer.LocationSprite.sprite = TileSpritesHexArray.instance.ArmsDealerSprites[0];
+                        break;
+                }
             }
         }
     }
 
-    Location AddLocation(int _asset, GameObject _tile)
+    // The location on its tile, with its sprite and the destruction shown over it, in the lists that hold it.
+    T AddLocation<T>(Tile _tile, IList _list) where T : Location
     {
-        switch (_asset)
-        {
-            case 0:
-                Citadel citadel = _tile.AddComponent<Citadel>();
-                Lists.CitadelList.Add(citadel);
-                return citadel;
-            case 1:
-                Industry industry = _tile.AddComponent<Industry>();
-                Lists.IndustryList.Add(industry);
-                return industry;
-            case 2:
-                Settlement settlement = _tile.AddComponent<Settlement>();
-                Lists.SettlementList.Add(settlement);
-                return settlement;
-            case 3:
-                RaiderHideout playerBase = _tile.AddComponent<RaiderHideout>();
-                playerBase.isPlayerBase = true;
-                Lists.PlayerBaseList.Add(playerBase);
-                return playerBase;
-            case 4:
-                RaiderHideout enemyBase = _tile.AddComponent<RaiderHideout>();
-                Lists.EnemyRaiderBaseList.Add(enemyBase);
-                return enemyBase;
-            case 5:
-                Tribe tribe = _tile.AddComponent<Tribe>();
-                Lists.TribeList.Add(tribe);
-                return tribe;
-            case 6:
-                Slavers slavers = _tile.AddComponent<Slavers>();
-                Lists.SlaversList.Add(slavers);
-                return slavers;
-            default:
-                ArmsDealer armsDealer = _tile.AddComponent<ArmsDealer>();
-                Lists.ArmsDealerList.Add(armsDealer);
-                return armsDealer;
-        }
-    }
+        _tile.isLocation = true;
+        T location = _tile.gameObject.AddComponent<T>();
+        location.LocationVector = _tile.transform.position;
 
-    void InitializeLocation(int _asset, int _number, Location _location)
-    {
-        switch (_asset)
-        {
-            case 0:
-                ((Citadel)_location).InitializeLocation();
-                _location.LocationSprite.sprite = CitadelSprite;
-                break;
-            case 1:
-                ((Industry)_location).InitializeLocation(_number);
-                _location.LocationSprite.sprite = TileSpritesHexArray.instance.IndustrySprites[_location.produceType];
-                break;
-            case 2:
-                ((Settlement)_location).InitializeLocation(_number);
-                _location.spriteNumber = _number;
-                _location.LocationSprite.sprite = TileSpritesHexArray.instance.SettlementSprites[_number];
-                break;
-            case 3:
-                RaiderHideout playerBase = (RaiderHideout)_location;
-                playerBase.GenerateRaiderBaseName();
-                playerBase.InitializeLocation();
-                playerBase.locationDiscovered = true;
-                playerBase.AssignSpriteHideout();
-                break;
-            case 4:
-                RaiderHideout enemyBase = (RaiderHideout)_location;
-                enemyBase.GenerateEnemyRaiderBaseName();
-                enemyBase.InitializeLocation();
-                enemyBase.GenerateEnemyConsumables();
-                enemyBase.GenerateRaiderOrganization();
-                enemyBase.AssignSpriteHideout();
-                break;
-            case 5:
-                ((Tribe)_location).InitializeLocation();
-                _location.locationName = _number == 0 ? GameText.tribeOne : GameText.tribeTwo;
-                _location.LocationSprite.sprite = TileSpritesHexArray.instance.TribeSprites[0];
-                break;
-            case 6:
-                ((Slavers)_location).InitializeLocation();
-                _location.LocationSprite.sprite = TileSpritesHexArray.instance.SlaversSprites[0];
-                break;
-            default:
-                ((ArmsDealer)_location).InitializeLocation();
-                _location.LocationSprite.sprite = TileSpritesHexArray.instance.ArmsDealerSprites[0];
-                break;
-        }
+        GameObject spriteObject = new GameObject("LocationSprite");
+        spriteObject.transform.SetParent(_tile.transform, false);
+        location.LocationSprite = spriteObject.AddComponent<SpriteRenderer>();
+
+        GameObject destruction = new GameObject("DestructionSprite");
+        destruction.transform.SetParent(_tile.transform, false);
+        _tile.DestructionSprite = destruction.AddComponent<SpriteRenderer>();
+        destruction.SetActive(false);
+
+        _list.Add(location);
+        Lists.MainLocationList.Add(location);
+        return location;
     }
 
     // Forgets the map that was generated (SaveLoad destroys the tiles under MapGridHex).
