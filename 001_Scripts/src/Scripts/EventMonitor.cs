@@ -1,12 +1,15 @@
-using System;
 using UnityEngine;
+using static Raiders;
 
-// Rolls the random events of the wasteland.
+// Rolls the random events of the wasteland: one of EventsWindow's random events (firstRandomEvent to
+// lastRandomEvent: a night of revelry, bad omens, a buried stash, thieves), at most one a day
+// (BackgroundActions rolls it each hour until MiscData.dailyEventTriggered), never over an open window.
 public class EventMonitor : MonoBehaviour
 {
-    const string Pending = "World map, time and the world's life: WorldMapHex, Tile, GenerateAsset, GameTime and the hourly and daily tick";
-
     public static EventMonitor instance;
+
+    public int firstRandomEvent = 101;
+    public int lastRandomEvent = 104;
 
     void Awake()
     {
@@ -22,6 +25,12 @@ public class EventMonitor : MonoBehaviour
 
     public void RandomEvents()
     {
-        throw new NotImplementedException(Pending);
+        if (UIStatus.mapWindowOpen || UIStatus.operationWindowOpen)
+        {
+            return;
+        }
+
+        MiscGameData.dailyEventTriggered = true;
+        EventsWindow.instance.Open(Random.Range(firstRandomEvent, lastRandomEvent + 1));
     }
 }
