@@ -83,15 +83,12 @@ public class EncounterTests : IDisposable
 
         Assert.Equal(1000 - bribe, Raiders.PlayerOperation.chips);
         Assert.Equal(1, Raiders.MiscGameData.bribesIssued);
-        if (!World.Pending(World.Map))
-        {
-            Assert.Contains(Lists.Transactions, t => t.Contains("bribing " + raiders.partyName));
-            Assert.True(raiders.isRetreating);
-            Assert.Equal(GameData.hoursToRemainRetreated, raiders.hoursToRemainRetreated);
-            Assert.False(PartyWindow.instance.gameObject.activeSelf);
-            Assert.False(UIStatus.mapWindowOpen);
-        }
-        Assert.True(World.OnlyPending(World.Map));
+        Assert.Contains(Lists.Transactions, t => t.Contains("bribing " + raiders.partyName));
+        Assert.True(raiders.isRetreating);
+        Assert.Equal(GameData.hoursToRemainRetreated, raiders.hoursToRemainRetreated);
+        Assert.False(PartyWindow.instance.gameObject.activeSelf);
+        Assert.False(UIStatus.mapWindowOpen);
+        Assert.Empty(Frame.exceptions);
     }
 
     // A threat needs the fear it costs; the expedition takes no bribe and no duel; a duel is fought by the two leaders.
@@ -118,7 +115,7 @@ public class EncounterTests : IDisposable
         Assert.Equal(new[] { raiders.UnitsAttached[0] }, Combat.EnemyList);
         Assert.True(CombatUI.instance.gameObject.activeSelf);
         Assert.False(PartyWindow.instance.gameObject.activeSelf);
-        Assert.True(World.OnlyPending(World.Map));
+        Assert.Empty(Frame.exceptions);
     }
 
     // Demands of a caravan cost fear and move its cargo into the party (the ledger counts it); the extorted chips are
@@ -139,12 +136,9 @@ public class EncounterTests : IDisposable
         Assert.Equal((19, 1, 19), (caravan.inventoryWood, party.inventoryWood, caravan.partyTotalProduceInventory));
         Assert.Equal(1, Raiders.PlayerOperation.woodDemanded);
         Assert.Equal(100 - GameData.fearWood - GameData.fearChips, Raiders.PlayerOperation.fear);
-        if (!World.Pending(World.Map))
-        {
-            Assert.Contains(Lists.Transactions, t => t.Contains("Extorted 1 from " + caravan.partyName));
-            Assert.False(PartyWindow.instance.gameObject.activeSelf);
-        }
-        Assert.True(World.OnlyPending(World.Map));
+        Assert.Contains(Lists.Transactions, t => t.Contains("Extorted 1 from " + caravan.partyName));
+        Assert.False(PartyWindow.instance.gameObject.activeSelf);
+        Assert.Empty(Frame.exceptions);
     }
 
     // Turning back from hostile raiders costs the raiders morale; the raiders leave the party alone for a day.
@@ -161,7 +155,7 @@ public class EncounterTests : IDisposable
         Assert.True(raiders.isRetreating);
         Assert.False(PartyWindow.instance.gameObject.activeSelf);
         Assert.False(UIStatus.mapWindowOpen);
-        Assert.True(World.OnlyPending(World.Map));
+        Assert.Empty(Frame.exceptions);
     }
 
     // An attack is confirmed in the yes/no box (with a warning when outnumbered) and hands the fight to the combat
@@ -180,7 +174,7 @@ public class EncounterTests : IDisposable
         Assert.False(PartyWindow.instance.gameObject.activeSelf);
         Assert.True(CombatUI.instance.gameObject.activeSelf);
         Assert.Equal((3, raiders), (Combat.combatType, Combat.SelectedEnemyParty));
-        Assert.True(World.OnlyPending(World.Map));
+        Assert.Empty(Frame.exceptions);
 
         party.combatCountdown = GameData.combatCountdown;
         PartyWindow.instance.Open(party, raiders);

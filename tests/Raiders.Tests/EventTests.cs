@@ -30,14 +30,8 @@ public class EventTests : IDisposable
     {
         Tile tile = World.EventTile(party.transform.position, 3, new Raider(false, false));
         Frame.Step();
-        if (World.Pending(World.Map))
-        {
-            // the tile's own part of the arrival (Tile, UnitTracker) is the map's: the window as the arrival opens it
-            Frame.exceptions.Clear();
-            EventsWindow.instance.SelectedTile = tile;
-            session.Run("call EventsWindow.Open 3");
-        }
 
+        Assert.Empty(Frame.exceptions);
         Assert.True(EventsWindow.instance.gameObject.activeSelf);
         Assert.Same(tile, EventsWindow.instance.SelectedTile);
         Assert.Contains(3, Lists.EventsShown);
@@ -47,7 +41,7 @@ public class EventTests : IDisposable
         Assert.True(Combat.eventCombat);
         Assert.Same(tile, Combat.SelectedCombatTile);
         Assert.False(EventsWindow.instance.gameObject.activeSelf);
-        Assert.True(World.OnlyPending(World.Fight));
+        Assert.Empty(Frame.exceptions);
     }
 
     // The fight for a tile won, the loot window's close opens the event's sequel.
@@ -70,12 +64,9 @@ public class EventTests : IDisposable
         session.Run("click LootWindow.NextButton");
 
         Assert.False(loot.gameObject.activeSelf);
-        if (!World.Pending(World.Map))
-        {
-            Assert.Equal(1009, EventsWindow.instance.eventNumber);
-            Assert.Equal(GameText.eventSiteCleared, EventsWindow.instance.ContentLabel.text);
-        }
-        Assert.True(World.OnlyPending(World.Map));
+        Assert.Equal(1009, EventsWindow.instance.eventNumber);
+        Assert.Equal(GameText.eventSiteCleared, EventsWindow.instance.ContentLabel.text);
+        Assert.Empty(Frame.exceptions);
     }
 
     // A random event happens as it opens: bad omens cost the party morale, a stash found adds chips (and a ledger line).
@@ -89,14 +80,10 @@ public class EventTests : IDisposable
         session.Run("click EventsWindow.ChoiceButtons[0]");
         Assert.False(EventsWindow.instance.gameObject.activeSelf);
 
-        TimePanel.instance.timePaused = true;
         session.Run("call EventsWindow.Open 103");
         Assert.True(Raiders.PlayerOperation.chips > 0);
-        if (!World.Pending(World.Map))
-        {
-            Assert.Contains(Lists.Transactions, t => t.Contains("Gained " + GameData.eventChipsFound + " from a wasteland event"));
-        }
-        Assert.True(World.OnlyPending(World.Map));
+        Assert.Contains(Lists.Transactions, t => t.Contains("Gained " + GameData.eventChipsFound + " from a wasteland event"));
+        Assert.Empty(Frame.exceptions);
     }
 
     // An event number the window does not know is refused before anything opens.

@@ -31,15 +31,12 @@ public class LocationTests : IDisposable
 
     string Said() => output.ToString();
 
-    // Arriving at a settlement opens its screen; its market sells and buys, and refuses what the party cannot carry
-    // or the organisation cannot pay.
+    // A settlement's market sells and buys, and refuses what the party cannot carry or the organisation cannot pay.
     [Fact]
     public void TradingInASettlementsMarket()
     {
-        Settlement town = World.Location<Settlement>(party.transform.position, 1, GameText.town1);
-        Frame.Step();
-        Assert.True(LocationScreen.instance.gameObject.activeSelf);
-        Assert.Equal(GameText.town1, LocationScreen.instance.NameLabel.text);
+        Settlement town = World.Location<Settlement>(Away, 1, GameText.town1);
+        LocationScreen.instance.Open(town, party);
         Assert.Equal(MessageOutput.GetLocationGreetingDialogue(1), LocationScreen.instance.MessageSection.MessageLabel.text);
 
         Raiders.PlayerOperation.chips = 1000;
@@ -61,12 +58,9 @@ public class LocationTests : IDisposable
         Assert.Equal((1, 1), (party.inventorySteel, party.inventoryWater));
 
         Run("click LocationScreen.BackButton");
-        if (!World.Pending(World.Map))
-        {
-            Assert.False(LocationScreen.instance.MarketSubScreen.gameObject.activeSelf);
-            Assert.Contains(Lists.Transactions, t => t.Contains("Bought " + GameText.water + " for " + GameData.waterCost));
-        }
-        Assert.True(World.OnlyPending(World.Map));
+        Assert.False(LocationScreen.instance.MarketSubScreen.gameObject.activeSelf);
+        Assert.Contains(Lists.Transactions, t => t.Contains("Bought " + GameText.water + " for " + GameData.waterCost));
+        Assert.Empty(Frame.exceptions);
     }
 
     // An industry hands over its produce and its chips for fear; leaving the demands enters the extortion.
@@ -85,12 +79,9 @@ public class LocationTests : IDisposable
         Assert.Equal((29, 1, 1), (growers.produceStored, party.inventoryCotton, Raiders.PlayerOperation.cottonDemanded));
         Assert.Equal(50 - GameData.fearCotton - GameData.fearChips, Raiders.PlayerOperation.fear);
         Assert.Equal((1, 4999), (Raiders.PlayerOperation.chips, growers.inventoryChips));
-        if (!World.Pending(World.Map))
-        {
-            Assert.Contains(Lists.Transactions, t => t.Contains("Extorted 1 from " + GameText.cottonGrowers));
-            Assert.False(LocationScreen.instance.DemandSubScreen.gameObject.activeSelf);
-        }
-        Assert.True(World.OnlyPending(World.Map));
+        Assert.Contains(Lists.Transactions, t => t.Contains("Extorted 1 from " + GameText.cottonGrowers));
+        Assert.False(LocationScreen.instance.DemandSubScreen.gameObject.activeSelf);
+        Assert.Empty(Frame.exceptions);
     }
 
     // An undefended settlement falls to the attack; its loot window leads to the decision: captured, it is the
@@ -103,23 +94,20 @@ public class LocationTests : IDisposable
 
         Run("click LocationScreen.AttackButton", "click ProceedBox.YesButton");
         Assert.False(LocationScreen.instance.gameObject.activeSelf);
-        if (!World.Pending(World.Map))
-        {
-            Assert.Equal((1, town, party), (Combat.combatType, Combat.SelectedLocation, Combat.SelectedPlayerParty));
-            LootWindow loot = LocationScreen.instance.LootWindow;
-            Assert.True(loot.gameObject.activeSelf);
-            Assert.Equal(GameText.town2, loot.NameLabel.text);
-            Run("click LootWindow.NextButton", "click LootWindow.NextButton", "click LootWindow.NextButton");
-            Assert.True(loot.SectionFour.activeSelf);
-            Run("click LootWindow.DecisionBoxes[2].DecideButton");
+        Assert.Equal((1, town, party), (Combat.combatType, Combat.SelectedLocation, Combat.SelectedPlayerParty));
+        LootWindow loot = LocationScreen.instance.LootWindow;
+        Assert.True(loot.gameObject.activeSelf);
+        Assert.Equal(GameText.town2, loot.NameLabel.text);
+        Run("click LootWindow.NextButton", "click LootWindow.NextButton", "click LootWindow.NextButton");
+        Assert.True(loot.SectionFour.activeSelf);
+        Run("click LootWindow.DecisionBoxes[2].DecideButton");
 
-            Assert.True(town.isCaptured);
-            Assert.Equal(1, Raiders.PlayerOperation.capturedLocations);
-            Assert.False(loot.gameObject.activeSelf);
-            Assert.Equal(MessageOutput.GetLocationGreetingDialogue(201), LocationScreen.instance.MessageSection.MessageLabel.text);
-            Assert.False(LocationScreen.instance.TradeButton.gameObject.activeSelf);
-        }
-        Assert.True(World.OnlyPending(World.Map));
+        Assert.True(town.isCaptured);
+        Assert.Equal(1, Raiders.PlayerOperation.capturedLocations);
+        Assert.False(loot.gameObject.activeSelf);
+        Assert.Equal(MessageOutput.GetLocationGreetingDialogue(201), LocationScreen.instance.MessageSection.MessageLabel.text);
+        Assert.False(LocationScreen.instance.TradeButton.gameObject.activeSelf);
+        Assert.Empty(Frame.exceptions);
     }
 
     // A raider for hire joins the party for the upfront cost; with the party full nobody can be hired.
@@ -139,10 +127,7 @@ public class LocationTests : IDisposable
         Assert.True(recruit.isInParty);
         Assert.Empty(town.UnitsAvailableForRecruitment);
         Assert.Equal(0, Raiders.PlayerOperation.chips);
-        if (!World.Pending(World.Map))
-        {
-            Assert.Contains(Lists.Transactions, t => t.Contains("Hired " + recruit.unitName));
-        }
+        Assert.Contains(Lists.Transactions, t => t.Contains("Hired " + recruit.unitName));
 
         party.UnitsAttached.Add(new Raider(true, true));
         town.UnitsAvailableForRecruitment.Add(new Raider(true, true));
@@ -150,7 +135,7 @@ public class LocationTests : IDisposable
         Run("click LocationScreen.RecruitButton", "click LocationScreen.RecruitGrid[0].RecruitBox.RecruitButton");
         Assert.Contains("(not available)", Said());
         Assert.Single(town.UnitsAvailableForRecruitment);
-        Assert.True(World.OnlyPending(World.Map));
+        Assert.Empty(Frame.exceptions);
     }
 
     // The arms dealer's gear is bought into the organisation's stores and sold back for a quarter.
@@ -171,7 +156,7 @@ public class LocationTests : IDisposable
         Run("click LocationScreen.SellEquipmentButton", "click LocationScreen.EquipmentGrid[0].MarketEquipmentPanel.SellButton");
         Assert.Contains(weapon, dealer.WeaponsForSale);
         Assert.Equal(5000 + weapon.itemCost - weapon.itemCost / GameData.equipmentSellDivider, dealer.inventoryChips);
-        Assert.True(World.OnlyPending(World.Map));
+        Assert.Empty(Frame.exceptions);
     }
 
     // The fight pit takes a bet in thousands and sends the chosen raider to the pit's fight.
@@ -188,7 +173,7 @@ public class LocationTests : IDisposable
         Run("click LocationScreen.ArenaSubScreen.FightButton");
         Assert.False(LocationScreen.instance.gameObject.activeSelf);
         Assert.Equal(1000, Raiders.PlayerOperation.playerBet);
-        Assert.True(World.OnlyPending(World.Fight, World.Map));
+        Assert.Empty(Frame.exceptions);
     }
     // What a location offers depends on its kind; at the wasteland's highest vigilance a settlement shuts its gates.
     [Fact]
@@ -228,6 +213,6 @@ public class LocationTests : IDisposable
         Assert.False(LocationScreen.instance.BackButton.gameObject.activeSelf || LocationScreen.instance.CloseButton.gameObject.activeSelf);
         Run("click LocationScreen.DefenseSubScreen.DefendButton");
         Assert.False(LocationScreen.instance.gameObject.activeSelf);
-        Assert.True(World.OnlyPending(World.Fight));
+        Assert.Empty(Frame.exceptions);
     }
 }

@@ -81,18 +81,13 @@ public class ProduceTests : IDisposable
         NPCParty caravan = World.Caravan(new Vector3(500, 500, 0));
         caravan.inventoryChips = 1000;
 
-        if (World.Try(() => caravan.LoadSupplies(scavengers)))
-        {
-            Assert.Equal((0, 3, 3), (scavengers.produceStored, caravan.inventoryWood, caravan.partyTotalProduceInventory));
-            Assert.Equal(1000 - 3 * GameData.woodCost, caravan.inventoryChips);
-        }
+        caravan.LoadSupplies(scavengers);
+        Assert.Equal((0, 3, 3), (scavengers.produceStored, caravan.inventoryWood, caravan.partyTotalProduceInventory));
+        Assert.Equal(1000 - 3 * GameData.woodCost, caravan.inventoryChips);
 
-        caravan.inventoryWood = 3;
         caravan.inventoryCamels = 2;
-        if (World.Try(() => caravan.UnloadSupplies(town)))
-        {
-            Assert.Equal((wood + 3, 0, 2), (town.inventoryWood, town.inventoryBarley, town.inventoryCamels));
-        }
-        Assert.True(World.OnlyPending(World.Map));
+        caravan.UnloadSupplies(town);
+        Assert.Equal((wood + 3, 0, 2), (town.inventoryWood, town.inventoryBarley, town.inventoryCamels));
+        Assert.Empty(Frame.exceptions);
     }
 }

@@ -1,40 +1,12 @@
-using System;
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 
 // The parties and locations the encounter and location tests meet, built by hand the way the map's spawner leaves them
-// (a GameObject with the party or location class, a collider, and the player's party with PartyMovement).
+// (a GameObject with the party or location class, a collider, and the player's party with PartyMovement). The clock
+// stays paused, as a window over the map keeps it: this world has no map for the hourly tick to walk.
 static class World
 {
     static readonly List<GameObject> made = new List<GameObject>();
-
-    // The issues whose classes may still throw where a job reaches them: the map and clock (News and the pause read
-    // GameTime), and the combat screen
-    public const string Map = "World map", Fight = "Combat";
-
-    // The job stopped at a class that one of these issues still owns
-    public static bool Pending(params string[] _issues) =>
-        Frame.exceptions.Any(e => e is NotImplementedException && _issues.Any(i => e.Message.StartsWith(i)));
-
-    // The game went as far as it could: no exception, or only those of classes other issues still own
-    public static bool OnlyPending(params string[] _issues) =>
-        Frame.exceptions.All(e => e is NotImplementedException && _issues.Any(i => e.Message.StartsWith(i)));
-
-    // Runs a call the way the frame loop runs a message: an exception is recorded and the test goes on; true if it ran through
-    public static bool Try(System.Action _call)
-    {
-        try
-        {
-            _call();
-            return true;
-        }
-        catch (Exception e)
-        {
-            Frame.exceptions.Add(e);
-            return false;
-        }
-    }
 
     public static Party PlayerParty(int _units)
     {
