@@ -63,6 +63,24 @@ public class LocationTests : IDisposable
         Assert.Empty(Frame.exceptions);
     }
 
+    // Buying all of an industry's produce stops at what the party can carry.
+    [Fact]
+    public void BuyingAllOfAnIndustrysProduceStopsAtWhatThePartyCarries()
+    {
+        Industry scavengers = World.Location<Industry>(Away, 0, GameText.scrapScavengers);
+        scavengers.IndustryType(6);
+        scavengers.produceStored = 200;
+        Raiders.PlayerOperation.chips = 100000;
+        LocationScreen.instance.Open(scavengers, party);
+
+        Run("click LocationScreen.TradeButton", "click LocationScreen.MarketSubScreen.AvailableItems[9].ButtonThree");
+
+        Assert.Equal(party.GetWeightCapacity() / GameData.scrapWeight, party.inventoryScrap);
+        Assert.Equal(200 - party.inventoryScrap, scavengers.produceStored);
+        Assert.Equal(party.inventoryScrap, Raiders.PlayerOperation.scrapBought);
+        Assert.Empty(Frame.exceptions);
+    }
+
     // An industry hands over its produce and its chips for fear; leaving the demands enters the extortion.
     [Fact]
     public void DemandingTributeFromAnIndustry()

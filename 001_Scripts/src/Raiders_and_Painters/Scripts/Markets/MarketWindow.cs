@@ -1744,7 +1744,7 @@ public class MarketWindow : MonoBehaviour
                 break;
 
             case 100:
-                while (SelectedLocation.produceStored != 0 && ProduceUtility.WeightCheck(weight, SelectedLocation.produceType, SelectedPlayerParty) && ProduceUtility.PartyCanAffordCheck(SelectedLocation.produceType, SelectedPlayerParty))
+                while (SelectedLocation.produceStored != 0 && ProduceUtility.WeightCheck(SelectedPlayerParty.GetInventoryWeight(), SelectedLocation.produceType, SelectedPlayerParty) && ProduceUtility.PartyCanAffordCheck(SelectedLocation.produceType, SelectedPlayerParty))
                 {
                     cost = ProduceUtility.ProduceCost(SelectedLocation.produceType);
                     ProduceUtility.AddProduceFromIndustryPurchase(SelectedLocation, SelectedPlayerParty, 1);
@@ -2137,7 +2137,7 @@ public class MarketWindow : MonoBehaviour
                 break;
 
             case 100:
-                while (i < sell && SelectedLocation.produceStored != 0 && ProduceUtility.WeightCheck(weight, SelectedLocation.produceType, SelectedPlayerParty) && ProduceUtility.PartyCanAffordCheck(SelectedLocation.produceType, SelectedPlayerParty))
+                while (i < sell && SelectedLocation.produceStored != 0 && ProduceUtility.WeightCheck(SelectedPlayerParty.GetInventoryWeight(), SelectedLocation.produceType, SelectedPlayerParty) && ProduceUtility.PartyCanAffordCheck(SelectedLocation.produceType, SelectedPlayerParty))
                 {
                     cost = ProduceUtility.ProduceCost(SelectedLocation.produceType);
                     ProduceUtility.AddProduceFromIndustryPurchase(SelectedLocation, SelectedPlayerParty, 1);
