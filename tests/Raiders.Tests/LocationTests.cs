@@ -81,7 +81,8 @@ public class LocationTests : IDisposable
         Assert.Empty(Frame.exceptions);
     }
 
-    // An industry hands over its produce and its chips for fear; leaving the demands enters the extortion.
+    // An industry hands over its produce, its meat and its chips for the fear each costs; leaving the demands enters
+    // the extortion.
     [Fact]
     public void DemandingTributeFromAnIndustry()
     {
@@ -92,10 +93,12 @@ public class LocationTests : IDisposable
         LocationScreen.instance.Open(growers, party);
 
         Run("click LocationScreen.DemandButton", "click LocationScreen.DemandSubScreen.AvailableItems[11].ButtonTwo",
-            "click LocationScreen.DemandSubScreen.AvailableItems[0].ButtonTwo", "click LocationScreen.BackButton");
+            "click LocationScreen.DemandSubScreen.AvailableItems[3].ButtonTwo", "click LocationScreen.DemandSubScreen.AvailableItems[0].ButtonTwo",
+            "click LocationScreen.BackButton");
 
         Assert.Equal((29, 1, 1), (growers.produceStored, party.inventoryCotton, Raiders.PlayerOperation.cottonDemanded));
-        Assert.Equal(50 - GameData.fearCotton - GameData.fearChips, Raiders.PlayerOperation.fear);
+        Assert.Equal((1, 1), (party.inventoryMeat, Raiders.PlayerOperation.meatDemanded));
+        Assert.Equal(50 - GameData.fearCotton - GameData.fearMeat - GameData.fearChips, Raiders.PlayerOperation.fear);
         Assert.Equal((1, 4999), (Raiders.PlayerOperation.chips, growers.inventoryChips));
         Assert.Contains(Lists.Transactions, t => t.Contains("Extorted 1 from " + GameText.cottonGrowers));
         Assert.False(LocationScreen.instance.DemandSubScreen.gameObject.activeSelf);

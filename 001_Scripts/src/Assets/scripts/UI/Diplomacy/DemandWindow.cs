@@ -592,12 +592,12 @@ public class DemandWindow : MonoBehaviour
 
             case 1: // Meat
                 ProduceUtility.AddProduceFromLocationDemand(SelectedLocation, SelectedPlayerParty, 52, 1);
-                PlayerOperation.SubtractFear(GameData.fearBeer);
+                PlayerOperation.SubtractFear(GameData.fearMeat);
                 break;
 
             case 2: // Beer
                 ProduceUtility.AddProduceFromLocationDemand(SelectedLocation, SelectedPlayerParty, 51, 1);
-                PlayerOperation.SubtractFear(GameData.fearMeat);
+                PlayerOperation.SubtractFear(GameData.fearBeer);
                 break;
 
             case 3: // Ammo
