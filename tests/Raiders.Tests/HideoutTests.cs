@@ -259,7 +259,8 @@ public class HideoutTests : IDisposable
         TimePanel.instance.timePaused = false;
         Run("click BanditBaseWindow.BaseCombatSubScreen.DefendButton");
         Assert.False(BanditBaseWindow.instance.gameObject.activeSelf);
-        Assert.False(UIStatus.mapWindowOpen);
-        Assert.True(Organisation.OnlyPending(Combat));
+        Assert.Equal(10, global::Combat.combatType);
+        Assert.True(CombatUI.instance.gameObject.activeSelf);
+        Assert.Empty(Frame.exceptions);
     }
 }
