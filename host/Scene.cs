@@ -13,6 +13,8 @@ public static class Scene
 {
     /// <summary>The scene objects by their script's type.</summary>
     public static readonly Dictionary<Type, Component> objects = new Dictionary<Type, Component>();
+    /// <summary>Set by a build: the new scene's first frame (its Start messages) is still to run.</summary>
+    public static bool loaded;
 
     // Script execution order: the main menu sets the game's texts first; the game master, which opens the start
     // screen, last.
@@ -44,6 +46,7 @@ public static class Scene
         var order = objects.Values.Select(c => c.gameObject)
             .OrderBy(g => Array.IndexOf(first, g.name) >= 0 ? 0 : Array.IndexOf(last, g.name) >= 0 ? 2 : 1).ToList();
         Frame.LoadScene(order);
+        loaded = true;
     }
 
     /// <summary>The scene object (or prefab) a field points at: the one the views file links it to, or the scene's object of its type.</summary>

@@ -56,12 +56,14 @@ public class Session
             output.WriteLine("Exception: " + (e is TargetInvocationException t2 ? t2.InnerException : e));
         }
         Frame.Flush();
+        if (Scene.loaded) Frame.Step();
         Print();
     }
 
     /// <summary>Prints the screens shown or hidden and the text of every active UI label that changed since it was last printed.</summary>
     public void Print()
     {
+        Scene.loaded = false;
         var screens = Scene.objects.Values.Where(c => c && c.GetComponentsInChildren<Graphic>(true).Length != 0).Select(c => c.gameObject)
             .Concat(Scene.objects.Values.Where(c => c).SelectMany(c => c.GetComponentsInChildren<Transform>(true)).Select(t => t.gameObject)
             .Where(g => Regex.IsMatch(g.name, "(Screen|Window|Box|Panel)$")));

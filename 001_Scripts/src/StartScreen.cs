@@ -58,12 +58,13 @@ public class StartScreen : MonoBehaviour
         Menu.LoadLatest();
     }
 
-    // Opens the setup screen of a new game
+    // Opens the setup screen of a new game, with a leader rolled to start from
     void StartGame()
     {
         GameSounds.instance.PlayButton();
         gameObject.SetActive(false);
         SetupScreen.gameObject.SetActive(true);
+        SetupScreen.RandomizeCharacter();
         SetupScreen.Open();
     }
 }

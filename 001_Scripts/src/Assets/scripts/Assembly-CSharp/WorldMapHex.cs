@@ -59,13 +59,13 @@ public class WorldMapHex : MonoBehaviour
         {
             Destroy(gameObject);
         }
+        MapArea.name = "MapGridHex"; // SaveLoad finds the map by this name
     }
 
     // Lays the grid, generates the seed (a seed of fewer than 10 digits is padded at random) and builds
     // terrain, roads, specials and locations from it; a new game (not a load) then gets the player's party.
     public void CreateNewMap()
     {
-        MapArea.name = "MapGridHex"; // SaveLoad finds the map by this name
         gridWidthAccess = gridWidth;
         ClearGeneration();
         seed = new int[8][][];
