@@ -52,9 +52,7 @@ public class ConditionTests : IDisposable
         for (int hour = injury.injuryDuration; hour > 1; hour--) unit.CountdownInjuryDuration();
         Assert.Single(unit.InjuryList);
 
-        // The healing hour journals through News, which stamps the date from GameTime (another issue, not written yet).
-        Exception e = Record.Exception(() => unit.CountdownInjuryDuration());
-        Assert.True(e == null || e is NotImplementedException, e?.ToString());
+        unit.CountdownInjuryDuration();
         Assert.Empty(unit.InjuryList);
         Assert.False(unit.isInjured);
         Assert.Equal(before, Figures(unit));
@@ -75,8 +73,7 @@ public class ConditionTests : IDisposable
         Sickness sickness = Assert.Single(unit.SicknessList);
         Assert.Equal(before[GameText.hitChance] - GameData.diseasePenaltyLarge - (sickness.sicknessNumber == 2 ? GameData.sicknessPenalty : 0), unit.GetHitChance());
         for (int hour = sickness.sicknessDuration; hour > 1; hour--) unit.CountdownSicknessDuration();
-        Exception e = Record.Exception(() => unit.CountdownSicknessDuration()); // the healing hour journals through News (GameTime)
-        Assert.True(e == null || e is NotImplementedException, e?.ToString());
+        unit.CountdownSicknessDuration();
 
         Assert.Empty(unit.SicknessList);
         Assert.False(unit.isSick);

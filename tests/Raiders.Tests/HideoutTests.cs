@@ -9,7 +9,6 @@ using Xunit;
 // ProduceUtility, combat) the test checks what happened up to there and, once that class works, what follows.
 public class HideoutTests : IDisposable
 {
-    const string WorldMap = "World map", Encounters = "Encounters", Combat = "Combat";
 
     readonly RaiderHideout hideout;
     readonly Party party;
@@ -59,13 +58,10 @@ public class HideoutTests : IDisposable
         Assert.Contains("UI-IconText/Label: Room in garrison for more raiders (2)", output);
 
         Run("click BanditBaseWindow.BaseMainSubScreen.RevealButton");
-        if (!Organisation.Pending(Encounters))
-        {
-            Run("click ProceedBox.YesButton");
-            Assert.True(hideout.hideoutLocationDiscovered);
-            Assert.False(BanditBaseWindow.instance.BaseMainSubScreen.RevealButton.gameObject.activeSelf);
-        }
-        Assert.True(Organisation.OnlyPending(Encounters));
+        Run("click ProceedBox.YesButton");
+        Assert.True(hideout.hideoutLocationDiscovered);
+        Assert.False(BanditBaseWindow.instance.BaseMainSubScreen.RevealButton.gameObject.activeSelf);
+        Assert.Empty(Frame.exceptions);
     }
 
     // A building takes the hideout's wood and scrap, shows its countdown, and is standing once the hours have passed.
@@ -82,11 +78,7 @@ public class HideoutTests : IDisposable
         Assert.Contains("ResourceItems0/Label: Holding Pen (60)", output);
         Assert.False(BoxButton(BanditBaseWindow.instance.BaseBuildSubScreen.BuildingGrid, 1).gameObject.activeSelf);
 
-        for (int hour = 0; hour < 60; hour++)
-        {
-            try { hideout.CountdownBuildingConstruction(); }
-            catch (NotImplementedException e) when (e.Message.StartsWith(WorldMap)) { }
-        }
+        for (int hour = 0; hour < 60; hour++) hideout.CountdownBuildingConstruction();
         Assert.True(pen.buildingIsBuilt && hideout.hasHoldingPen);
         Assert.False(hideout.buildingIsBeingBuilt);
     }
@@ -110,7 +102,7 @@ public class HideoutTests : IDisposable
         Assert.True(hideout.isTrapped);
         Assert.Equal(0, hideout.inventorySaltpeter);
         Assert.False(BanditBaseWindow.instance.BaseFortifySubScreen.TrapButton.interactable);
-        Assert.True(Organisation.OnlyPending());
+        Assert.Empty(Frame.exceptions);
     }
 
     // Raiders go from the party to the garrison and back; with no party left, a new one is raised at the hideout.
@@ -137,12 +129,9 @@ public class HideoutTests : IDisposable
         Assert.Contains("NoneLabelTwo: Party Not At Hideout", output);
         Assert.True(BanditBaseWindow.instance.BaseGarrisonSubScreen.PartyButton.interactable);
         Run("click BanditBaseWindow.BaseGarrisonSubScreen.PartyButton");
-        if (!Organisation.Pending(WorldMap))
-        {
-            Assert.Single(Lists.PlayerPartyList);
-            Assert.False(BanditBaseWindow.instance.rightClicked);
-        }
-        Assert.True(Organisation.OnlyPending(WorldMap));
+        Assert.Single(Lists.PlayerPartyList);
+        Assert.False(BanditBaseWindow.instance.rightClicked);
+        Assert.Empty(Frame.exceptions);
     }
 
     // Captives become the hideout's manpower, workers staff a building, and a captive is butchered for meat.
@@ -166,7 +155,7 @@ public class HideoutTests : IDisposable
         Run("click BanditBaseWindow.BaseManpowerSubScreen.BaseButcherButton");
         Assert.Equal(0, hideout.manpower);
         Assert.Equal(GameData.butcherPersonMeatAmount, hideout.inventoryMeat);
-        Assert.True(Organisation.OnlyPending(WorldMap));
+        Assert.Empty(Frame.exceptions);
     }
 
     // Consumables and resources move one at a time between the party and the hideout's stores.
@@ -181,11 +170,8 @@ public class HideoutTests : IDisposable
         Assert.Equal((1, 39), (party.inventoryAmmo, hideout.inventoryAmmo));
 
         Run("click BanditBaseWindow.BaseResourcesSubScreen.OrganizationResources[3].SmallButton");
-        if (!Organisation.Pending(Encounters))
-        {
-            Assert.Equal((1, 199), (party.inventoryWood, hideout.inventoryWood));
-        }
-        Assert.True(Organisation.OnlyPending(Encounters));
+        Assert.Equal((1, 199), (party.inventoryWood, hideout.inventoryWood));
+        Assert.Empty(Frame.exceptions);
     }
 
     // With a fight pit, two of the player's raiders are picked for the arena, and the fight starts from there.
@@ -205,7 +191,7 @@ public class HideoutTests : IDisposable
         TimePanel.instance.timePaused = false;
         Run("click BanditBaseWindow.ArenaSubScreen.FightButton");
         Assert.False(BanditBaseWindow.instance.gameObject.activeSelf);
-        Assert.True(Organisation.OnlyPending(Combat));
+        Assert.Empty(Frame.exceptions);
     }
 
     // At an enemy's hideout the garrison is fought; an empty one is destroyed instead.
@@ -226,19 +212,16 @@ public class HideoutTests : IDisposable
         Assert.False(BanditBaseWindow.instance.GarrisonButton.gameObject.activeSelf);
         Assert.False(enemy.isPlayerBase);
         Run("click BanditBaseWindow.BaseCombatSubScreen.AttackButton");
-        Assert.True(Organisation.OnlyPending(Encounters, Combat));
+        Assert.Empty(Frame.exceptions);
 
         enemy.UnitsAttached.Clear();
         BanditBaseWindow.instance.Open(enemy, party, null, true, false);
         Assert.True(BanditBaseWindow.instance.BaseCombatSubScreen.DestroyButton.gameObject.activeSelf);
         Assert.False(BanditBaseWindow.instance.BaseCombatSubScreen.AttackButton.gameObject.activeSelf);
         Run("click BanditBaseWindow.BaseCombatSubScreen.DestroyButton");
-        if (!Organisation.Pending(WorldMap))
-        {
-            Assert.True(enemy.isDestroyed);
-            Assert.DoesNotContain(enemy, Lists.EnemyRaiderBaseList);
-        }
-        Assert.True(Organisation.OnlyPending(Encounters, Combat, WorldMap));
+        Assert.True(enemy.isDestroyed);
+        Assert.DoesNotContain(enemy, Lists.EnemyRaiderBaseList);
+        Assert.Empty(Frame.exceptions);
     }
 
     // An enemy party raiding the hideout meets its garrison: no leaving, only the defence.

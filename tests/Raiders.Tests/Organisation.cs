@@ -77,12 +77,4 @@ static class Organisation
         foreach (string line in lines) Session.Run(line);
         return Output.ToString().Substring(before);
     }
-
-    // The job stopped at a class that one of these issues still owns
-    public static bool Pending(params string[] issues) =>
-        Frame.exceptions.Any(e => e is NotImplementedException && issues.Any(i => e.Message.StartsWith(i)));
-
-    // The game went as far as it could: no exception, or only the one of a class that another issue still owns
-    public static bool OnlyPending(params string[] issues) =>
-        Frame.exceptions.All(e => e is NotImplementedException && issues.Any(i => e.Message.StartsWith(i)));
 }

@@ -8,7 +8,6 @@ using Xunit;
 // ProduceUtility, the map's spawner) the test checks what happened up to there and, once that class works, what follows.
 public class OrganisationTests : IDisposable
 {
-    const string WorldMap = "World map", Encounters = "Encounters";
 
     readonly RaiderHideout hideout;
     readonly Party party;
@@ -49,10 +48,7 @@ public class OrganisationTests : IDisposable
         Run("click OperationWindow.RaidersButton");
         Assert.True(OperationWindow.instance.RaidersSubScreen.gameObject.activeSelf);
         Assert.False(OperationWindow.instance.RaidersButton.interactable);
-        if (!Organisation.Pending(WorldMap))
-        {
-            Assert.Equal(Lists.PlayerUnits.Count, OperationWindow.instance.RaidersSubScreen.BanditsPanel.transform.childCount);
-        }
+        Assert.Equal(Lists.PlayerUnits.Count, OperationWindow.instance.RaidersSubScreen.BanditsPanel.transform.childCount);
 
         OpenSheet(raider);
         int hitPoints = raider.hitPoints;
@@ -73,12 +69,9 @@ public class OrganisationTests : IDisposable
 
         OpenSheet(raider);
         Run("click OperationWindow.RaidersSubScreen.BanditView.ReleaseButton");
-        if (!Organisation.Pending(Encounters))
-        {
-            Run("click ProceedBox.YesButton");
-            Assert.True(raider.wasKickedOut);
-        }
-        Assert.True(Organisation.OnlyPending(WorldMap, Encounters));
+        Run("click ProceedBox.YesButton");
+        Assert.True(raider.wasKickedOut);
+        Assert.Empty(Frame.exceptions);
     }
 
     // A raider without a class chooses one; perks then cost points, and a tier opens once enough points are spent
@@ -133,11 +126,8 @@ public class OrganisationTests : IDisposable
 
         Run("click OperationWindow.PartySubScreen.PartyOtherSubScreen.NapalmButton");
         Assert.Equal(0, Raiders.PlayerOperation.inventoryNapalm);
-        if (!Organisation.Pending(WorldMap))
-        {
-            Assert.True(Raiders.MiscGameData.iedTrapLaid);
-        }
-        Assert.True(Organisation.OnlyPending(WorldMap, Encounters));
+        Assert.True(Raiders.MiscGameData.iedTrapLaid);
+        Assert.Empty(Frame.exceptions);
     }
 
     // The captives screen lets the party's captives go.
@@ -151,7 +141,7 @@ public class OrganisationTests : IDisposable
 
         Run("click OperationWindow.CaptivesSubScreen.ReleaseCaptivesButton");
         Assert.Equal(0, party.captives);
-        Assert.True(Organisation.OnlyPending(Encounters));
+        Assert.Empty(Frame.exceptions);
     }
 
     // The formation: four melee raiders fight, the rest wait in reserve; a reserve raider moves to the front of the
@@ -171,7 +161,7 @@ public class OrganisationTests : IDisposable
         Assert.Same(reserve, party.UnitsAttached[0]);
 
         Assert.Contains("FormationSubScreen/ListLabel: Hideout", Run("click OperationWindow.FormationSubScreen.ForwardButton"));
-        Assert.True(Organisation.OnlyPending());
+        Assert.Empty(Frame.exceptions);
     }
 
     // Fear spins the wheel of laws; while it spins the tabs are off; the law it stops on is adopted.
@@ -186,13 +176,10 @@ public class OrganisationTests : IDisposable
 
         Assert.Contains("PresentedLaw/NameLabel: ", Run("frames 60"));
         Run("click OperationWindow.LawsSubScreen.PresentedLaw.AdoptButton");
-        if (!Organisation.Pending(WorldMap))
-        {
-            Assert.Single(Lists.AdoptedLaws);
-            Assert.True(OperationWindow.instance.RaidersButton.interactable);
-            Assert.False(OperationWindow.instance.LawsButton.interactable);
-        }
-        Assert.True(Organisation.OnlyPending(WorldMap));
+        Assert.Single(Lists.AdoptedLaws);
+        Assert.True(OperationWindow.instance.RaidersButton.interactable);
+        Assert.False(OperationWindow.instance.LawsButton.interactable);
+        Assert.Empty(Frame.exceptions);
     }
 
     // Hostages: one made a human shield, one ransomed for chips, one executed for fear.
@@ -213,7 +200,7 @@ public class OrganisationTests : IDisposable
         Run("call OperationWindow.ShowHostages", "click OperationWindow.HostagesSubScreen.HostagesPanel[0].HostageBox.HostageLines[1].ActionButton");
         Assert.Empty(Raiders.PlayerOperation.HostagesCollected);
         Assert.True(Raiders.PlayerOperation.fear > 0);
-        Assert.True(Organisation.OnlyPending(WorldMap));
+        Assert.Empty(Frame.exceptions);
     }
 
     // The ledger shows the profit share, moved by five; the Mamaluke tithes law fixes it; transactions are listed.
@@ -231,7 +218,7 @@ public class OrganisationTests : IDisposable
 
         Lists.Transactions.Add("Sold 10 wood");
         Assert.Contains("UI-NewsItem/newsText: Sold 10 wood", Run("click OperationWindow.LedgerSubScreen.TransactionsButton"));
-        Assert.True(Organisation.OnlyPending());
+        Assert.Empty(Frame.exceptions);
     }
 
     // The news ledger shows everything, or only the news, the journal or the spy network's reports.
@@ -253,7 +240,7 @@ public class OrganisationTests : IDisposable
         Assert.True(news.NoneLabel.gameObject.activeSelf);
         Run("call OperationWindow.NewsSubScreen.ClearNews");
         Assert.Empty(Lists.News);
-        Assert.True(Organisation.OnlyPending());
+        Assert.Empty(Frame.exceptions);
     }
 
     // The Arrival counts down to the expedition; with enough of its parties reported, the leader may challenge it.
@@ -268,13 +255,10 @@ public class OrganisationTests : IDisposable
         Assert.True(OperationWindow.instance.JournalSubScreen.ChallengeButton.gameObject.activeSelf);
 
         Run("click OperationWindow.JournalSubScreen.ChallengeButton");
-        if (!Organisation.Pending(Encounters))
-        {
-            Run("click ProceedBox.YesButton");
-            Assert.True(Raiders.WastelandVigilance.expeditionStarted);
-            Assert.Equal(0, Raiders.WastelandVigilance.countdownUntilArrival);
-        }
-        Assert.True(Organisation.OnlyPending(Encounters));
+        Run("click ProceedBox.YesButton");
+        Assert.True(Raiders.WastelandVigilance.expeditionStarted);
+        Assert.Equal(0, Raiders.WastelandVigilance.countdownUntilArrival);
+        Assert.Empty(Frame.exceptions);
     }
 
     // A recipe is crafted once the hideout has its building and resources; an item is broken down; a land sail part
@@ -305,7 +289,7 @@ public class OrganisationTests : IDisposable
 
         Run("click OperationWindow.CraftingSubScreen.SchematicGrid[0].LandSailBox.BuildButton");
         Assert.True(Raiders.PlayerOperation.OrganizationLandSailSchematics[0].isBuilt);
-        Assert.True(Organisation.OnlyPending());
+        Assert.Empty(Frame.exceptions);
     }
 
     // With the citadel taken, the chips and enough captured places, the leader declares governorship.
@@ -324,7 +308,7 @@ public class OrganisationTests : IDisposable
         Run("click OperationWindow.GovernorshipButton");
         Assert.True(Raiders.PlayerOperation.isGovernor);
         Assert.Equal(1000, Raiders.PlayerOperation.chips);
-        Assert.True(Organisation.OnlyPending(WorldMap));
+        Assert.Empty(Frame.exceptions);
     }
 
     // The captured places: the hideout and a captured settlement, which can be surrendered.
@@ -342,12 +326,9 @@ public class OrganisationTests : IDisposable
         Assert.Contains("PropertyGrid/UI-ManageCaptured/Name: Dustbowl", output);
 
         Run("click OperationWindow.CapturedSubScreen.PropertyGrid[1].ManageCaptured.AbandonButton");
-        if (!Organisation.Pending(Encounters))
-        {
-            Run("click ProceedBox.YesButton");
-            Assert.False(town.isCaptured);
-        }
-        Assert.True(Organisation.OnlyPending(Encounters, WorldMap));
+        Run("click ProceedBox.YesButton");
+        Assert.False(town.isCaptured);
+        Assert.Empty(Frame.exceptions);
     }
 
     // The map's action buttons: the party's tabs are off without a party, all are off while a map window is open.

@@ -9,57 +9,14 @@ using Xunit;
 // screen, clicks on the map, the time panel and the frame loop.
 public class WorldTests : IDisposable
 {
-    public WorldTests()
-    {
-        GameText.English();
-        NewScene();
-    }
+    public WorldTests() => Play.NewScene();
 
-    public void Dispose() => NewScene(build: false);
+    public void Dispose() => Play.NewScene(build: false);
 
-    // The map names its industries by ProduceUtility (issue "Encounters and locations"): while that still throws,
-    // the tests that generate a map are skipped.
-    public sealed class MapFactAttribute : FactAttribute
-    {
-        public MapFactAttribute()
-        {
-            try { ProduceUtility.ProduceName(0); }
-            catch (NotImplementedException e) { Skip = "waits for " + e.Message; }
-        }
-    }
-
-    static void NewScene(bool build = true)
-    {
-        foreach (GameObject go in UnityEngine.Object.FindObjectsOfType(typeof(GameObject)).Cast<GameObject>().Where(g => g.transform.parent == null))
-            UnityEngine.Object.Destroy(go);
-        Frame.Flush();
-        Lists.ResetLists();
-        Raiders.PlayerOperation = new PlayerOrganization();
-        Raiders.WastelandVigilance = new Alertness();
-        Raiders.MiscGameData = new MiscData();
-        GameData.isLoading = false;
-        UIStatus.mapWindowOpen = UIStatus.operationWindowOpen = UIStatus.utilityWindowOpen = UIStatus.proceedBoxOpen = false;
-        UnityEngine.Random.InitState(4);
-        if (build) Scene.Build();
-        Frame.exceptions.Clear();
-    }
-
-    // A new game as the setup screen starts it; the party begins at its hideout (whose window pauses the game).
-    static Party NewGame(string seed = "1234567890")
-    {
-        NewScene();
-        var setup = (GameSetupScreen)Scene.Find("GameSetupScreen");
-        setup.MapSeed.text = seed;
-        setup.ChangeMapSeed();
-        if (seed.Length < 10) WorldMapHex.instance.sharableSeed = seed;
-        setup.StartNewGame();
-        Raiders.MiscGameData.enableAutoSave = false;
-        Frame.Step();
-        return Lists.PlayerPartyList[0];
-    }
+    static Party NewGame(string seed = "1234567890") => Play.NewGame(seed);
 
     // The player closes the hideout's window (which unpauses the game) and plays on, at a speed of 1 to 3.
-    static void Play(int speed = 1)
+    static void PlayAt(int speed = 1)
     {
         BanditBaseWindow.instance.Close();
         while (GameTime.instance.gameSpeedSetting != speed) TimePanel.instance.GameSpeedClick();
@@ -82,7 +39,7 @@ public class WorldTests : IDisposable
 
     // The same seed gives the same map, another seed another; a short seed is padded to ten digits. The map holds the
     // locations in the numbers GameData gives, and the player's party of leader and raiders waits at the hideout.
-    [MapFact]
+    [Fact]
     public void ASeedMakesItsMap()
     {
         Party party = NewGame();
@@ -106,11 +63,11 @@ public class WorldTests : IDisposable
 
     // A click on a location's tile sends the party along its path, hex by hex, frame by frame; arriving, it stops
     // and the game pauses for the location.
-    [MapFact]
+    [Fact]
     public void APartySentToALocationFollowsItsPathThere()
     {
         Party party = NewGame();
-        Play();
+        PlayAt();
         Location town = Lists.MainLocationList.Where(l => l != Lists.PlayerBaseList[0])
             .OrderBy(l => Vector3.Distance(l.LocationVector, party.transform.position)).First();
 
@@ -133,11 +90,11 @@ public class WorldTests : IDisposable
     }
 
     // A party on the way stops the player's party for the encounter.
-    [MapFact]
+    [Fact]
     public void APartyMetOnTheWayStopsTheParty()
     {
         Party party = NewGame();
-        Play();
+        PlayAt();
         GenerateAsset.instance.GenerateRefugees(Lists.SettlementList[0]);
         Party refugees = Lists.RefugeeList[0];
         Tile next = Lists.TilesList.Where(t => !t.isLocation).OrderBy(t => Vector3.Distance(t.transform.position, party.transform.position)).First();
@@ -160,13 +117,13 @@ public class WorldTests : IDisposable
     }
 
     // The time panel: play, the speed button through 1, 2 and 3 (an hour in 20, 10 and 5 frames), pause (no hour passes).
-    [MapFact]
+    [Fact]
     public void TheTimePanelPlaysPausesAndSpeedsTheClock()
     {
         NewGame();
         TimePanel panel = TimePanel.instance;
         Assert.True(panel.timePaused);
-        Play();
+        PlayAt();
         panel.PauseButtonPress();
         Assert.True(panel.timePaused);
 
@@ -192,11 +149,11 @@ public class WorldTests : IDisposable
     }
 
     // The calendar turns over at the end of the month and the year, and a saved date loads back.
-    [MapFact]
+    [Fact]
     public void TheCalendarTurnsOverAndLoadsBack()
     {
         NewGame();
-        Play(3);
+        PlayAt(3);
         GameTime.instance.LoadString("23|30|11|2101|2101|24");
         Steps(5);
         Assert.Equal((0, 1, 0, 2102, 1), (GameTime.instance.hour, GameTime.instance.day, GameTime.instance.month, GameTime.instance.year, GameTime.instance.counter));
@@ -211,11 +168,11 @@ public class WorldTests : IDisposable
 
     // At midnight the party drinks, eats and drinks beer (MiscData.consumableAmount each), its raiders lose morale for
     // no pay and gain it for the beer; each hour counts down the building under construction at the hideout.
-    [MapFact]
+    [Fact]
     public void TheDayFeedsThePartyAndTheHoursBuild()
     {
         Party party = NewGame();
-        Play(3);
+        PlayAt(3);
         Building pen = Lists.PlayerBaseList[0].BuildingsAvailableForConstruction[0];
         pen.BuildBuilding();
         int countdown = pen.buildTimeHoursCountdown;
@@ -235,11 +192,11 @@ public class WorldTests : IDisposable
     // The world lives: at day's end the enemy hideout sends out its raiders; a caravan sets out along its path from its
     // settlement; raiders that reach it fight it out (SimulatedCombat): the loser leaves debris, the wasteland grows
     // more vigilant and the hours count the expedition down.
-    [MapFact]
+    [Fact]
     public void RaidersFromTheHideoutFallOnACaravan()
     {
         NewGame();
-        Play(3);
+        PlayAt(3);
         int arrival = Raiders.WastelandVigilance.countdownUntilArrival;
         UntilMidnight();
         Party raiders = Assert.Single(Lists.EnemyRaiderPartyList);
@@ -265,12 +222,13 @@ public class WorldTests : IDisposable
         Assert.True(caravan.isDestroyed ^ raiders.isDestroyed);
         Assert.DoesNotContain(loser, Lists.MainPartyList);
         Assert.Equal(loser.partyName, Lists.DebrisList.Last().partyName);
-        Assert.Equal(vigilance + GameData.infamyFromPartyAttack / GameData.infamyFromEnemyAttacksDivider, Raiders.WastelandVigilance.vigilance);
+        int attack = GameData.infamyFromPartyAttack / GameData.infamyFromEnemyAttacksDivider;
+        Assert.Equal(vigilance + attack - Raiders.WastelandVigilance.ReduceVigilance(attack), Raiders.WastelandVigilance.vigilance);
     }
 
     // A razed settlement burns down (RazingTimer), its people leave as refugees, the wasteland grows vigilant; each day
     // it sends wood and scrap to the hideout, until it is rebuilt.
-    [MapFact]
+    [Fact]
     public void ARazedSettlementBurnsDownThenFeedsTheHideout()
     {
         NewGame();
@@ -288,7 +246,7 @@ public class WorldTests : IDisposable
         Assert.Single(Lists.RefugeeList);
         Assert.True(Raiders.WastelandVigilance.vigilance > vigilance);
 
-        Play(3);
+        PlayAt(3);
         town.rebuildCountdown = 2;
         UntilMidnight();
         Assert.Equal((wood + town.razeWoodAmount, 1, 1), (Lists.PlayerBaseList[0].inventoryWood, town.daysRazed, town.rebuildCountdown));
@@ -300,7 +258,7 @@ public class WorldTests : IDisposable
 
     // The side list: every location once a scout uncovers them, with its distance in hexes and its direction from the
     // party; a click on one sends the party there; a box for each of the player's units.
-    [MapFact]
+    [Fact]
     public void TheSideListSendsThePartyToWhatItShows()
     {
         Party party = NewGame();
@@ -375,7 +333,7 @@ public class WorldTests : IDisposable
     }
 
     // Once a day at most, and never over an open window, the event monitor opens one of the random events.
-    [MapFact]
+    [Fact]
     public void ARandomEventComesOnceADayAndNotOverAWindow()
     {
         NewGame();
@@ -383,7 +341,7 @@ public class WorldTests : IDisposable
         EventMonitor.instance.RandomEvents();
         Assert.False(Raiders.MiscGameData.dailyEventTriggered);
 
-        Play();
+        PlayAt();
         EventMonitor.instance.RandomEvents();
         Assert.True(Raiders.MiscGameData.dailyEventTriggered);
         Assert.InRange(EventsWindow.instance.eventNumber, EventMonitor.instance.firstRandomEvent, EventMonitor.instance.lastRandomEvent);
