@@ -22,6 +22,7 @@ static class Play
         Raiders.MiscGameData = new MiscData();
         GameData.isLoading = false;
         Application.quitRequested = false;
+        UnityEngine.SceneManagement.SceneManager.loader = index => Scene.Build();
         UIStatus.mapWindowOpen = UIStatus.operationWindowOpen = UIStatus.utilityWindowOpen = UIStatus.proceedBoxOpen = false;
         GameText.English();
         UnityEngine.Random.InitState(4);
