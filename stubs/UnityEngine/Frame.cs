@@ -51,8 +51,10 @@ namespace UnityEngine
             Debug.LogError(e);
         }
 
-        static IEnumerable<Behaviour> Live() => GameObject.scene.Where(g => g.activeInHierarchy && !g.destroyed)
-            .SelectMany(g => g.components.OfType<Behaviour>()).Where(b => b.enabled && !b.destroyed).ToList();
+        static List<Behaviour> Live(List<GameObject> active) =>
+            active.SelectMany(g => g.components.OfType<Behaviour>()).Where(b => b.enabled && !b.destroyed).ToList();
+
+        static bool Running(Behaviour b) => b.enabled && !b.destroyed && b.gameObject.activeInHierarchy;
 
         internal static void Wake(Behaviour b)
         {
@@ -94,14 +96,15 @@ namespace UnityEngine
             Time.deltaTime = step * Time.timeScale;
             Time.time += Time.deltaTime;
             Time.frameCount++;
-            foreach (Behaviour b in Live().Where(b => !b.started))
+            var active = GameObject.scene.Where(g => g.activeInHierarchy && !g.destroyed).ToList();
+            List<Behaviour> live = Live(active);
+            foreach (Behaviour b in live.Where(b => !b.started))
             {
                 b.started = true;
                 Send(b, "Start");
             }
-            Physics();
-            MouseMessages();
-            foreach (Behaviour b in Live()) Send(b, "Update");
+            MouseMessages(Physics(active));
+            foreach (Behaviour b in live.Where(Running).ToList()) Send(b, "Update");
             foreach (Routine r in routines.ToList())
                 if (routines.Contains(r) && Ready(r)) Advance(r);
             foreach (Invocation i in invokes.ToList().Where(i => i.at <= Time.time))
@@ -112,7 +115,7 @@ namespace UnityEngine
                 catch (TargetInvocationException e) { Report(e.InnerException); }
             }
             Event.current = new Event { shift = Input.GetKey(KeyCode.LeftShift) || Input.GetKey(KeyCode.RightShift) };
-            foreach (Behaviour b in Live()) Send(b, "OnGUI");
+            foreach (Behaviour b in live.Where(Running).ToList()) Send(b, "OnGUI");
             Flush();
             Input.EndFrame();
             SceneManagement.SceneManager.LoadPending();
@@ -210,21 +213,37 @@ namespace UnityEngine
             invokes.RemoveAll(i => i.owner == owner && (method == null || i.method == method));
 
         // 2D physics: bodies move by their velocity; trigger messages when the overlaps of a body's colliders change.
-        static void Physics()
+        struct Shape { public Collider2D collider; public Vector2 center, extents; public float radius; public Rigidbody2D body; }
+
+        static List<Shape> Physics(List<GameObject> active)
         {
-            var colliders = GameObject.scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider2D>())
-                .Where(c => c.enabled).ToList();
-            foreach (Rigidbody2D body in GameObject.scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Rigidbody2D>()).ToList())
+            foreach (Rigidbody2D body in active.SelectMany(g => g.components.OfType<Rigidbody2D>()).ToList())
                 body.transform.position += (Vector3)(body.velocity * Time.deltaTime);
+            var shapes = active.SelectMany(g => g.components.OfType<Collider2D>()).Where(c => c.enabled)
+                .Select(c => new Shape { collider = c, center = c.center, extents = c.Extents, radius = c is CircleCollider2D circle ? circle.radius : -1, body = c.attachedRigidbody })
+                .ToList();
             var now = new HashSet<(Collider2D, Collider2D)>();
-            foreach (Collider2D a in colliders.Where(c => c.attachedRigidbody != null))
-                foreach (Collider2D b in colliders)
-                    if (a != b && (a.isTrigger || b.isTrigger) && a.Overlaps(b) && a.attachedRigidbody != b.attachedRigidbody)
-                        now.Add(a.GetHashCode() < b.GetHashCode() ? (a, b) : (b, a));
+            foreach (Shape a in shapes.Where(s => s.body != null).ToList())
+                for (int i = 0; i < shapes.Count; i++)
+                    if (Overlap(a, shapes[i]) && a.body != shapes[i].body && (a.collider.isTrigger || shapes[i].collider.isTrigger))
+                        now.Add(a.collider.GetHashCode() < shapes[i].collider.GetHashCode() ? (a.collider, shapes[i].collider) : (shapes[i].collider, a.collider));
             foreach (var pair in now.Where(p => !touching.Contains(p)).ToList()) Trigger(pair, "OnTriggerEnter2D");
             foreach (var pair in touching.Where(p => !now.Contains(p)).ToList()) Trigger(pair, "OnTriggerExit2D");
             touching.Clear();
             touching.UnionWith(now);
+            return shapes;
+        }
+
+        // Boxes by their extents, circles by their radius, a circle and a box by the box's point nearest the circle.
+        static bool Overlap(in Shape a, in Shape b)
+        {
+            if (Math.Abs(a.center.x - b.center.x) > a.extents.x + b.extents.x || Math.Abs(a.center.y - b.center.y) > a.extents.y + b.extents.y) return false;
+            if (a.radius < 0 && b.radius < 0) return true;
+            if (a.radius >= 0 && b.radius >= 0) return Vector2.Distance(a.center, b.center) <= a.radius + b.radius;
+            Shape circle = a.radius >= 0 ? a : b, box = a.radius >= 0 ? b : a;
+            var nearest = new Vector2(Math.Clamp(circle.center.x, box.center.x - box.extents.x, box.center.x + box.extents.x),
+                Math.Clamp(circle.center.y, box.center.y - box.extents.y, box.center.y + box.extents.y));
+            return Vector2.Distance(circle.center, nearest) <= circle.radius;
         }
 
         static void Trigger((Collider2D a, Collider2D b) pair, string message)
@@ -234,10 +253,11 @@ namespace UnityEngine
         }
 
         // OnMouseDown / OnMouseOver / OnMouseExit on the colliders under the mouse.
-        static void MouseMessages()
+        static void MouseMessages(List<Shape> shapes)
         {
             Vector2 point = Camera.main != null ? (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition) : (Vector2)Input.mousePosition;
-            var under = Physics2D.AllAt(point);
+            var under = shapes.Where(s => Math.Abs(point.x - s.center.x) <= s.extents.x && Math.Abs(point.y - s.center.y) <= s.extents.y
+                && s.collider.OverlapPoint(point)).Select(s => s.collider).ToList();
             foreach (Collider2D c in hovered.Where(c => !under.Contains(c) && c).ToList())
                 foreach (Behaviour b in c.GetComponents<Behaviour>()) Send(b, "OnMouseExit");
             hovered.Clear();

@@ -24,20 +24,6 @@ namespace UnityEngine
         public abstract bool OverlapPoint(Vector2 point);
         /// <summary>Half extents of the box this shape fits in.</summary>
         internal abstract Vector2 Extents { get; }
-        internal bool Overlaps(Collider2D other)
-        {
-            if (this is CircleCollider2D a && other is CircleCollider2D b)
-                return Vector2.Distance(a.center, b.center) <= a.radius + b.radius;
-            if (other is CircleCollider2D) return other.Overlaps(this);
-            Vector2 d = center - other.center, e = Extents, f = other.Extents;
-            if (this is CircleCollider2D circle)
-            {
-                float nx = Math.Clamp(center.x, other.center.x - f.x, other.center.x + f.x);
-                float ny = Math.Clamp(center.y, other.center.y - f.y, other.center.y + f.y);
-                return Vector2.Distance(center, new Vector2(nx, ny)) <= circle.radius;
-            }
-            return Math.Abs(d.x) <= e.x + f.x && Math.Abs(d.y) <= e.y + f.y;
-        }
     }
 
     public class BoxCollider2D : Collider2D
