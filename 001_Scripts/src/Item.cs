@@ -1210,6 +1210,27 @@ public class Item
         hitCritBonus = modHitCritBonus;
     }
 
+    // The crafting bonus of an armour piece (shield, armor, helmet): its first roll, then a good or a critical one
+    protected void ApplyCraftedBonus()
+    {
+        armorPoints += GameData.armorPointCraftingInitialBonus;
+        hitPoints += GameData.armorHitPointCraftingInitialBonus;
+        MessageOutput.craftingSuccessMessage = GameText.craftChance1 + ": " + GameText.armor + " (" + GetArmorPoints() + "), " + GameText.hitPoints + " (" + GetHitPoints() + ")";
+
+        if (RollSuccess(GameData.craftChance3)) // roll for import bonus success
+        {
+            armorPoints += GameData.armorPointCraftingCriticalBonus;
+            hitPoints += GameData.armorHitPointCraftingCritialBonus;
+            MessageOutput.craftingSuccessMessage = GameText.craftChance3 + ": " + GameText.armor + " (" + GetArmorPoints() + "), " + GameText.hitPoints + " (" + GetHitPoints() + ")";
+        }
+        else if (RollSuccess(GameData.craftChance2)) // roll for import bonus success
+        {
+            armorPoints += GameData.armorPointCraftingGoodBonus;
+            hitPoints += GameData.armorHitPointCraftingGoodBonus;
+            MessageOutput.craftingSuccessMessage = GameText.craftChance2 + ": " + GameText.armor + " (" + GetArmorPoints() + "), " + GameText.hitPoints + " (" + GetHitPoints() + ")";
+        }
+    }
+
     //UPGRADING
     public void UpgradeItem()
     {

@@ -60,24 +60,4 @@ public class Armor : Item
                 break;
         }
     }
-
-    void ApplyCraftedBonus()
-    {
-        armorPoints += GameData.armorPointCraftingInitialBonus;
-        hitPoints += GameData.armorHitPointCraftingInitialBonus;
-        MessageOutput.craftingSuccessMessage = GameText.craftChance1 + ": " + GameText.armor + " (" + GetArmorPoints() + "), " + GameText.hitPoints + " (" + GetHitPoints() + ")";
-
-        if (RollSuccess(GameData.craftChance3)) // roll for import bonus success
-        {
-            armorPoints += GameData.armorPointCraftingCriticalBonus;
-            hitPoints += GameData.armorHitPointCraftingCritialBonus;
-            MessageOutput.craftingSuccessMessage = GameText.craftChance3 + ": " + GameText.armor + " (" + GetArmorPoints() + "), " + GameText.hitPoints + " (" + GetHitPoints() + ")";
-        }
-        else if (RollSuccess(GameData.craftChance2)) // roll for import bonus success
-        {
-            armorPoints += GameData.armorPointCraftingGoodBonus;
-            hitPoints += GameData.armorHitPointCraftingGoodBonus;
-            MessageOutput.craftingSuccessMessage = GameText.craftChance2 + ": " + GameText.armor + " (" + GetArmorPoints() + "), " + GameText.hitPoints + " (" + GetHitPoints() + ")";
-        }
-    }
 }
