@@ -716,6 +716,7 @@ public class Location : MonoBehaviour
                 case 1:
                     LocationSprite.sprite = TileSpritesHexArray.instance.SettlementSprites[spriteNumber];
                     GenerateUnits(Raiders.WastelandVigilance.unitQuality, 3);
+                    Lists.SettlementList.Add(this);
                     break;
                 case 5:
                     LocationSprite.sprite = TileSpritesHexArray.instance.TribeSprites[0];

@@ -76,6 +76,7 @@ public class ScreenController : MonoBehaviour
 
         ShowMapInterface(true);
         HeaderPanel.instance.UpdateStats();
+        UnitTracker.instance.PopulateUnitsExternally();
         MusicSounds.instance.PlayMapMusic();
         MusicSounds.instance.FadeInMusic(2f);
         StartCoroutine(WaitToHideFade());
@@ -96,6 +97,7 @@ public class ScreenController : MonoBehaviour
         ShowMapInterface(true);
         HeaderPanel.instance.UpdateStats();
         UnitTracker.instance.Populate();
+        UnitTracker.instance.PopulateUnitsExternally();
         ActivateButtons();
     }
 
@@ -112,11 +114,29 @@ public class ScreenController : MonoBehaviour
         PausedBox.gameObject.SetActive(false);
     }
 
-    // The map's buttons, off while a window is open over the map
+    // The map's buttons, off while a window is open over the map; the box of the tile the party stands on comes back
+    // with them (a window over the map hides it)
     public void ActivateButtons()
     {
         ToggleButtons.ShowButton(MenuButton);
         ToggleButtons.ShowButton(RaiderPediaButton);
+        ShowScavengeBox();
+    }
+
+    // While the party stands on a tile with something to scavenge, not guarded (its guards are fought off first)
+    void ShowScavengeBox()
+    {
+        Tile tile = ScavengeBox.CurrentTile;
+        if (tile == null || UIStatus.mapWindowOpen || Lists.PlayerPartyList.Count == 0 || tile.UnitsAttached.Count != 0)
+        {
+            return;
+        }
+        bool onTile = Vector3.Distance(Lists.PlayerPartyList[0].transform.position, tile.transform.position) <= WorldMapHex.instance.hexWidth / 2;
+        bool somethingLeft = !tile.CheckIfEmpty() || tile.SchematicsAttached.Count != 0 || tile.ArtillerySchematicsAttached.Count != 0;
+        if (onTile && somethingLeft)
+        {
+            ScavengeBox.gameObject.SetActive(true);
+        }
     }
 
     public void DeactivateButtons()
@@ -148,6 +168,7 @@ public class ScreenController : MonoBehaviour
         EventsWindow.instance.GameReset();
         WorldMapHex.instance.GameReset();
         Temperature.temperatureDegrees = 32;
+        ScavengeBox.CurrentTile = null;
         UIStatus.GameReset();
         Lists.ResetLists();
     }

@@ -13,6 +13,7 @@ public class UnitTracker : MonoBehaviour
     public Transform UnitContent;
 
     static readonly string[] compass = { "E", "NE", "N", "NW", "W", "SW", "S", "SE" };
+    string listed = ""; // what the list shows, refreshed when that changes
 
     void Awake()
     {
@@ -26,6 +27,15 @@ public class UnitTracker : MonoBehaviour
         }
     }
 
+    // The list follows the party on the map: distances change as it moves, parties come into view and leave it.
+    void Update()
+    {
+        if (TrackerPanel.activeInHierarchy && Lists.PlayerPartyList.Count != 0 && Listing() != listed)
+        {
+            Populate();
+        }
+    }
+
     public void Populate()
     {
         Clear(PartyContent);
@@ -33,6 +43,7 @@ public class UnitTracker : MonoBehaviour
         {
             return;
         }
+        listed = Listing();
         PartyMovement playerMovement = Lists.PlayerPartyList[0].GetComponent<PartyMovement>();
         Vector3 from = playerMovement.transform.position;
 
@@ -65,6 +76,10 @@ public class UnitTracker : MonoBehaviour
 
         foreach (Tile tile in Lists.SpecialTileSideBar)
         {
+            if (!HoldsSchematic(tile))
+            {
+                continue;
+            }
             Vector3 position = tile.transform.position;
             RightBarBox box = NewBox(GameText.schematic, Distance(from, position), Direction(from, position));
             box.ClickButton.onClick.AddListener(() => playerMovement.SideBoxMove(tile));
@@ -105,6 +120,41 @@ public class UnitTracker : MonoBehaviour
             location.locationDiscovered = true;
         }
         Populate();
+    }
+
+    // Each entry of the list, as its box shows it
+    string Listing()
+    {
+        Vector3 from = Lists.PlayerPartyList[0].transform.position;
+        System.Text.StringBuilder listing = new System.Text.StringBuilder();
+        foreach (Location location in Lists.MainLocationList)
+        {
+            if (location.locationDiscovered && !location.isDestroyed)
+            {
+                listing.Append(location.locationName).Append(Distance(from, location.LocationVector)).Append(Direction(from, location.LocationVector)).Append(location.isCaptured).Append('|');
+            }
+        }
+        foreach (Party party in Lists.MainPartyList)
+        {
+            if (party.partyInViewRadius && !party.isDestroyed)
+            {
+                listing.Append(party.partyName).Append(Distance(from, party.transform.position)).Append(Direction(from, party.transform.position)).Append('|');
+            }
+        }
+        foreach (Tile tile in Lists.SpecialTileSideBar)
+        {
+            if (HoldsSchematic(tile))
+            {
+                listing.Append(Distance(from, tile.transform.position)).Append(Direction(from, tile.transform.position)).Append('|');
+            }
+        }
+        return listing.ToString();
+    }
+
+    // An event tile is listed for its schematic, until the party takes it
+    static bool HoldsSchematic(Tile _tile)
+    {
+        return _tile.SchematicsAttached.Count != 0 || _tile.ArtillerySchematicsAttached.Count != 0;
     }
 
     RightBarBox NewBox(string _name, float _distance, string _direction)

@@ -58,6 +58,7 @@ public class StartTests : IDisposable
         Assert.Equal("1234567890", WorldMapHex.instance.sharableSeed);
         Assert.Contains("HeaderPanel/GoldLabel: 2,000", map);
         Assert.Contains("TimePanel/DayLabel: January 1, 2101", map);
+        Assert.Contains("UnitTracker/UnitContent/UI-RightBarBoxUnit/TextLabel: Bob", map);
         Assert.Empty(Frame.exceptions);
     }
 
@@ -96,6 +97,7 @@ public class StartTests : IDisposable
         party = Lists.PlayerPartyList[0];
         Assert.Equal(saved, (party.transform.position, string.Join(",", party.UnitsAttached.Select(u => u.unitName)), GameTime.instance.SaveString(), Raiders.PlayerOperation.chips));
         Assert.Single(Lists.PlayerPartyList);
+        Assert.Equal(Lists.PlayerUnits, UnitTracker.instance.UnitContent.GetComponentsInChildren<RightBarBoxUnit>().Select(b => b.UnitAttached));
         Assert.False(GameData.isLoading);
         Assert.Empty(Frame.exceptions);
     }

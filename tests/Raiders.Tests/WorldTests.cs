@@ -254,17 +254,23 @@ public class WorldTests : IDisposable
         while (GameTime.instance.day == 2) Frame.Step();
         Assert.False(town.isDestroyed);
         Assert.Equal(TileSpritesHexArray.instance.SettlementSprites[town.spriteNumber], town.LocationSprite.sprite);
+        Assert.Contains(town, Lists.SettlementList);
     }
 
-    // The side list: every location once a scout uncovers them, with its distance in hexes and its direction from the
-    // party; a click on one sends the party there; a box for each of the player's units.
+    // The side list follows the party: the locations it has discovered, with their distance in hexes and direction;
+    // every location once a scout uncovers them; a click on one sends the party there; a box for each of the player's units.
     [Fact]
     public void TheSideListSendsThePartyToWhatItShows()
     {
         Party party = NewGame();
         UnitTracker tracker = UnitTracker.instance;
         Location town = Lists.SettlementList[0];
+        string Listed() => string.Join(",", tracker.PartyContent.GetComponentsInChildren<RightBarBox>().Select(b => b.TextLabel.text + " " + b.BottomLabel.text));
+        Steps(2);
+        Assert.Equal(string.Join(",", Lists.MainLocationList.Where(l => l.locationDiscovered).Select(l => l.locationName + " " + l.distanceFromParty + " " + l.directionFromParty)), Listed());
         party.transform.position = town.LocationVector - new Vector3(3 * WorldMapHex.instance.hexWidth, 0, 0);
+        Steps(2);
+        Assert.Contains(town.locationName + " 3 E", Listed());
         tracker.UncoverAllLocations();
         tracker.PopulateUnitsExternally();
         Frame.Flush();
@@ -277,6 +283,29 @@ public class WorldTests : IDisposable
         boxes[Lists.MainLocationList.IndexOf(town)].ClickButton.onClick.Invoke();
         Assert.Equal(town.LocationVector, party.GetComponent<PartyMovement>().path.Last());
         Assert.Equal(Lists.PlayerUnits.Select(u => u.unitName), tracker.UnitContent.GetComponentsInChildren<RightBarBoxUnit>().Select(b => b.TextLabel.text));
+    }
+
+    // A tile's blueprint: the tile's event hides the scavenge box, closing it brings the box back while the party stands
+    // on the tile; scavenging takes the blueprint to the organisation, and the side list no longer leads there.
+    [Fact]
+    public void ATilesBlueprintIsScavengedFromItsBox()
+    {
+        Party party = NewGame();
+        PlayAt();
+        ScavengeBox box = ScreenController.instance.ScavengeBox;
+        Tile tile = Lists.SpecialTilesForQuests.OrderBy(t => Vector3.Distance(t.transform.position, party.transform.position)).First();
+        int blueprints = tile.SchematicsAttached.Count + tile.ArtillerySchematicsAttached.Count;
+        Input.Click(0, tile.transform.position);
+        for (int i = 0; i < 100 && !EventsWindow.instance.gameObject.activeSelf; i++) Frame.Step();
+        Assert.False(box.gameObject.activeSelf);
+
+        Play.Run("click EventsWindow.ChoiceButtons[0]");
+        Assert.True(box.gameObject.activeSelf);
+        Play.Run("click ScreenController.ScavengeBox.ScavengeButton");
+        Assert.Equal(blueprints, Raiders.PlayerOperation.OrganizationLandSailSchematics.Count + Raiders.PlayerOperation.OrganizationArtillerySchematics.Count);
+        Assert.Equal((GameText.nothingMoreToScavenge, false), (box.Label.text, box.ScavengeButton.interactable));
+        Steps(2);
+        Assert.DoesNotContain(GameText.schematic, UnitTracker.instance.PartyContent.GetComponentsInChildren<RightBarBox>().Select(b => b.TextLabel.text));
     }
 
     static NPCParty PartyOf(params (int hitPoints, int hitChance, int hitDamage)[] units)
