@@ -234,10 +234,13 @@ namespace UnityEngine
             return shapes;
         }
 
-        // Boxes by their extents, circles by their radius, a circle and a box by the box's point nearest the circle.
+        // Boxes by their extents, circles by their radius, a circle and a box by the box's point nearest the circle, a
+        // circle and a polygon by its edges (a polygon and anything else by their boxes).
         static bool Overlap(in Shape a, in Shape b)
         {
             if (Math.Abs(a.center.x - b.center.x) > a.extents.x + b.extents.x || Math.Abs(a.center.y - b.center.y) > a.extents.y + b.extents.y) return false;
+            if (a.collider is PolygonCollider2D pa) return b.radius < 0 || pa.Reaches(b.center, b.radius);
+            if (b.collider is PolygonCollider2D pb) return a.radius < 0 || pb.Reaches(a.center, a.radius);
             if (a.radius < 0 && b.radius < 0) return true;
             if (a.radius >= 0 && b.radius >= 0) return Vector2.Distance(a.center, b.center) <= a.radius + b.radius;
             Shape circle = a.radius >= 0 ? a : b, box = a.radius >= 0 ? b : a;

@@ -40,6 +40,38 @@ namespace UnityEngine
         public override bool OverlapPoint(Vector2 p) => Vector2.Distance(p, center) <= radius;
     }
 
+    public class PolygonCollider2D : Collider2D
+    {
+        /// <summary>The corners, around the object's position.</summary>
+        public Vector2[] points = new Vector2[0];
+        internal override Vector2 Extents => new Vector2(points.Max(p => Math.Abs(p.x)), points.Max(p => Math.Abs(p.y)));
+
+        public override bool OverlapPoint(Vector2 p)
+        {
+            Vector2 local = p - center;
+            bool inside = false;
+            for (int i = 0, j = points.Length - 1; i < points.Length; j = i++)
+                if ((points[i].y > local.y) != (points[j].y > local.y)
+                    && local.x < (points[j].x - points[i].x) * (local.y - points[i].y) / (points[j].y - points[i].y) + points[i].x)
+                    inside = !inside;
+            return inside;
+        }
+
+        /// <summary>Inside, or an edge within the radius of the point.</summary>
+        internal bool Reaches(Vector2 p, float radius)
+        {
+            if (OverlapPoint(p)) return true;
+            Vector2 local = p - center;
+            for (int i = 0, j = points.Length - 1; i < points.Length; j = i++)
+            {
+                Vector2 edge = points[i] - points[j];
+                float t = Math.Clamp(((local.x - points[j].x) * edge.x + (local.y - points[j].y) * edge.y) / (edge.x * edge.x + edge.y * edge.y), 0f, 1f);
+                if (Vector2.Distance(local, points[j] + edge * t) <= radius) return true;
+            }
+            return false;
+        }
+    }
+
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;

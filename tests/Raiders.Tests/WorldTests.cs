@@ -71,6 +71,8 @@ public class WorldTests : IDisposable
         Location town = Lists.MainLocationList.Where(l => l != Lists.PlayerBaseList[0])
             .OrderBy(l => Vector3.Distance(l.LocationVector, party.transform.position)).First();
 
+        // a click anywhere on the hex finds its tile, its corners too
+        Assert.Same(town.GetComponent<Tile>(), Physics2D.Raycast(town.LocationVector + new Vector3(0, 55, 0), Vector2.zero).collider.GetComponent<Tile>());
         Input.Click(0, town.LocationVector);
         Frame.Step();
         List<Vector3> path = party.GetComponent<PartyMovement>().path.ToList();

@@ -22,6 +22,9 @@ public class WorldMapHex : MonoBehaviour
     public SeedGeneration SeedGenerator;
     public float hexWidth = 100f;
     public float rowHeight = 86.6f; // hexes of 100 touch their six neighbours
+    // a hex's corners (pointed at top and bottom), for the collider a click on the map finds
+    static readonly Vector2[] hexCorners = { new Vector2(0, 57.7f), new Vector2(-50, 28.9f), new Vector2(-50, -28.9f),
+        new Vector2(0, -57.7f), new Vector2(50, -28.9f), new Vector2(50, 28.9f) };
 
     [Header("Sprites")]
     public Sprite[] TerrainSprites = new Sprite[6]; // plain, desert, hills, rocks, dry river, wreckage
@@ -102,8 +105,8 @@ public class WorldMapHex : MonoBehaviour
                 hex.transform.position = new Vector3(x * hexWidth + (y % 2) * hexWidth / 2, y * rowHeight, 0);
 
                 // the hex itself: what a click's raycast finds and what a party meets at a location
-                CircleCollider2D area = hex.AddComponent<CircleCollider2D>();
-                area.radius = hexWidth / 2;
+                PolygonCollider2D area = hex.AddComponent<PolygonCollider2D>();
+                area.points = hexCorners;
                 area.isTrigger = true;
 
                 Tile tile = hex.AddComponent<Tile>();
