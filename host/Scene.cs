@@ -7,7 +7,8 @@ using UnityEngine;
 /// <summary>
 /// Unity's part in loading the game's one scene: under one Canvas, a GameObject for each scene object the code expects
 /// (every MonoBehaviour that keeps a static instance, and the objects the views file names), their empty fields
-/// filled the way the scene would (Prefabs.Fill with the views file), then Awake in the project's execution order.
+/// filled the way the scene would (Prefabs.Fill with the views file), the buttons the scene wires (`onclick` lines) given
+/// their action, then Awake in the project's execution order.
 /// </summary>
 public static class Scene
 {
@@ -42,6 +43,13 @@ public static class Scene
             if (inactive) hidden.Add(go);
         }
         foreach (Component c in objects.Values.ToList()) Prefabs.Fill(c.gameObject, Lookup);
+        foreach (var (key, method) in Views.All("onclick"))
+        {
+            Component owner = Find(key.Split('.')[0]);
+            var button = (UnityEngine.UI.Button)owner.GetType().GetField(key.Split('.')[1]).GetValue(owner);
+            MethodInfo action = owner.GetType().GetMethod(method[0], Type.EmptyTypes);
+            button.onClick.AddListener(() => action.Invoke(owner, null));
+        }
         foreach (GameObject go in hidden) go.SetActive(false);
         var order = objects.Values.Select(c => c.gameObject)
             .OrderBy(g => Array.IndexOf(first, g.name) >= 0 ? 0 : Array.IndexOf(last, g.name) >= 0 ? 2 : 1).ToList();

@@ -122,7 +122,8 @@ public class Session
             output.WriteLine("(not available)");
             return;
         }
-        if (control is Button button) button.onClick.Invoke();
+        if (control is Button button && button.onClick.GetListenerCount() == 0) output.WriteLine("(nothing happens: `call` what the scene wires it to)");
+        else if (control is Button wired) wired.onClick.Invoke();
         else if (control is Toggle toggle) toggle.isOn = !toggle.isOn;
         else foreach (IPointerClickHandler handler in go.GetComponents<IPointerClickHandler>()) handler.OnPointerClick(new PointerEventData());
         Frame.Step();

@@ -16,7 +16,7 @@ namespace UnityEngine
     /// that an object made for such a field also carries), `length TYPE.field: N` (an array's length),
     /// `options TYPE.field: a | b` (a dropdown's options), `text TYPE.field: words` (the label the scene gives it),
     /// `empty TYPE` (fields of that type stay empty), `link TYPE.field: OBJECT` (the field points at that scene object's
-    /// component).</summary>
+    /// component), `onclick TYPE.field: Method` (what a scene object's button does, wired by the host).</summary>
     public static class Views
     {
         static List<(string kind, string key, string[] values)> lines;
