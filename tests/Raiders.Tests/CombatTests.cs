@@ -50,6 +50,8 @@ public class CombatTests : IDisposable
         Lists.PlayerPartyList.Clear();
         Lists.PlayerUnits.Clear();
         Lists.HumanShields.Clear();
+        Lists.PlayerDuelist.Clear();
+        Lists.EnemyDuelist.Clear();
     }
 
     // A fighter with round figures: a strong one hits every time and fells anyone at once, a weak one barely scratches.
@@ -118,10 +120,13 @@ public class CombatTests : IDisposable
         Assert.Equal(new[] { gus }, Combat.PlayerList);
         Assert.Equal(enemy.UnitsAttached, Combat.EnemyList);
         Assert.Equal(3, CombatUI.instance.CombatUnitList.Count);
+        Assert.Equal(gus.GetHitPoints(), Drawn(gus).UnitHealthBar.HealthSlider.value);
         session.Run("click CombatUI.StartCombatButton");
         FightToTheEnd();
 
         Assert.True(Combat.humanWon);
+        List<string> log = CombatUI.instance.CombatLog.CombatLogMessages;
+        Assert.DoesNotContain(true, log.Zip(log.Skip(1), (newer, older) => newer == "-" && older == "-"));
         Assert.True(CombatUI.instance.LootScreen.gameObject.activeSelf);
         Assert.Equal("The Dust Eaters", CombatUI.instance.LootScreen.NameLabel.text);
         Assert.Empty(enemy.UnitsAttached);
@@ -236,11 +241,14 @@ public class CombatTests : IDisposable
         Assert.Equal(GameText.duel, CombatUI.instance.LootScreen.NameLabel.text);
     }
 
-    // The hideout arena: two of the player's raiders, the second on the other side until the fight is over.
+    // The hideout arena: two of the player's raiders, the second on the other side until the fight is over; a leader
+    // who falls there leaves the lead to the winner.
     [Fact]
     public void TheHideoutArena()
     {
         Unit gus = Raider("Gus", strong: true), mort = Raider("Mort", strong: false);
+        mort.isPlayerLeader = true;
+        Raiders.MiscGameData.successionAllowed = true;
 
         CombatUI.instance.OpenArenaCombat(gus, mort, party);
         Assert.Equal(21, Combat.combatType);
@@ -252,10 +260,11 @@ public class CombatTests : IDisposable
 
         Assert.True(mort.isPlayerOwned);
         Assert.True(mort.wasKilled);
+        Assert.True(gus.isPlayerLeader);
         Assert.False(Raiders.PlayerOperation.arenaFightAvailable);
     }
 
-    // The settlement fight pit: nobody dies, and a won bet pays double.
+    // The settlement fight pit: nobody dies (one who bleeds out is knocked out), and a won bet pays double.
     [Fact]
     public void TheSettlementFightPit()
     {
@@ -267,6 +276,8 @@ public class CombatTests : IDisposable
         Assert.Equal(22, Combat.combatType);
         Assert.Equal(fighters, Combat.EnemyList);
         Assert.Equal(1000, Combat.CheckAvailableAmmo());
+        CombatUI.instance.CombatLogEntry(93, fighters[0], 0);
+        Assert.Equal("Brute " + GameText.wasKnockedOut + " (" + GameText.bleeding + ")", CombatUI.instance.CombatLog.CombatLogMessages[0]);
         session.Run("click CombatUI.StartCombatButton");
         FightToTheEnd();
 

@@ -165,6 +165,14 @@ public class CombatUI : MonoBehaviour
         {
             Combat.combatType = 21;
             _raiderTwo.isPlayerOwned = false;
+            // A leader who falls in the pit leaves the lead to the raider facing him (Unit.UnitKill)
+            if (_raiderOne.isPlayerLeader || _raiderTwo.isPlayerLeader)
+            {
+                Lists.PlayerDuelist.Clear();
+                Lists.EnemyDuelist.Clear();
+                Lists.PlayerDuelist.Add(_raiderOne.isPlayerLeader ? _raiderOne : _raiderTwo);
+                Lists.EnemyDuelist.Add(_raiderOne.isPlayerLeader ? _raiderTwo : _raiderOne);
+            }
         }
         OpenCombat(new List<Unit> { _raiderOne }, new List<Unit> { _raiderTwo });
     }
@@ -563,6 +571,7 @@ public class CombatUI : MonoBehaviour
         combatUnit.UnitContained = _unit;
         combatUnit.isHumanShield = _humanShield;
         combatUnit.UnitHealthBar.ThisCombatUnit = combatUnit;
+        combatUnit.UnitHealthBar.HealthSlider.maxValue = _unit.GetHitPoints();
         combatUnit.ActionText.text = "";
         combatUnit.HitChanceLabel.gameObject.SetActive(false);
         combatUnit.UnitSpeechBubble.gameObject.SetActive(false);
@@ -1160,7 +1169,7 @@ public class CombatUI : MonoBehaviour
             case 90: entry = name + " " + GameText.wasKilled; break;
             case 91: entry = name + " " + GameText.wasKnockedOut; break;
             case 92: entry = name + ": " + GameText.action501; break;
-            case 93: entry = name + " " + GameText.wasKilled + " (" + GameText.bleeding + ")"; break;
+            case 93: entry = name + " " + (Combat.combatType == 22 ? GameText.wasKnockedOut : GameText.wasKilled) + " (" + GameText.bleeding + ")"; break;
             case 101: entry = GameText.endOfRound + " " + Combat.round; break;
             case 102: entry = name + " " + GameText.skipsTurn; break;
             case 103: entry = GameText.combatBegins; break;
@@ -1214,7 +1223,7 @@ public class CombatUI : MonoBehaviour
     }
 
     // A separator begins each action: the message label shows the lines since the last one, the log keeps them all
-    // (newest first)
+    // (newest first), with one separator between actions however many are written
     void AddLogLine(string _line)
     {
         if (_line == "")
@@ -1224,6 +1233,10 @@ public class CombatUI : MonoBehaviour
         if (_line == "-")
         {
             MessageLabel.text = "";
+            if (CombatLog.CombatLogMessages.Count != 0 && CombatLog.CombatLogMessages[0] == "-")
+            {
+                return;
+            }
         }
         else
         {
