@@ -396,7 +396,7 @@ public class CombatTests : IDisposable
     }
 
     // The command bar offers only what the fighter can do: an empty rifle cannot fire but can reload from the
-    // party's ammo; a full one has nothing to reload.
+    // party's ammo; a full one has nothing to reload; a lone enemy is no target for a shot at several.
     [Fact]
     public void AnEmptyRifleCannotFireButReloads()
     {
@@ -409,6 +409,7 @@ public class CombatTests : IDisposable
             .Single(b => b.ActionAttached.actionNumber == action);
         Assert.True(Button(0).actionButton.interactable);
         Assert.False(Button(500).actionButton.interactable);
+        Assert.False(Button(201).actionButton.interactable);
 
         gus.WeaponEquipped[0].ammo = 0;
         CombatUI.instance.PopulateCommandBar();

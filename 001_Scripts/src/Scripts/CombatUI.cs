@@ -624,10 +624,16 @@ public class CombatUI : MonoBehaviour
     }
 
     // What the player may not choose: an action cooling down or used up, one without the ammo it fires, a reload with
-    // nothing to reload, the bomb vest in a duel
+    // nothing to reload, the bomb vest in a duel, an attack on several targets with fewer than three to aim at (no
+    // target would be taken: Combat.CheckIfTargetValid)
     static bool CheckActionAvailable(Unit _unit, Action _action)
     {
         if (_action.actionCooldown != 0 || _action.actionOneTimeWasUsed)
+        {
+            return false;
+        }
+
+        if (_action.actionScatterAttack && Combat.EnemyList.Count < 3)
         {
             return false;
         }
