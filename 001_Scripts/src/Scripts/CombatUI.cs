@@ -165,6 +165,14 @@ public class CombatUI : MonoBehaviour
         {
             Combat.combatType = 21;
             _raiderTwo.isPlayerOwned = false;
+            // A leader who falls in the pit leaves the lead to the raider facing him (Unit.UnitKill)
+            if (_raiderOne.isPlayerLeader || _raiderTwo.isPlayerLeader)
+            {
+                Lists.PlayerDuelist.Clear();
+                Lists.EnemyDuelist.Clear();
+                Lists.PlayerDuelist.Add(_raiderOne.isPlayerLeader ? _raiderOne : _raiderTwo);
+                Lists.EnemyDuelist.Add(_raiderOne.isPlayerLeader ? _raiderTwo : _raiderOne);
+            }
         }
         OpenCombat(new List<Unit> { _raiderOne }, new List<Unit> { _raiderTwo });
     }
@@ -563,6 +571,7 @@ public class CombatUI : MonoBehaviour
         combatUnit.UnitContained = _unit;
         combatUnit.isHumanShield = _humanShield;
         combatUnit.UnitHealthBar.ThisCombatUnit = combatUnit;
+        combatUnit.UnitHealthBar.HealthSlider.maxValue = _unit.GetHitPoints();
         combatUnit.ActionText.text = "";
         combatUnit.HitChanceLabel.gameObject.SetActive(false);
         combatUnit.UnitSpeechBubble.gameObject.SetActive(false);
@@ -615,10 +624,16 @@ public class CombatUI : MonoBehaviour
     }
 
     // What the player may not choose: an action cooling down or used up, one without the ammo it fires, a reload with
-    // nothing to reload, the bomb vest in a duel
+    // nothing to reload, the bomb vest in a duel, an attack on several targets with fewer than three to aim at (no
+    // target would be taken: Combat.CheckIfTargetValid)
     static bool CheckActionAvailable(Unit _unit, Action _action)
     {
         if (_action.actionCooldown != 0 || _action.actionOneTimeWasUsed)
+        {
+            return false;
+        }
+
+        if (_action.actionScatterAttack && Combat.EnemyList.Count < 3)
         {
             return false;
         }
@@ -1160,7 +1175,7 @@ public class CombatUI : MonoBehaviour
             case 90: entry = name + " " + GameText.wasKilled; break;
             case 91: entry = name + " " + GameText.wasKnockedOut; break;
             case 92: entry = name + ": " + GameText.action501; break;
-            case 93: entry = name + " " + GameText.wasKilled + " (" + GameText.bleeding + ")"; break;
+            case 93: entry = name + " " + (Combat.combatType == 22 ? GameText.wasKnockedOut : GameText.wasKilled) + " (" + GameText.bleeding + ")"; break;
             case 101: entry = GameText.endOfRound + " " + Combat.round; break;
             case 102: entry = name + " " + GameText.skipsTurn; break;
             case 103: entry = GameText.combatBegins; break;
@@ -1214,7 +1229,7 @@ public class CombatUI : MonoBehaviour
     }
 
     // A separator begins each action: the message label shows the lines since the last one, the log keeps them all
-    // (newest first)
+    // (newest first), with one separator between actions however many are written
     void AddLogLine(string _line)
     {
         if (_line == "")
@@ -1224,6 +1239,10 @@ public class CombatUI : MonoBehaviour
         if (_line == "-")
         {
             MessageLabel.text = "";
+            if (CombatLog.CombatLogMessages.Count != 0 && CombatLog.CombatLogMessages[0] == "-")
+            {
+                return;
+            }
         }
         else
         {
