@@ -241,17 +241,16 @@ public class CombatTests : IDisposable
         Assert.Equal(GameText.duel, CombatUI.instance.LootScreen.NameLabel.text);
     }
 
-    // The hideout arena: two of the player's raiders, the second on the other side until the fight is over; a leader
-    // who falls there leaves the lead to the winner.
+    // The hideout arena: two of the player's raiders, the second on the other side until the fight is over; a bout
+    // of the fight pit, which nobody dies of, the leader neither.
     [Fact]
     public void TheHideoutArena()
     {
         Unit gus = Raider("Gus", strong: true), mort = Raider("Mort", strong: false);
         mort.isPlayerLeader = true;
-        Raiders.MiscGameData.successionAllowed = true;
 
         CombatUI.instance.OpenArenaCombat(gus, mort, party);
-        Assert.Equal(21, Combat.combatType);
+        Assert.Equal(22, Combat.combatType);
         Assert.Equal(new[] { gus }, Combat.PlayerList);
         Assert.Equal(new[] { mort }, Combat.EnemyList);
         Assert.False(mort.isPlayerOwned);
@@ -259,8 +258,8 @@ public class CombatTests : IDisposable
         FightToTheEnd();
 
         Assert.True(mort.isPlayerOwned);
-        Assert.True(mort.wasKilled);
-        Assert.True(gus.isPlayerLeader);
+        Assert.False(mort.wasKilled);
+        Assert.True(mort.isPlayerLeader);
         Assert.False(Raiders.PlayerOperation.arenaFightAvailable);
     }
 

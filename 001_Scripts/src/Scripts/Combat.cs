@@ -5,7 +5,7 @@ using UnityEngine;
 public static class Combat
 {
     public static int combatType;
-    // the duels (20 with a party's leader, 21 the hideout arena, 22 a settlement's fight pit) and capturing a location
+    // the duels (20 with a party's leader, 21 a raider's challenge for the lead, 22 the fight pits) and capturing a location
     public const int COMBATHOME = 20;
     public const int COMBATCAPITAL = 21;
     public const int COMBATMANUAL = 22;

@@ -163,16 +163,9 @@ public class CombatUI : MonoBehaviour
         }
         else
         {
-            Combat.combatType = 21;
+            // the hideout's fight pit: two of the player's raiders, a bout nobody dies of, as in a settlement's pit
+            Combat.combatType = 22;
             _raiderTwo.isPlayerOwned = false;
-            // A leader who falls in the pit leaves the lead to the raider facing him (Unit.UnitKill)
-            if (_raiderOne.isPlayerLeader || _raiderTwo.isPlayerLeader)
-            {
-                Lists.PlayerDuelist.Clear();
-                Lists.EnemyDuelist.Clear();
-                Lists.PlayerDuelist.Add(_raiderOne.isPlayerLeader ? _raiderOne : _raiderTwo);
-                Lists.EnemyDuelist.Add(_raiderOne.isPlayerLeader ? _raiderTwo : _raiderOne);
-            }
         }
         OpenCombat(new List<Unit> { _raiderOne }, new List<Unit> { _raiderTwo });
     }
@@ -419,7 +412,6 @@ public class CombatUI : MonoBehaviour
                     LootScreen.OpenLoss();
                 break;
 
-            case 21:
             case 22:
                 CombatAftermath.CombatConcludedArena();
                 if (Combat.humanWon)
