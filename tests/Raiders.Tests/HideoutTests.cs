@@ -48,7 +48,8 @@ public class HideoutTests : IDisposable
         Assert.True(UIStatus.mapWindowOpen);
     }
 
-    // Each visit raises the chance of the hideout being found; leaking it asks first, then marks it discovered.
+    // Each visit (not each click on the overview's tab) raises the chance of the hideout being found; leaking it
+    // asks first, then marks it discovered.
     [Fact]
     public void TheOverviewReportsTheHideoutAndLeaksItsLocation()
     {
@@ -56,6 +57,8 @@ public class HideoutTests : IDisposable
         string output = Run("frames 1");
         Assert.Contains("BaseDiscoveryLabel/LabelTwo: 1%", output);
         Assert.Contains("UI-IconText/Label: Room in garrison for more raiders (2)", output);
+        Run("click BanditBaseWindow.GarrisonButton", "click BanditBaseWindow.MainButton");
+        Assert.Equal(1, hideout.chanceOfCompromise);
 
         Run("click BanditBaseWindow.BaseMainSubScreen.RevealButton");
         Run("click ProceedBox.YesButton");

@@ -112,6 +112,7 @@ public class OrganisationTests : IDisposable
         Raiders.PlayerOperation.inventoryNapalm = 1;
         string output = Run("click OperationWindow.PartyButton");
         Assert.Contains("PartyOtherSubScreen/ResourceItems3/LabelTwo: 50", output);
+        Assert.False(OperationWindow.instance.PartySubScreen.PartyOtherSubScreen.BannerLargeWindow.gameObject.activeInHierarchy);
 
         Run("set OperationWindow.PartySubScreen.PartyName \"Dust Eaters\"", "call OperationWindow.PartySubScreen.ChangePartyName");
         Assert.Equal("Dust Eaters", Raiders.PlayerOperation.organizationName);
@@ -164,7 +165,8 @@ public class OrganisationTests : IDisposable
         Assert.Empty(Frame.exceptions);
     }
 
-    // Fear spins the wheel of laws; while it spins the tabs are off; the law it stops on is adopted.
+    // Fear spins the wheel of laws; while it spins the tabs and the window's close are off; the law it stops on is
+    // adopted.
     [Fact]
     public void ALawIsAdopted()
     {
@@ -173,11 +175,12 @@ public class OrganisationTests : IDisposable
         Assert.Equal(50, Raiders.PlayerOperation.fear);
         Assert.False(OperationWindow.instance.RaidersButton.interactable);
         Assert.False(OperationWindow.instance.LawsSubScreen.CloseButton.gameObject.activeSelf);
+        Assert.False(OperationWindow.instance.CloseButton.interactable);
 
-        Assert.Contains("PresentedLaw/NameLabel: ", Run("frames 60"));
+        Assert.Contains("LawPanel/NameLabel: ", Run("frames 60"));
         Run("click OperationWindow.LawsSubScreen.PresentedLaw.AdoptButton");
         Assert.Single(Lists.AdoptedLaws);
-        Assert.True(OperationWindow.instance.RaidersButton.interactable);
+        Assert.True(OperationWindow.instance.RaidersButton.interactable && OperationWindow.instance.CloseButton.interactable);
         Assert.False(OperationWindow.instance.LawsButton.interactable);
         Assert.Empty(Frame.exceptions);
     }

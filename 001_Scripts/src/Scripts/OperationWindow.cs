@@ -208,14 +208,17 @@ public class OperationWindow : MonoBehaviour
             ToggleButtons.HideButton(CapturedButton);
             ToggleButtons.HideButton(CraftingButton);
         }
+        ToggleButtons.ShowButton(CloseButton);
     }
 
+    // Also the window's close button: nothing leaves the window while the wheel of laws spins
     public void HideAllButtons()
     {
         foreach (Button _button in ActionButtons())
         {
             ToggleButtons.HideButton(_button);
         }
+        ToggleButtons.HideButton(CloseButton);
     }
 
     IEnumerable<Button> ActionButtons()

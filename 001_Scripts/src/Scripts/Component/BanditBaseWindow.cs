@@ -148,7 +148,7 @@ public class BanditBaseWindow : MonoBehaviour
         }
 
         CloseButton.gameObject.SetActive(true);
-        OpenMain();
+        OpenMain(rightClicked);
     }
 
     // A hideout of nobody's becomes the player's: its garrison joins the organisation
@@ -201,10 +201,17 @@ public class BanditBaseWindow : MonoBehaviour
         }
     }
 
+    // The overview again (its tab): not a new visit, so the chance of discovery stays
     public void OpenMain()
     {
+        OpenMain(true);
+    }
+
+    // A visit (not from afar) raises the chance of the hideout's discovery
+    void OpenMain(bool _noVisit)
+    {
         ShowScreen(BaseMainSubScreen.gameObject, MainButton, 0);
-        BaseMainSubScreen.Open(SelectedRaiderBase, rightClicked);
+        BaseMainSubScreen.Open(SelectedRaiderBase, _noVisit);
     }
 
     public void OpenGarrison()
