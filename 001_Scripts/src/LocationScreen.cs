@@ -609,7 +609,8 @@ public class LocationScreen : MonoBehaviour
         string[] stats;
         if (_item is Weapon)
         {
-            stats = new[] { GameText.hitDamage + ": " + _item.GetWeaponDamage() + " (+" + _item.GetWeaponCriticalDamage() + ")", GameText.staminaCost + ": " + _item.staminaCost, _item.GetPenalty() };
+            // a weapon's penalty is its stamina cost (" ■ Stamina Cost (n)")
+            stats = new[] { GameText.hitDamage + ": " + _item.GetWeaponDamage() + " (+" + _item.GetWeaponCriticalDamage() + ")", _item.GetPenalty().Trim(' ', '■') };
         }
         else if (_item is Shield)
         {

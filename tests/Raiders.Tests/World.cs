@@ -133,7 +133,7 @@ static class World
         made.Clear();
         Frame.Flush();
         Lists.ResetLists();
-        foreach (MonoBehaviour window in new MonoBehaviour[] { PartyWindow.instance, LocationScreen.instance, LocationScreen.instance.LootWindow, EventsWindow.instance, ProceedBox.instance, CombatUI.instance })
+        foreach (MonoBehaviour window in new MonoBehaviour[] { PartyWindow.instance, LocationScreen.instance, LocationScreen.instance.LootWindow, EventsWindow.instance, ProceedBox.instance, CombatUI.instance, ScreenController.instance.ScavengeBox })
         {
             window.gameObject.SetActive(false);
         }
