@@ -63,7 +63,8 @@ public class LocationTests : IDisposable
         Assert.Empty(Frame.exceptions);
     }
 
-    // Buying all of an industry's produce stops at what the party can carry.
+    // Buying all of an industry's produce stops at what the party can carry; selling it all back enters what the
+    // industry paid, once, in the ledger.
     [Fact]
     public void BuyingAllOfAnIndustrysProduceStopsAtWhatThePartyCarries()
     {
@@ -78,6 +79,12 @@ public class LocationTests : IDisposable
         Assert.Equal(party.GetWeightCapacity() / GameData.scrapWeight, party.inventoryScrap);
         Assert.Equal(200 - party.inventoryScrap, scavengers.produceStored);
         Assert.Equal(party.inventoryScrap, Raiders.PlayerOperation.scrapBought);
+
+        int chips = scavengers.inventoryChips;
+        Run("click LocationScreen.MarketSubScreen.SellButton", "click LocationScreen.MarketSubScreen.AvailableItems[9].ButtonThree", "click LocationScreen.BackButton");
+        Assert.Equal(0, party.inventoryScrap);
+        Assert.Equal(chips - scavengers.inventoryChips, Raiders.PlayerOperation.goodsSold);
+        Assert.Contains(Lists.Transactions, t => t.EndsWith("Sold " + scavengers.produceName + " for " + Raiders.PlayerOperation.goodsSold));
         Assert.Empty(Frame.exceptions);
     }
 

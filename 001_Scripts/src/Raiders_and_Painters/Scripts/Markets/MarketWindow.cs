@@ -1524,6 +1524,7 @@ public class MarketWindow : MonoBehaviour
                 {
                     chips = ProduceUtility.ProduceCost(SelectedLocation.produceType) / GameData.produceSellDivider;
                     ProduceUtility.AddProduceToIndustrySell(SelectedLocation, SelectedPlayerParty, 1);
+                    produceSell += chips;
                 }
                 break;
             case 9:
@@ -1790,7 +1791,7 @@ public class MarketWindow : MonoBehaviour
                         SelectedLocation.inventoryWater += 1;
                         SelectedPlayerParty.inventoryWater -= 1;
                         AdjustChipsSellAll(cost);
-                        waterSell += GameData.waterCost;
+                        waterSell += GameData.waterCost / GameData.produceSellDivider;
                     }
                     else break;
                 }
@@ -1804,7 +1805,7 @@ public class MarketWindow : MonoBehaviour
                         SelectedLocation.inventoryMeat += 1;
                         SelectedPlayerParty.inventoryMeat -= 1;
                         AdjustChipsSellAll(cost);
-                        meatSell += GameData.meatCost;
+                        meatSell += GameData.meatCost / GameData.produceSellDivider;
                     }
                     else break;
                 }
@@ -1818,7 +1819,7 @@ public class MarketWindow : MonoBehaviour
                         SelectedLocation.inventoryBeer += 1;
                         SelectedPlayerParty.inventoryBeer -= 1;
                         AdjustChipsSellAll(cost);
-                        beerSell += GameData.beerCost;
+                        beerSell += GameData.beerCost / GameData.produceSellDivider;
                     }
                     else break;
                 }
@@ -1832,7 +1833,7 @@ public class MarketWindow : MonoBehaviour
                         SelectedLocation.inventoryPlastic += 1;
                         SelectedPlayerParty.inventoryPlastic -= 1;
                         AdjustChipsSellAll(cost);
-                        plasticSell += GameData.plasticCost;
+                        plasticSell += GameData.plasticCost / GameData.produceSellDivider;
                     }
                     else break;
                 }
@@ -1846,7 +1847,7 @@ public class MarketWindow : MonoBehaviour
                         SelectedLocation.inventoryLeather += 1;
                         SelectedPlayerParty.inventoryLeather -= 1;
                         AdjustChipsSellAll(cost);
-                        leatherSell += GameData.leatherCost;
+                        leatherSell += GameData.leatherCost / GameData.produceSellDivider;
                     }
                     else break;
                 }
@@ -1860,7 +1861,7 @@ public class MarketWindow : MonoBehaviour
                         SelectedLocation.inventorySteel += 1;
                         SelectedPlayerParty.inventorySteel -= 1;
                         AdjustChipsSellAll(cost);
-                        steelSell += GameData.steelCost;
+                        steelSell += GameData.steelCost / GameData.produceSellDivider;
                     }
                     else break;
                 }
@@ -1874,7 +1875,7 @@ public class MarketWindow : MonoBehaviour
                         SelectedLocation.inventoryCloth += 1;
                         SelectedPlayerParty.inventoryCloth -= 1;
                         AdjustChipsSellAll(cost);
-                        clothSell += GameData.clothCost;
+                        clothSell += GameData.clothCost / GameData.produceSellDivider;
                     }
                     else break;
                 }
@@ -1888,7 +1889,7 @@ public class MarketWindow : MonoBehaviour
                         SelectedLocation.inventoryAmmo += 1;
                         SelectedPlayerParty.inventoryAmmo -= 1;
                         AdjustChipsSellAll(cost);
-                        ammoSell += GameData.ammoCost;
+                        ammoSell += GameData.ammoCost / GameData.produceSellDivider;
                     }
                     else break;
                 }
@@ -1902,7 +1903,7 @@ public class MarketWindow : MonoBehaviour
                         SelectedLocation.inventoryNapalm += 1;
                         Raiders.PlayerOperation.inventoryNapalm -= 1;
                         AdjustChipsSellAll(cost);
-                        napalmSell += GameData.napalmCost;
+                        napalmSell += GameData.napalmCost / GameData.produceSellDivider;
                     }
                     else break;
                 }
@@ -1916,7 +1917,7 @@ public class MarketWindow : MonoBehaviour
                         SelectedLocation.inventoryGas += 1;
                         Raiders.PlayerOperation.inventoryMustardGas -= 1;
                         AdjustChipsSellAll(cost);
-                        gasSell += GameData.gasCost;
+                        gasSell += GameData.gasCost / GameData.produceSellDivider;
                     }
                     else break;
                 }
@@ -1930,7 +1931,7 @@ public class MarketWindow : MonoBehaviour
                         SelectedLocation.inventoryNukes += 1;
                         Raiders.PlayerOperation.inventoryTacticalNuke -= 1;
                         AdjustChipsSellAll(cost);
-                        nukeSell += GameData.nukeCost;
+                        nukeSell += GameData.nukeCost / GameData.produceSellDivider;
                     }
                     else break;
                 }
@@ -1945,7 +1946,7 @@ public class MarketWindow : MonoBehaviour
                         SelectedLocation.inventoryRubber += 1;
                         SelectedPlayerParty.inventoryRubber -= 1;
                         AdjustChipsSellAll(cost);
-                        rubberSell += GameData.rubberCost;
+                        rubberSell += GameData.rubberCost / GameData.produceSellDivider;
                     }
                     else break;
                 }
@@ -1956,7 +1957,7 @@ public class MarketWindow : MonoBehaviour
                 {
                     cost = ProduceUtility.ProduceCost(SelectedLocation.produceType) / GameData.produceSellDivider;
                     ProduceUtility.AddProduceToIndustrySell(SelectedLocation, SelectedPlayerParty, 1);
-                    Raiders.PlayerOperation.goodsSold += ProduceUtility.ProduceCost(SelectedLocation.produceType);
+                    produceSell += cost;
                     AdjustChipsSellAll(cost);
                 }
                 break;
@@ -2185,7 +2186,7 @@ public class MarketWindow : MonoBehaviour
                         SelectedLocation.inventoryWater += 1;
                         SelectedPlayerParty.inventoryWater -= 1;
                         AdjustChipsSellAll(cost);
-                        waterSell += GameData.waterCost;
+                        waterSell += GameData.waterCost / GameData.produceSellDivider;
                         i++;
                     }
                     else break;
@@ -2200,7 +2201,7 @@ public class MarketWindow : MonoBehaviour
                         SelectedLocation.inventoryMeat += 1;
                         SelectedPlayerParty.inventoryMeat -= 1;
                         AdjustChipsSellAll(cost);
-                        meatSell += GameData.meatCost;
+                        meatSell += GameData.meatCost / GameData.produceSellDivider;
                         i++;
                     }
                     else break;
@@ -2215,7 +2216,7 @@ public class MarketWindow : MonoBehaviour
                         SelectedLocation.inventoryBeer += 1;
                         SelectedPlayerParty.inventoryBeer -= 1;
                         AdjustChipsSellAll(cost);
-                        beerSell += GameData.beerCost;
+                        beerSell += GameData.beerCost / GameData.produceSellDivider;
                         i++;
                     }
                     else break;
@@ -2230,7 +2231,7 @@ public class MarketWindow : MonoBehaviour
                         SelectedLocation.inventoryPlastic += 1;
                         SelectedPlayerParty.inventoryPlastic -= 1;
                         AdjustChipsSellAll(cost);
-                        plasticSell += GameData.plasticCost;
+                        plasticSell += GameData.plasticCost / GameData.produceSellDivider;
                         i++;
                     }
                     else break;
@@ -2245,7 +2246,7 @@ public class MarketWindow : MonoBehaviour
                         SelectedLocation.inventoryLeather += 1;
                         SelectedPlayerParty.inventoryLeather -= 1;
                         AdjustChipsSellAll(cost);
-                        leatherSell += GameData.leatherCost;
+                        leatherSell += GameData.leatherCost / GameData.produceSellDivider;
                         i++;
                     }
                     else break;
@@ -2260,7 +2261,7 @@ public class MarketWindow : MonoBehaviour
                         SelectedLocation.inventorySteel += 1;
                         SelectedPlayerParty.inventorySteel -= 1;
                         AdjustChipsSellAll(cost);
-                        steelSell += GameData.steelCost;
+                        steelSell += GameData.steelCost / GameData.produceSellDivider;
                         i++;
                     }
                     else break;
@@ -2275,7 +2276,7 @@ public class MarketWindow : MonoBehaviour
                         SelectedLocation.inventoryCloth += 1;
                         SelectedPlayerParty.inventoryCloth -= 1;
                         AdjustChipsSellAll(cost);
-                        clothSell += GameData.clothCost;
+                        clothSell += GameData.clothCost / GameData.produceSellDivider;
                         i++;
                     }
                     else break;
@@ -2290,7 +2291,7 @@ public class MarketWindow : MonoBehaviour
                         SelectedLocation.inventoryAmmo += 1;
                         SelectedPlayerParty.inventoryAmmo -= 1;
                         AdjustChipsSellAll(cost);
-                        ammoSell += GameData.ammoCost;
+                        ammoSell += GameData.ammoCost / GameData.produceSellDivider;
                         i++;
                     }
                     else break;
@@ -2306,7 +2307,7 @@ public class MarketWindow : MonoBehaviour
                         SelectedLocation.inventoryRubber += 1;
                         SelectedPlayerParty.inventoryRubber -= 1;
                         AdjustChipsSellAll(cost);
-                        rubberSell += GameData.rubberCost;
+                        rubberSell += GameData.rubberCost / GameData.produceSellDivider;
                         i++;
                     }
                     else break;
@@ -2318,7 +2319,7 @@ public class MarketWindow : MonoBehaviour
                 {
                     cost = ProduceUtility.ProduceCost(SelectedLocation.produceType) / GameData.produceSellDivider;
                     ProduceUtility.AddProduceToIndustrySell(SelectedLocation, SelectedPlayerParty, 1);
-                    Raiders.PlayerOperation.goodsSold += ProduceUtility.ProduceCost(SelectedLocation.produceType);
+                    produceSell += cost;
                     AdjustChipsSellAll(cost);
                     i++;
                 }
