@@ -169,23 +169,6 @@ public class EventsWindow : MonoBehaviour
             EscapedUnit = null;
         }
         UIStatus.CloseWindowProtocols();
-        OfferScavenging();
-    }
-
-    // The window hid the scavenge box: the wreck's blueprint (and any debris) can still be scavenged from the tile the
-    // party stands on, once no one holds it
-    void OfferScavenging()
-    {
-        bool tileEvent = eventNumber >= 1 && eventNumber <= 12 || eventNumber >= 1001 && eventNumber <= 1012;
-        if (!tileEvent || SelectedTile == null || SelectedTile.UnitsAttached != null && SelectedTile.UnitsAttached.Count != 0)
-        {
-            return;
-        }
-        if (!SelectedTile.CheckIfEmpty() || SelectedTile.SchematicsAttached.Count != 0 || SelectedTile.ArtillerySchematicsAttached.Count != 0)
-        {
-            ScreenController.instance.ScavengeBox.CurrentTile = SelectedTile;
-            ScreenController.instance.ScavengeBox.gameObject.SetActive(true);
-        }
     }
 
     public void GameReset()

@@ -44,22 +44,6 @@ public class EventTests : IDisposable
         Assert.Empty(Frame.exceptions);
     }
 
-    // The window hides the scavenge box; closed over an unguarded wreck, it offers the blueprint still lying there.
-    [Fact]
-    public void AnUnguardedWrecksBlueprintIsLeftToScavenge()
-    {
-        Tile tile = World.EventTile(party.transform.position, 2);
-        tile.SchematicsAttached.Add(new LandSailSchematic(1));
-        Frame.Step();
-        Assert.False(ScreenController.instance.ScavengeBox.gameObject.activeSelf);
-
-        session.Run("click EventsWindow.ChoiceButtons[0]");
-
-        Assert.True(ScreenController.instance.ScavengeBox.gameObject.activeSelf);
-        Assert.Same(tile, ScreenController.instance.ScavengeBox.CurrentTile);
-        Assert.Empty(Frame.exceptions);
-    }
-
     // The fight for a tile won, the loot window's close opens the event's sequel.
     [Fact]
     public void AFightForATileWonLeadsToTheClearedSite()
