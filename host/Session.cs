@@ -81,7 +81,9 @@ public class Session
                     : c is Dropdown d && d.options.Count != 0 ? d.options[d.value].text : null;
                 if (text == null || (shown.TryGetValue(c, out string before) ? before == text : text == "")) continue;
                 shown[c] = text;
-                output.WriteLine(PathOf(go.transform) + ": " + text.Replace("\n", " / "));
+                Collider2D clickable = go.GetComponentInParent<Collider2D>();
+                string at = clickable == null ? "" : FormattableString.Invariant($" (at {clickable.transform.position.x:0.#} {clickable.transform.position.y:0.#})");
+                output.WriteLine(PathOf(go.transform) + at + ": " + text.Replace("\n", " / "));
             }
     }
 

@@ -133,6 +133,13 @@ namespace UnityEngine
 
         public bool CompareTag(string tag) => this.tag == tag;
 
+        public T GetComponentInParent<T>()
+        {
+            for (Transform t = transform; t != null; t = t.parent)
+                if (t.gameObject.GetComponent<T>() is T found) return found;
+            return default;
+        }
+
         /// <summary>The active GameObject of that name (or path "a/b").</summary>
         public static GameObject Find(string name)
         {

@@ -98,16 +98,17 @@ namespace UnityEngine.UI
         [Serializable] public class SliderEvent : UnityEvent<float> { }
         public SliderEvent onValueChanged = new SliderEvent();
         public float minValue, maxValue = 1f;
-        float current;
+        float requested;
+        /// <summary>The value within the slider's range (a range set after the value still reaches it, as the scene's
+        /// preset range would have).</summary>
         public float value
         {
-            get => current;
+            get => Mathf.Clamp(requested, minValue, maxValue);
             set
             {
-                float v = Mathf.Clamp(value, minValue, maxValue);
-                if (v == current) return;
-                current = v;
-                onValueChanged.Invoke(v);
+                float before = this.value;
+                requested = value;
+                if (this.value != before) onValueChanged.Invoke(this.value);
             }
         }
     }
