@@ -4,28 +4,10 @@ using UnityEngine;
 using Xunit;
 
 // Meeting parties on the map: the encounter window and the screens it leads to.
-public class EncounterTests : IDisposable
+public class EncounterTests : WorldFixture
 {
-    readonly Party party;
-    readonly StringWriter output = new StringWriter();
-    readonly Session session;
 
-    public EncounterTests()
-    {
-        GameText.English();
-        UnityEngine.Random.InitState(6);
-        if (GameSprites.instance == null) Scene.Build();
-        World.Clear();
-        session = new Session(output);
-        party = World.PlayerParty(3);
-    }
-
-    public void Dispose() => World.Clear();
-
-    void Run(params string[] lines)
-    {
-        foreach (string line in lines) session.Run(line);
-    }
+    public EncounterTests() : base(6) { }
 
     // Arriving on hostile raiders opens the encounter with their greeting and the scouting report; there is no
     // leaving them: only a fight, a parlay or a retreat.

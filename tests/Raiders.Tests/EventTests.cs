@@ -5,23 +5,10 @@ using UnityEngine;
 using Xunit;
 
 // The events window: the special tiles' events and the random events.
-public class EventTests : IDisposable
+public class EventTests : WorldFixture
 {
-    readonly Party party;
-    readonly StringWriter output = new StringWriter();
-    readonly Session session;
 
-    public EventTests()
-    {
-        GameText.English();
-        UnityEngine.Random.InitState(8);
-        if (GameSprites.instance == null) Scene.Build();
-        World.Clear();
-        session = new Session(output);
-        party = World.PlayerParty(3);
-    }
-
-    public void Dispose() => World.Clear();
+    public EventTests() : base(8) { }
 
     // Arriving on a land sail wreck held by scavengers: the event tells of the wreck and offers the fight for it, which
     // the combat screen then takes over.

@@ -5,29 +5,11 @@ using UnityEngine;
 using Xunit;
 
 // Visiting locations: the location screen and the market, demands, attack and loot, recruits, equipment and fight pit.
-public class LocationTests : IDisposable
+public class LocationTests : WorldFixture
 {
-    readonly Party party;
-    readonly StringWriter output = new StringWriter();
-    readonly Session session;
     static readonly Vector3 Away = new Vector3(500, 500, 0);
 
-    public LocationTests()
-    {
-        GameText.English();
-        UnityEngine.Random.InitState(7);
-        if (GameSprites.instance == null) Scene.Build();
-        World.Clear();
-        session = new Session(output);
-        party = World.PlayerParty(3);
-    }
-
-    public void Dispose() => World.Clear();
-
-    void Run(params string[] lines)
-    {
-        foreach (string line in lines) session.Run(line);
-    }
+    public LocationTests() : base(7) { }
 
     string Said() => output.ToString();
 

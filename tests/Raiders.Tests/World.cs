@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -153,5 +155,30 @@ static class World
             buildingDivider = 2, consumableMultiplier = 4, consumableAmount = 4, successionAllowed = true };
         Raiders.WastelandVigilance = new Alertness();
         Frame.exceptions.Clear();
+    }
+}
+
+// The scene as the host builds it with the player's party of World, and the player at the keyboard.
+public abstract class WorldFixture : IDisposable
+{
+    protected readonly Party party;
+    protected readonly StringWriter output = new StringWriter();
+    protected readonly Session session;
+
+    protected WorldFixture(int seed)
+    {
+        GameText.English();
+        UnityEngine.Random.InitState(seed);
+        if (GameSprites.instance == null) Scene.Build();
+        World.Clear();
+        session = new Session(output);
+        party = World.PlayerParty(3);
+    }
+
+    public void Dispose() => World.Clear();
+
+    protected void Run(params string[] lines)
+    {
+        foreach (string line in lines) session.Run(line);
     }
 }
