@@ -13,7 +13,6 @@ static class Organisation
 
     public static void Start()
     {
-        Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "raiders-tests"));
         GameText.English();
         UnityEngine.Random.InitState(8);
         Raiders.PlayerOperation = new PlayerOrganization();

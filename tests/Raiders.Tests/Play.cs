@@ -10,9 +10,13 @@ static class Play
     public static StringWriter Output;
     public static Session Session;
 
+    // Every test's saves and options go to a temp folder of the run's own, not the player's
+    [System.Runtime.CompilerServices.ModuleInitializer]
+    internal static void UseATempFolder() =>
+        Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "raiders-tests-" + Environment.ProcessId));
+
     public static void NewScene(bool build = true)
     {
-        Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "raiders-play-" + Environment.ProcessId));
         foreach (GameObject go in UnityEngine.Object.FindObjectsOfType(typeof(GameObject)).Cast<GameObject>().Where(g => g.transform.parent == null))
             UnityEngine.Object.Destroy(go);
         Frame.Flush();
