@@ -16,7 +16,8 @@ namespace UnityEngine
     /// that an object made for such a field also carries), `length TYPE.field: N` (an array's length),
     /// `options TYPE.field: a | b` (a dropdown's options), `text TYPE.field: words` (the label the scene gives it),
     /// `empty TYPE` (fields of that type stay empty), `link TYPE.field: OBJECT` (the field points at that scene object's
-    /// component), `onclick TYPE.field: Method` (what a scene object's button does, wired by the host).</summary>
+    /// component), `onclick TYPE.field: Method` (what a scene object's button does, wired by the host), `hidden TYPE.field`
+    /// (the object made for the field starts hidden).</summary>
     public static class Views
     {
         static List<(string kind, string key, string[] values)> lines;
@@ -130,6 +131,7 @@ namespace UnityEngine
                 label.AddComponent<UI.Text>();
             }
             if (Views.Get("text", field) is string[] text) child.GetComponentInChildren<UI.Text>().text = string.Join(", ", text);
+            if (Views.Get("hidden", field) != null) child.SetActive(false);
             Fill(child, lookup, depth - 1);
             return type == typeof(GameObject) ? child : made;
         }
