@@ -8,7 +8,7 @@ using UnityEngine;
 /// Unity's part in loading the game's one scene: under one Canvas, a GameObject for each scene object the code expects
 /// (every MonoBehaviour that keeps a static instance, and the objects the views file names), their empty fields
 /// filled the way the scene would (Prefabs.Fill with the views file), the buttons the scene wires (`onclick` lines) given
-/// their action, then Awake in the project's execution order.
+/// their action, the objects held inside another (`inside` lines) moved there, then Awake in the project's execution order.
 /// </summary>
 public static class Scene
 {
@@ -50,6 +50,8 @@ public static class Scene
             MethodInfo action = owner.GetType().GetMethod(method[0], Type.EmptyTypes);
             button.onClick.AddListener(() => action.Invoke(owner, null));
         }
+        foreach (var (key, holder) in Views.All("inside"))
+            Part(key).SetParent(Part(key.Split('.')[0] + "." + holder[0]), false);
         foreach (GameObject go in hidden) go.SetActive(false);
         var order = objects.Values.Select(c => c.gameObject)
             .OrderBy(g => Array.IndexOf(first, g.name) >= 0 ? 0 : Array.IndexOf(last, g.name) >= 0 ? 2 : 1).ToList();
@@ -63,6 +65,14 @@ public static class Scene
         if (Views.Get("link", field) is string[] link) return Find(link[0]) is Component target ? target.GetComponent(type) : Resources.Load(link[0]);
         return objects.TryGetValue(type, out Component c) ? c
             : objects.Values.SelectMany(o => o.GetComponents<Component>()).FirstOrDefault(o => !(o is Transform) && type.IsInstanceOfType(o));
+    }
+
+    /// <summary>What a scene object's field (`Type.field`) holds, as a place in the hierarchy.</summary>
+    static Transform Part(string key)
+    {
+        Component owner = Find(key.Split('.')[0]);
+        object value = owner.GetType().GetField(key.Split('.')[1]).GetValue(owner);
+        return (value as GameObject)?.transform ?? ((Component)value).transform;
     }
 
     /// <summary>The scene object whose script has this name.</summary>

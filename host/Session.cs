@@ -44,7 +44,7 @@ public class Session
                 case "set": Set(Resolve(words[1]), string.Join(" ", words.Skip(2))); break;
                 case "hover": Hover(Resolve(words[1])); break;
                 case "key": Key((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true)); break;
-                case "mouse": Input.Click(0, new Vector3(Number(words[1]), Number(words[2]), 0)); Frame.Step(); break;
+                case "mouse": Mouse(Number(words[1]), Number(words[2])); break;
                 case "frames": for (int i = int.Parse(words[1]); i > 0 && !Application.quitRequested; i--) Frame.Step(); break;
                 case "seed": UnityEngine.Random.InitState(int.Parse(words[1])); break;
                 default: output.WriteLine("Unknown command: " + words[0]); break;
@@ -149,6 +149,15 @@ public class Session
         var go = target as GameObject ?? ((Component)target).gameObject;
         foreach (IPointerEnterHandler handler in go.GetComponents<IPointerEnterHandler>()) handler.OnPointerEnter(new PointerEventData());
         Frame.Step();
+    }
+
+    // A left click at a map point; in Unity a window over the map (the combat screen among them) takes it first
+    static void Mouse(float x, float y)
+    {
+        EventSystem.current.pointerOverUI = UIStatus.mapWindowOpen || UIStatus.operationWindowOpen || UIStatus.utilityWindowOpen;
+        Input.Click(0, new Vector3(x, y, 0));
+        Frame.Step();
+        EventSystem.current.pointerOverUI = false;
     }
 
     void Key(KeyCode key)

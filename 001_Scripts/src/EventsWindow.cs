@@ -145,6 +145,7 @@ public class EventsWindow : MonoBehaviour
                 TitleLabel.text = GameText.eventStashTitle;
                 ContentLabel.text = GameText.eventStash + " (+" + GameData.eventChipsFound.ToString("n0") + " " + GameText.chips + ")";
                 Raiders.PlayerOperation.AdjustChips(GameData.eventChipsFound);
+                Raiders.PlayerOperation.eventsEarnings += GameData.eventChipsFound;
                 News.AddTransactions(10, GameData.eventChipsFound);
                 News.AddOtherJournal(68, null, GameData.eventChipsFound);
                 break;

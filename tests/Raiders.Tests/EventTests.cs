@@ -69,6 +69,7 @@ public class EventTests : WorldFixture
 
         session.Run("call EventsWindow.Open 103");
         Assert.True(Raiders.PlayerOperation.chips > 0);
+        Assert.Equal(GameData.eventChipsFound, Raiders.PlayerOperation.eventsEarnings);
         Assert.Contains(Lists.Transactions, t => t.Contains("Gained " + GameData.eventChipsFound + " from a wasteland event"));
         Assert.Empty(Frame.exceptions);
     }

@@ -71,6 +71,7 @@ public class OrganisationTests : IDisposable
         Run("click OperationWindow.RaidersSubScreen.BanditView.ReleaseButton");
         Run("click ProceedBox.YesButton");
         Assert.True(raider.wasKickedOut);
+        Run("call OperationWindow.RaidersSubScreen.TogglePastRaiders", "call OperationWindow.RaidersSubScreen.ToggleCurrentRaiders");
         Assert.Empty(Frame.exceptions);
     }
 
@@ -311,6 +312,10 @@ public class OrganisationTests : IDisposable
         Run("click OperationWindow.GovernorshipButton");
         Assert.True(Raiders.PlayerOperation.isGovernor);
         Assert.Equal(1000, Raiders.PlayerOperation.chips);
+        GameText.newGovernmentalAuthority = null; // the texts as on the game's first run
+        GameText.English();
+        Run("call OperationWindow.ShowJournal");
+        Assert.Contains("the New Governmental Authority will stay", OperationWindow.instance.JournalSubScreen.ThoughtsLabel.text);
         Assert.Empty(Frame.exceptions);
     }
 
@@ -328,9 +333,12 @@ public class OrganisationTests : IDisposable
         Assert.Contains("PropertyGrid/UI-ManageCaptured/Name: Sunhorn Retreat", output);
         Assert.Contains("PropertyGrid/UI-ManageCaptured/Name: Dustbowl", output);
 
+        bool attacked = false;
+        ProceedBox.instance.YesButton.onClick.AddListener(() => attacked = true); // an earlier box's yes, as an attack leaves it
         Run("click OperationWindow.CapturedSubScreen.PropertyGrid[1].ManageCaptured.AbandonButton");
         Run("click ProceedBox.YesButton");
         Assert.False(town.isCaptured);
+        Assert.False(attacked);
         Assert.Empty(Frame.exceptions);
     }
 

@@ -158,6 +158,24 @@ public class StartTests : IDisposable
         Run("set MenuWindow.OptionsManagementScreen.MusicSlider 0.8", "set MenuWindow.OptionsManagementScreen.CombatMusicToggle true");
     }
 
+    // The menu window's save and load are held in its buttons' container, hidden with it on the main menu
+    [Fact]
+    public void TheMainMenusOptionsOfferNoSave()
+    {
+        Play.NewScene();
+        Run("click StartScreen.OptionsButton");
+        Assert.Contains("(not shown)", Run("click MenuWindow.SaveButton"));
+    }
+
+    [Fact]
+    public void TheOperationsMenuTogglesItsPanel()
+    {
+        Play.NewScene();
+        bool shown = ((OperationsMenu)Scene.Find("OperationsMenu")).Panel.activeSelf;
+        Run("click OperationsMenu.ToggleButton");
+        Assert.NotEqual(shown, ((OperationsMenu)Scene.Find("OperationsMenu")).Panel.activeSelf);
+    }
+
     [Fact]
     public void CreditsAreShownFromTheMenu()
     {

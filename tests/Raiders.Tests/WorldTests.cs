@@ -110,6 +110,20 @@ public class WorldTests : IDisposable
         Assert.InRange(Vector3.Distance(party.transform.position, refugees.transform.position), 0, 2 * GenerateAsset.instance.partyRadius);
     }
 
+    // A click on a fighter is the combat screen's: the map's tile under it does not send the party there.
+    [Fact]
+    public void AClickInAFightDoesNotMoveTheParty()
+    {
+        Party party = NewGame();
+        PlayAt();
+        GenerateAsset.instance.GenerateRefugees(Lists.SettlementList[0]);
+        CombatUI.instance.OpenPartyCombat((NPCParty)Lists.RefugeeList[0], party);
+        Vector3 at = CombatUI.instance.CombatUnitList.Last().transform.position;
+        Assert.NotNull(Physics2D.Raycast(at, Vector2.zero).collider.GetComponent<Tile>());
+        Play.Run(FormattableString.Invariant($"mouse {at.x} {at.y}"));
+        Assert.Equal(party.transform.position, party.GetComponent<PartyMovement>().Target);
+    }
+
     static int FramesOfAnHour()
     {
         int hour = GameTime.instance.hour, frames = 0;

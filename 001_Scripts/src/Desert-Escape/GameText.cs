@@ -128,12 +128,12 @@ public static partial class GameText
         thoughtsOnTheMatter = "\"The bastards are coming, there's no doubt about it - but I might have some thoughts on the matter.\"\n(Roll over your portrait to learn more)";
         thoughtsOnTheMatterTwo = "\"They're here now. I've done all I can and it's game time now. Let's fight these soldier-boy shitheads to the very last breath.\"";
         thoughtsOnTheMatterThree = "\"That'll teach those tin-headed shitbrains not to come here again. This is my territory.";
+        newGovernmentalAuthority = "New Governmental Authority";
         thoughtsOnTheMatterFour = "\"Seeing as I'm legal Governor now of this part of the wasteland, the " + newGovernmentalAuthority + " will stay far away now.\"";
         expeditionCheckBack = "Check back here after you have made contact with the expeditionary messenger from the " + newGovernmentalAuthority + ".";
         expeditionOptions = "\"To my way of thinking, these are our two best options:\"\n";
         expeditionOptionsTwo = "1) Conquer the Citadel and \"legally\" declare governorship over the entire region (after capturing the citadel, this also will require " + GameData.chipsRequiredForGovernorship.ToString("n0") + " Chips and " + GameData.locationsRequiredForGovernorship + " captured locations),\n" + "2) Or prepare our defenses, secure any supplies we can, and take our chances fighting the bastards.  ";
         expeditionOptionsThree = "1) Conquer the Citadel and \"legally\" declare governorship over the entire region (after capturing the citadel, this also will require " + GameData.chipsRequiredForGovernorship.ToString("n0") + " Chips and " + GameData.locationsRequiredForGovernorship + " captured locations),\n\n" + "2) Or prepare your defenses, secure any supplies you can, and take your chances fighting the bastards.\n\nEither way, it will be a tough battle.";
-        newGovernmentalAuthority = "New Governmental Authority";
         bleeding = "Bleeding";
         sniperShot = "Sniper Shot!";
         trapSet = "Claymores set.";

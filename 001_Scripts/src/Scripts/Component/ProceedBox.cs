@@ -29,6 +29,12 @@ public class ProceedBox : MonoBehaviour
         NoButton.onClick.AddListener(ProceedNo);
     }
 
+    // A box shown anew holds no yes action of the last one: its caller gives it its own
+    void OnEnable()
+    {
+        YesButton.onClick.RemoveAllListeners();
+    }
+
     // A word of caution when the enemy outnumbers the party
     public void PopulateAttackBox(List<Unit> _playerUnits, List<Unit> _enemyUnits)
     {

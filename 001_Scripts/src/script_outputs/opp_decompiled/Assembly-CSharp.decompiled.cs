@@ -414,7 +414,7 @@ public class RaiderViewScreen : MonoBehaviour
 
 	public void PopulateStatsContainer()
 	{
-		AutoLevelToggle.GetComponentInChildren<Text>().text = GameText.autoLevel;
+		AutoLevelToggle.GetComponentInChildren<Text>(includeInactive: true).text = GameText.autoLevel;
 		AutoLevelToggle.isOn = ManagedRaider.autoLevel;
 		AutoLevelToggle.onValueChanged.AddListener(delegate(bool value)
 		{
