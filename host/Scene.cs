@@ -32,6 +32,7 @@ public static class Scene
             .Select(t => (type: t, extras: new string[0], inactive: false)).ToList();
         foreach (var (key, extras) in Views.All("object"))
             types.Add((Prefabs.FindType(key.Split(' ')[0]), extras, key.EndsWith(" inactive")));
+        types = types.GroupBy(t => t.type).Select(g => g.Last()).ToList(); // a singleton the views file names is its object
         foreach (var (type, extras, inactive) in types)
         {
             var go = new GameObject(type.Name);

@@ -45,6 +45,7 @@ public class Session
                 case "hover": Hover(Resolve(words[1])); break;
                 case "key": Key((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true)); break;
                 case "mouse": Input.Click(0, new Vector3(Number(words[1]), Number(words[2]), 0)); Frame.Step(); break;
+                case "wheel": Input.SetAxis("Mouse ScrollWheel", Number(words[1])); Frame.Step(); break;
                 case "frames": for (int i = int.Parse(words[1]); i > 0 && !Application.quitRequested; i--) Frame.Step(); break;
                 case "seed": UnityEngine.Random.InitState(int.Parse(words[1])); break;
                 default: output.WriteLine("Unknown command: " + words[0]); break;

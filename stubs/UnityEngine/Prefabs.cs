@@ -17,7 +17,7 @@ namespace UnityEngine
     /// `options TYPE.field: a | b` (a dropdown's options), `text TYPE.field: words` (the label the scene gives it),
     /// `empty TYPE` (fields of that type stay empty), `link TYPE.field: OBJECT` (the field points at that scene object's
     /// component), `onclick TYPE.field: Method` (what a scene object's button does, wired by the host), `hidden TYPE.field`
-    /// (the object made for the field starts hidden).</summary>
+    /// (the object made for the field starts hidden), `value TYPE.field: N` (the value the scene gives the field).</summary>
     public static class Views
     {
         static List<(string kind, string key, string[] values)> lines;
@@ -88,6 +88,7 @@ namespace UnityEngine
                 foreach (FieldInfo f in SerializedFields(c.GetType(), shownOnly: true))
                 {
                     string key = f.DeclaringType.Name + "." + f.Name;
+                    if (Views.Get("value", key) is string[] set) f.SetValue(c, Convert.ChangeType(set[0], f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
                     object value = f.GetValue(c);
                     Type element = f.FieldType.IsArray && f.FieldType.GetArrayRank() == 1 ? f.FieldType.GetElementType()
                         : f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>) ? f.FieldType.GetGenericArguments()[0] : null;

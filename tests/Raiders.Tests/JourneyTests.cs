@@ -29,4 +29,28 @@ public class JourneyTests : IDisposable
         Assert.False(TimePanel.instance.timePaused);
         Assert.Empty(Frame.exceptions);
     }
+
+    [Fact]
+    public void TheWheelZoomsAndTheKeysScrollTheMapsOneCamera()
+    {
+        Party party = Play.NewGame();
+        Play.Run("call BanditBaseWindow.Close");
+        Camera view = Camera.main;
+        Assert.Equal((Vector2)party.transform.position, (Vector2)view.transform.position);
+
+        for (int i = 0; i < 30; i++) Play.Run("wheel 0.1");
+        Assert.Equal(CameraZoom.instance.MaxZoomIn, view.orthographicSize);
+        for (int i = 0; i < 30; i++) Play.Run("wheel -0.1");
+        Assert.Equal(CameraZoom.instance.MaxZoomOut, view.orthographicSize);
+
+        Play.Run("key W", "key A");
+        Vector3 scrolled = view.transform.position;
+        Assert.True(scrolled.y > party.transform.position.y && scrolled.x < party.transform.position.x);
+        Location town = Lists.SettlementList.OrderBy(l => Vector3.Distance(l.LocationVector, party.transform.position)).First();
+        Vector3 start = party.transform.position;
+        Play.Run(FormattableString.Invariant($"mouse {town.LocationVector.x} {town.LocationVector.y}"), "frames 10");
+        Assert.NotEqual(start, party.transform.position);
+        Assert.Equal(scrolled, view.transform.position);
+        Assert.Empty(Frame.exceptions);
+    }
 }
