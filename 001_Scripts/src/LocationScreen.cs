@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -13,7 +14,7 @@ public class LocationScreen : MonoBehaviour
     [HideInInspector] bool equipmentBuyScreen;
 
     // The sub-screens
-    const int Main = 0, Market = 1, Demand = 2, Arena = 3, Defense = 4, Recruits = 5, Equipment = 6;
+    const int Main = 0, Market = 1, Demand = 2, Arena = 3, Defense = 4, Recruits = 5, Equipment = 6, Atrocity = 7;
 
     [Header("Labels")]
     public Text NameLabel;
@@ -31,6 +32,7 @@ public class LocationScreen : MonoBehaviour
     public Button RecruitButton;
     public Button EquipmentButton;
     public Button ArenaButton;
+    public Button AtrocityButton;
     public Button NextButton;
     public Button PreviousButton;
     public Button BackButton;
@@ -53,6 +55,10 @@ public class LocationScreen : MonoBehaviour
     public Button SellEquipmentButton;
     public GridLayoutGroup EquipmentGrid;
 
+    [Header("Atrocity")]
+    public Text AtrocityLabel;
+    public GridLayoutGroup AtrocityGrid;
+
     void Awake()
     {
         if (instance == null)
@@ -70,6 +76,7 @@ public class LocationScreen : MonoBehaviour
         RecruitButton.onClick.AddListener(OpenRecruit);
         EquipmentButton.onClick.AddListener(OpenEquipment);
         ArenaButton.onClick.AddListener(OpenArena);
+        AtrocityButton.onClick.AddListener(OpenAtrocity);
         NextButton.onClick.AddListener(() => FlipOwned(1));
         PreviousButton.onClick.AddListener(() => FlipOwned(-1));
         BackButton.onClick.AddListener(BackFromSubScreen);
@@ -194,12 +201,14 @@ public class LocationScreen : MonoBehaviour
         BuyEquipmentButton.gameObject.SetActive(_screen == Equipment);
         SellEquipmentButton.gameObject.SetActive(_screen == Equipment);
         EquipmentGrid.gameObject.SetActive(_screen == Equipment);
+        AtrocityLabel.gameObject.SetActive(_screen == Atrocity);
+        AtrocityGrid.gameObject.SetActive(_screen == Atrocity);
 
         BackButton.gameObject.SetActive(_screen != Main && _screen != Defense);
         CloseButton.gameObject.SetActive(_screen == Main);
         if (_screen == Defense)
         {
-            Button[] tabs = { TradeButton, DemandButton, AttackButton, RecruitButton, EquipmentButton, ArenaButton, NextButton, PreviousButton };
+            Button[] tabs = { TradeButton, DemandButton, AttackButton, RecruitButton, EquipmentButton, ArenaButton, AtrocityButton, NextButton, PreviousButton };
             foreach (Button tab in tabs)
             {
                 tab.gameObject.SetActive(false);
@@ -323,6 +332,7 @@ public class LocationScreen : MonoBehaviour
         RecruitButton.gameObject.SetActive(present && (l.locationType == 1 || l.locationType == 5 || l.locationType == 6));
         EquipmentButton.gameObject.SetActive(present && !l.isCaptured && (l.locationType == 1 || l.locationType == 8));
         ArenaButton.gameObject.SetActive(present && !l.isCaptured && l.locationType == 1);
+        AtrocityButton.gameObject.SetActive(present && !l.isCaptured && WeaponsHeld().Any(held => held > 0));
         NextButton.gameObject.SetActive(!present && Lists.OwnedLocationsList.Count > 1 && Lists.OwnedLocationsList.Contains(l));
         PreviousButton.gameObject.SetActive(NextButton.gameObject.activeSelf);
 
@@ -339,6 +349,7 @@ public class LocationScreen : MonoBehaviour
             ArenaButton.GetComponent<TooltipTrigger>().CustomTooltipMessage(GameText.oneFightPerDay);
         }
         Show(AttackButton, present && SelectedPlayerParty.UnitsAttached.Count != 0);
+        Show(AtrocityButton, l.CheckIfAtrocity());
     }
 
     static void Show(Button _button, bool _show)
@@ -420,6 +431,79 @@ public class LocationScreen : MonoBehaviour
         CombatAftermath.CombatConcludedVsLocation();
         LootWindow.gameObject.SetActive(true);
         LootWindow.Open(SelectedLocation, SelectedPlayerParty, SelectedLocation.locationType);
+    }
+
+    #endregion
+
+    #region Atrocity
+
+    // The organisation's weapons of mass destruction, by their AtrocityType
+    static int[] WeaponsHeld()
+    {
+        return new[] { Raiders.PlayerOperation.inventoryNapalm, Raiders.PlayerOperation.inventoryMustardGas, Raiders.PlayerOperation.inventoryTacticalNuke };
+    }
+
+    // One box a weapon held, with what it does to the garrison
+    void OpenAtrocity()
+    {
+        GameSounds.instance.PlaySubButton();
+        ShowSubScreen(Atrocity);
+        AtrocityLabel.text = GameText.atrocityMessage;
+
+        for (int i = 0; i < AtrocityGrid.transform.childCount; i++)
+        {
+            Destroy(AtrocityGrid.transform.GetChild(i).gameObject);
+        }
+
+        string[] names = { GameText.napalm, GameText.mustardGas, GameText.tacticalNuke };
+        string[] descriptions = { GameText.napalmDescription, GameText.mustardGasDescription, GameText.tacticalNukeDescription };
+        int[] held = WeaponsHeld();
+        for (int type = 0; type < held.Length; type++)
+        {
+            if (held[type] == 0)
+            {
+                continue;
+            }
+
+            GameObject newObject = Instantiate(Resources.Load("UI-AtrocityBox")) as GameObject;
+            newObject.transform.SetParent(AtrocityGrid.transform, false);
+            newObject.transform.localPosition = Vector3.zero;
+            AtrocityBox box = newObject.GetComponent<AtrocityBox>();
+
+            box.Portrait.sprite = TileSpritesHexArray.instance.DestructionSprites[type];
+            box.TitleLabel.text = names[type] + " (" + held[type] + ")";
+            box.DescriptionLabel.text = descriptions[type];
+            box.DeployButton.GetComponent<TooltipTrigger>().tooltipNumber = 553 + type;
+
+            int weapon = type;
+            box.DeployButton.onClick.RemoveAllListeners();
+            box.DeployButton.onClick.AddListener(() => Deploy(weapon));
+        }
+    }
+
+    // The weapon falls on the location, as the expedition's does (NPCParty.UseWeaponOfMassDestruction): up to 30, 40
+    // or 50 % of the garrison dies, the ruin lingers for the atrocity's countdown, and the wasteland fears the band
+    void Deploy(int _type)
+    {
+        switch (_type)
+        {
+            case AtrocityType.Napalm: Raiders.PlayerOperation.inventoryNapalm--; break;
+            case AtrocityType.MustardGas: Raiders.PlayerOperation.inventoryMustardGas--; break;
+            case AtrocityType.TacticalNuke: Raiders.PlayerOperation.inventoryTacticalNuke--; break;
+        }
+
+        GameSounds.instance.PlayOther(10);
+        SelectedLocation.atrocityCountdown = GameData.atrocityCountdown;
+        SelectedLocation.DepleteGarrison(20 + 10 * _type, 30 + 10 * _type, _type);
+        SelectedLocation.atrocityType = _type;
+        SelectedLocation.ActivateDestructionTile();
+        Raiders.PlayerOperation.AddFear(false, GameData.fearFromAtrocity, true);
+        Raiders.WastelandVigilance.AdjustVigilance(GameData.infamyFromAtrocity);
+        News.AddNews(17, 0);
+        Raiders.MiscGameData.atrocityCommitted = true;
+
+        Back();
+        MessageSection.MessageLabel.text = GameText.atrocityMessageTwo;
     }
 
     #endregion

@@ -120,6 +120,34 @@ public class LocationTests : WorldFixture
         Assert.Empty(Frame.exceptions);
     }
 
+    // A band holding napalm and mustard gas is offered the atrocity; the gas thins the garrison, and the atrocity is
+    // refused while its ruin lingers; the attack then opens with the lingering gas hurting the band. Without one, no offer.
+    [Fact]
+    public void CommittingAnAtrocityAndAttackingThroughItsLingeringGas()
+    {
+        Industry growers = World.Location<Industry>(Away, 0, GameText.cottonGrowers, 10);
+        growers.LocationSprite = growers.gameObject.AddComponent<SpriteRenderer>();
+        growers.GetComponent<Tile>().DestructionSprite = growers.LocationSprite;
+        LocationScreen.instance.Open(growers, party);
+        Assert.False(LocationScreen.instance.AtrocityButton.gameObject.activeSelf);
+
+        Raiders.PlayerOperation.inventoryNapalm = Raiders.PlayerOperation.inventoryMustardGas = 1;
+        LocationScreen.instance.Open(growers, party);
+        Run("click LocationScreen.AtrocityButton", "click LocationScreen.AtrocityGrid[1].AtrocityBox.DeployButton", "click LocationScreen.AtrocityButton");
+        Assert.Equal((1, 0), (Raiders.PlayerOperation.inventoryNapalm, Raiders.PlayerOperation.inventoryMustardGas));
+        Assert.InRange(growers.UnitsAttached.Count, 5, 6);
+        Assert.Equal((GameData.atrocityCountdown, AtrocityType.MustardGas), (growers.atrocityCountdown, growers.atrocityType));
+        Assert.Equal(GameData.infamyFromAtrocity, Raiders.WastelandVigilance.vigilance);
+        Assert.True(Raiders.PlayerOperation.fear > 0 && Raiders.MiscGameData.atrocityCommitted);
+        Assert.Contains(Lists.News, n => n.Contains("Atrocity!"));
+        Assert.EndsWith("(not available)" + Environment.NewLine, Said());
+
+        Run("click LocationScreen.AttackButton", "click ProceedBox.YesButton");
+        Assert.Contains(GameText.wmdExposure, CombatUI.instance.InjuryBox.ContentLabel.text);
+        Assert.All(party.UnitsAttached, u => Assert.Equal(u.GetHitPoints() - u.GetHitPoints() / 4, u.storedHitPoints));
+        Assert.Empty(Frame.exceptions);
+    }
+
     // A raider for hire joins the party for the upfront cost; with the party full nobody can be hired.
     [Fact]
     public void RecruitingARaider()

@@ -4,4 +4,6 @@
 public static class AtrocityType
 {
     public const int Napalm = 0;
+    public const int MustardGas = 1;
+    public const int TacticalNuke = 2;
 }

@@ -240,6 +240,13 @@ public class CombatUI : MonoBehaviour
         AssignCombatants(_playerList);
         AssignCombatants(_enemyList);
 
+        // the fires, gas or fallout of a weapon of mass destruction used on the location hurt both sides before the
+        // first round: the player's attack after the player's atrocity, or a party's attack on a captured location
+        if (Combat.SelectedLocation != null && Combat.SelectedLocation.atrocityCountdown > 0)
+        {
+            Combat.InflictAtrocityDamageOnAll(Combat.combatType == 15);
+        }
+
         Combat.combatStarted = false;
         Combat.combatOver = false;
         Combat.humanWon = false;
