@@ -295,6 +295,44 @@ public class OrganisationTests : IDisposable
         Assert.Empty(Frame.exceptions);
     }
 
+    // A helmet and a weapon stored at the hideout are upgraded with its resources (their stats up, the cost paid) and
+    // leave the list; an armour is refused once the plastic runs short.
+    [Fact]
+    public void UpgradingAtTheHideout()
+    {
+        hideout.inventoryPlastic = hideout.inventoryLeather = hideout.inventoryCloth = hideout.inventorySteel = 250;
+        var helmet = new Helmet();
+        helmet.InitializeItem(0, 1, false);
+        var armor = new Armor();
+        armor.InitializeItem(5, 501, false);
+        var weapon = new Weapon();
+        weapon.InitializeItem(10, 1000, false);
+        Raiders.PlayerOperation.OrganizationHelmets.Add(helmet);
+        Raiders.PlayerOperation.OrganizationArmor.Add(armor);
+        Raiders.PlayerOperation.OrganizationWeapons.Add(weapon);
+        (int, int) helmetStats = (helmet.armorPoints, helmet.hitPoints);
+        CraftingScreen screen = OperationWindow.instance.CraftingSubScreen;
+        Run("click OperationWindow.CraftingButton");
+        int boxes = screen.UpgradeGrid.transform.childCount;
+
+        string output = Run($"click OperationWindow.CraftingSubScreen.UpgradeGrid[{boxes - 3}].ModificationBox.PanelButton", "click OperationWindow.CraftingSubScreen.UpgradeButton");
+        Assert.Contains("UpgradePanel/StatTextArray1/Label: Hit Points: " + helmet.GetHitPoints(), output);
+        Assert.Equal((helmetStats.Item1 + GameData.upgradeArmorBonus, helmetStats.Item2 + GameData.upgradeHitPointBonus), (helmet.armorPoints, helmet.hitPoints));
+        Assert.Equal((200, 150, 200, 250), (hideout.inventoryPlastic, hideout.inventoryLeather, hideout.inventoryCloth, hideout.inventorySteel));
+
+        Run($"click OperationWindow.CraftingSubScreen.UpgradeGrid[{boxes - 2}].ModificationBox.PanelButton", "click OperationWindow.CraftingSubScreen.UpgradeButton");
+        Assert.Equal((GameData.upgradeHitChanceBonus, GameData.upgradeHitDamageBonus), (weapon.hitChanceBonus, weapon.hitDamageBonus));
+        Assert.Equal((50, 50, 200, 100), (hideout.inventoryPlastic, hideout.inventoryLeather, hideout.inventoryCloth, hideout.inventorySteel));
+        Assert.Equal(boxes - 2, screen.UpgradeGrid.transform.childCount);
+
+        Run($"click OperationWindow.CraftingSubScreen.UpgradeGrid[{boxes - 3}].ModificationBox.PanelButton");
+        Assert.Same(armor, screen.SelectedUpgrade);
+        Assert.Contains("(not available)", Run("click OperationWindow.CraftingSubScreen.UpgradeButton"));
+        Assert.False(armor.isUpgraded);
+        Assert.Equal(50, hideout.inventoryPlastic);
+        Assert.Empty(Frame.exceptions);
+    }
+
     // With the citadel taken, the chips and enough captured places, the leader declares governorship.
     [Fact]
     public void GovernorshipIsDeclared()

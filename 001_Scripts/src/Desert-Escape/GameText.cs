@@ -1224,6 +1224,7 @@ public static partial class GameText
         water = "Water";
         crafting = "Crafting";
         modifications = "Modifications";
+        upgrade = "Upgrade";
         inventory = "Inventory";
         transport = "Transport";
         // crafting

@@ -5,31 +5,40 @@ using UnityEngine.UI;
 using static Raiders;
 
 // Crafting at the hideout (a screen of the organisation window): gear made from the known recipes with the hideout's
-// resources and buildings, equipment broken down into recipes, and the land sail and artillery parts built from the
-// schematics found.
+// resources and buildings, equipment broken down into recipes, helmets, armour and weapons upgraded with the hideout's
+// resources, and the land sail and artillery parts built from the schematics found.
 public class CraftingScreen : MonoBehaviour
 {
     [HideInInspector]
     public Recipe SelectedRecipe;
+    [HideInInspector]
+    public Item SelectedUpgrade;
 
     [Header("Labels")]
     public Text ScreenLabel;
     public Text RecipeNoneLabel;
     public Text BreakDownNoneLabel;
     public Text SchematicNoneLabel;
+    public Text UpgradeNoneLabel;
 
     [Header("Recipe")]
     public CraftingPanel RecipePanel;
     public Button CraftButton;
 
+    [Header("Upgrade")]
+    public ModificationPanel UpgradePanel;
+    public Button UpgradeButton;
+
     [Header("Grids")]
     public GridLayoutGroup RecipeGrid;
     public GridLayoutGroup BreakDownGrid;
     public GridLayoutGroup SchematicGrid;
+    public GridLayoutGroup UpgradeGrid;
 
     void Awake()
     {
         CraftButton.onClick.AddListener(CraftRecipe);
+        UpgradeButton.onClick.AddListener(UpgradeSelectedItem);
     }
 
     public void Open()
@@ -38,6 +47,7 @@ public class CraftingScreen : MonoBehaviour
         PopulateRecipes();
         PopulateBreakDown();
         PopulateSchematics();
+        PopulateUpgrades();
     }
 
     void PopulateRecipes()
@@ -158,6 +168,140 @@ public class CraftingScreen : MonoBehaviour
         PlayerOperation.OrganizationShields.Remove(_item as Shield);
         GameSounds.instance.PlayCrafting(1);
         Tooltip.instance.HideToolTip();
+        Open();
+    }
+
+    // The helmets, armour and weapons worn by the raiders or stored, those not yet upgraded offered; the item just
+    // upgraded stays selected with its new stats
+    void PopulateUpgrades()
+    {
+        Clear(UpgradeGrid);
+        List<Item> _owned = Lists.PlayerUnits.SelectMany(x => x.HelmetEquipped.Cast<Item>().Concat(x.ArmorEquipped).Concat(x.WeaponEquipped))
+            .Concat(PlayerOperation.OrganizationHelmets).Concat(PlayerOperation.OrganizationArmor).Concat(PlayerOperation.OrganizationWeapons).ToList();
+        List<Item> _items = _owned.Where(x => !x.isUpgraded).ToList();
+        if (!_owned.Contains(SelectedUpgrade))
+        {
+            SelectedUpgrade = _items.FirstOrDefault();
+        }
+        foreach (Item _item in _items)
+        {
+            GameObject _newBox = Instantiate(Resources.Load("UI-ModificationBox")) as GameObject;
+            _newBox.transform.SetParent(UpgradeGrid.transform, false);
+            _newBox.transform.localPosition = Vector3.zero;
+            ModificationBox _box = _newBox.GetComponent<ModificationBox>();
+            _box.ItemLabel.text = _item.GetName();
+            _box.ItemDescription.text = Holder(_item);
+            _box.SelectPanel.SetActive(_item == SelectedUpgrade);
+            _box.PanelButton.onClick.AddListener(delegate { SelectUpgrade(_item); });
+        }
+        UpgradeNoneLabel.text = GameText.none;
+        UpgradeNoneLabel.gameObject.SetActive(_items.Count == 0);
+        PopulateUpgradePanel();
+    }
+
+    public void SelectUpgrade(Item _item)
+    {
+        GameSounds.instance.PlaySelect();
+        SelectedUpgrade = _item;
+        PopulateUpgrades();
+    }
+
+    // Who wears the item, or the hideout that stores it
+    string Holder(Item _item)
+    {
+        return _item.isEquipped ? GameText.equipped + ": " + _item.ownerName : GameText.hideout;
+    }
+
+    // The selected item: its stats with the upgrade's bonus, and what the upgrade takes (and the hideout's stock)
+    void PopulateUpgradePanel()
+    {
+        UpgradePanel.gameObject.SetActive(SelectedUpgrade != null);
+        UpgradeButton.gameObject.SetActive(SelectedUpgrade != null && !SelectedUpgrade.isUpgraded);
+        if (SelectedUpgrade == null)
+        {
+            return;
+        }
+        UpgradePanel.Label.text = SelectedUpgrade.GetName();
+        UpgradePanel.EquippedLabel.text = Holder(SelectedUpgrade);
+        UpgradePanel.Description.text = SelectedUpgrade.GetDescription();
+        UpgradePanel.UnitPortrait.gameObject.SetActive(false);
+
+        Item _item = SelectedUpgrade;
+        List<string> _lines = _item.itemMasterCategory == (int)ItemCategoryList.weapon
+            ? new List<string> { GameText.hitChance + ": " + _item.hitChanceBonus + UpgradeBonus(GameData.upgradeHitChanceBonus),
+                GameText.hitDamage + ": " + _item.GetWeaponDamage() + UpgradeBonus(GameData.upgradeHitDamageBonus) }
+            : new List<string> { GameText.armor + ": " + _item.GetArmorPoints() + UpgradeBonus(GameData.upgradeArmorBonus),
+                GameText.hitPoints + ": " + _item.GetHitPoints() + UpgradeBonus(GameData.upgradeHitPointBonus) };
+        string[] _resources = { GameText.plastic, GameText.leather, GameText.cloth, GameText.steel };
+        int[] _cost = UpgradeCost(_item);
+        int[] _stock = HideoutStock();
+        for (int i = 0; i < _cost.Length && !_item.isUpgraded; i++)
+        {
+            if (_cost[i] != 0)
+            {
+                _lines.Add(_resources[i] + ": " + _cost[i] + " (" + _stock[i] + ")");
+            }
+        }
+        for (int i = 0; i < UpgradePanel.StatTextArray.Length; i++)
+        {
+            UpgradePanel.StatTextArray[i].gameObject.SetActive(i < _lines.Count);
+            UpgradePanel.StatTextArray[i].Label.text = i < _lines.Count ? _lines[i] : "";
+        }
+
+        bool _enough = EnoughForUpgrade(_item);
+        UpgradeButton.GetComponent<TooltipTrigger>().CustomTooltipMessage(_enough ? GameText.upgrade : GameText.notEnoughResources);
+        if (_enough)
+        {
+            ToggleButtons.ShowButton(UpgradeButton);
+        }
+        else
+        {
+            ToggleButtons.HideButton(UpgradeButton);
+        }
+    }
+
+    // The bonus an upgrade adds to a stat, shown until the item is upgraded
+    string UpgradeBonus(int _bonus)
+    {
+        return SelectedUpgrade.isUpgraded ? "" : " (+" + _bonus + ")";
+    }
+
+    // What UpgradeItem takes from the hideout: plastic, leather, cloth and steel (a weapon takes the helmet's leather)
+    int[] UpgradeCost(Item _item)
+    {
+        switch (_item.itemMasterCategory)
+        {
+            case (int)ItemCategoryList.helmet:
+                return new[] { GameData.helmetUpgradePlastic, GameData.helmetUpgradeLeather, GameData.helmetUpgradeCloth, 0 };
+            case (int)ItemCategoryList.armor:
+                return new[] { GameData.armorUpgradePlastic, GameData.armorUpgradeLeather, GameData.armorUpgradeCloth, 0 };
+            default:
+                return new[] { GameData.weaponUpgradePlastic, GameData.helmetUpgradeLeather, 0, GameData.weaponUpgradeSteel };
+        }
+    }
+
+    int[] HideoutStock()
+    {
+        RaiderHideout _base = Lists.PlayerBaseList[0];
+        return new[] { _base.inventoryPlastic, _base.inventoryLeather, _base.inventoryCloth, _base.inventorySteel };
+    }
+
+    bool EnoughForUpgrade(Item _item)
+    {
+        int[] _cost = UpgradeCost(_item);
+        return !HideoutStock().Where((x, i) => x < _cost[i]).Any();
+    }
+
+    // The hideout pays the upgrade (UpgradeItem does not check that it can)
+    public void UpgradeSelectedItem()
+    {
+        if (!EnoughForUpgrade(SelectedUpgrade))
+        {
+            GameSounds.instance.PlayCancel();
+            return;
+        }
+        SelectedUpgrade.UpgradeItem();
+        GameSounds.instance.PlayCrafting(0);
         Open();
     }
 

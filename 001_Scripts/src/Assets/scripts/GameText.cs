@@ -1266,6 +1266,7 @@ public static partial class GameText
 	public static string water;
 	public static string crafting;
 	public static string modifications;
+	public static string upgrade;
 	public static string inventory;
 	public static string transport;
 	public static string cotton; 			
