@@ -1254,7 +1254,7 @@ public class Item
                 hitChanceBonus += GameData.upgradeHitChanceBonus;
                 hitDamageBonus += GameData.upgradeHitDamageBonus;
                 Lists.PlayerBaseList[0].inventoryPlastic -= GameData.weaponUpgradePlastic;
-                Lists.PlayerBaseList[0].inventoryLeather -= GameData.helmetUpgradeLeather;
+                Lists.PlayerBaseList[0].inventoryLeather -= GameData.weaponUpgradeLeather;
                 Lists.PlayerBaseList[0].inventorySteel -= GameData.weaponUpgradeSteel;
                 break;
             default:

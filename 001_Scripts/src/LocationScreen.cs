@@ -501,6 +501,7 @@ public class LocationScreen : MonoBehaviour
         Raiders.WastelandVigilance.AdjustVigilance(GameData.infamyFromAtrocity);
         News.AddNews(17, 0);
         Raiders.MiscGameData.atrocityCommitted = true;
+        Raiders.PlayerOperation.atrocitiesCommitted++;
 
         Back();
         MessageSection.MessageLabel.text = GameText.atrocityMessageTwo;

@@ -138,7 +138,7 @@ public class LocationTests : WorldFixture
         Assert.InRange(growers.UnitsAttached.Count, 5, 6);
         Assert.Equal((GameData.atrocityCountdown, AtrocityType.MustardGas), (growers.atrocityCountdown, growers.atrocityType));
         Assert.Equal(GameData.infamyFromAtrocity, Raiders.WastelandVigilance.vigilance);
-        Assert.True(Raiders.PlayerOperation.fear > 0 && Raiders.MiscGameData.atrocityCommitted);
+        Assert.True(Raiders.PlayerOperation.fear > 0 && Raiders.MiscGameData.atrocityCommitted && Raiders.PlayerOperation.atrocitiesCommitted == 1);
         Assert.Contains(Lists.News, n => n.Contains("Atrocity!"));
         Assert.EndsWith("(not available)" + Environment.NewLine, Said());
 

@@ -323,7 +323,7 @@ public class OrganisationTests : IDisposable
 
         Run($"click OperationWindow.CraftingSubScreen.UpgradeGrid[{boxes - 2}].ModificationBox.PanelButton", "click OperationWindow.CraftingSubScreen.UpgradeButton");
         Assert.Equal((GameData.upgradeHitChanceBonus, GameData.upgradeHitDamageBonus), (weapon.hitChanceBonus, weapon.hitDamageBonus));
-        Assert.Equal((50, 50, 200, 100), (hideout.inventoryPlastic, hideout.inventoryLeather, hideout.inventoryCloth, hideout.inventorySteel));
+        Assert.Equal((50, 100, 200, 100), (hideout.inventoryPlastic, hideout.inventoryLeather, hideout.inventoryCloth, hideout.inventorySteel));
         Assert.Equal(boxes - 2, screen.UpgradeGrid.transform.childCount);
 
         Run($"click OperationWindow.CraftingSubScreen.UpgradeGrid[{boxes - 3}].ModificationBox.PanelButton");

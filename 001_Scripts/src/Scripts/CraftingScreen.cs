@@ -266,7 +266,7 @@ public class CraftingScreen : MonoBehaviour
         return SelectedUpgrade.isUpgraded ? "" : " (+" + _bonus + ")";
     }
 
-    // What UpgradeItem takes from the hideout: plastic, leather, cloth and steel (a weapon takes the helmet's leather)
+    // What UpgradeItem takes from the hideout: plastic, leather, cloth and steel
     int[] UpgradeCost(Item _item)
     {
         switch (_item.itemMasterCategory)
@@ -276,7 +276,7 @@ public class CraftingScreen : MonoBehaviour
             case (int)ItemCategoryList.armor:
                 return new[] { GameData.armorUpgradePlastic, GameData.armorUpgradeLeather, GameData.armorUpgradeCloth, 0 };
             default:
-                return new[] { GameData.weaponUpgradePlastic, GameData.helmetUpgradeLeather, 0, GameData.weaponUpgradeSteel };
+                return new[] { GameData.weaponUpgradePlastic, GameData.weaponUpgradeLeather, 0, GameData.weaponUpgradeSteel };
         }
     }
 
