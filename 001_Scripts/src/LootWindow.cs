@@ -2985,6 +2985,15 @@ public class LootWindow : MonoBehaviour
 
 			//ACTIVATE BUTTONS
 			ScreenController.instance.ActivateButtons();
+
+			//A PARTY WITH NO ONE LEFT IS GONE
+			if (Lists.PlayerPartyList.Count != 0 && Lists.PlayerPartyList[0].UnitsAttached.Count == 0)
+			{
+				Lists.PlayerPartyList[0].DestroyParty();
+			}
+
+			//A DEAD LEADER ENDS THE GAME
+			GameOverScreen.instance.CheckLeaderIsDead();
 		}
 
 		//EVENT CLOSE IF WON

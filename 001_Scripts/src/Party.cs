@@ -866,6 +866,7 @@ public class Party : MonoBehaviour
         Lists.EnemyRaiderPartyList.RemoveAll(item => item.isDestroyed);
         Lists.ExpeditionaryPartyList.RemoveAll(item => item.isDestroyed);
         Lists.MainPartyList.RemoveAll(item => item.isDestroyed);
+        Lists.PlayerPartyList.RemoveAll(item => item.isDestroyed);
         Destroy(gameObject);
     }
 

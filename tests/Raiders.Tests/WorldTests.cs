@@ -124,6 +124,50 @@ public class WorldTests : IDisposable
         Assert.Equal(party.transform.position, party.GetComponent<PartyMovement>().Target);
     }
 
+    // A leader dead of thirst with succession off ends the game on the clock's next hour: the failed ending, with its
+    // score and story, once; its button leads back to the main menu.
+    [Fact]
+    public void ADeadLeaderWithNoSuccessionEndsTheGame()
+    {
+        Party party = NewGame();
+        Raiders.MiscGameData.successionAllowed = false;
+        PlayAt(3);
+        party.UnitsAttached.First(u => u.isPlayerLeader).UnitKill(1);
+        Steps(10);
+
+        Assert.True(GameOverScreen.instance.gameObject.activeSelf);
+        Assert.Equal((GameText.youHaveFailed, GameOverScore.finalScoreBlurb), (GameOverScreen.instance.EndingLabel.text, GameOverScreen.instance.ScoreLabel.text));
+        Assert.Contains("[shown] StartScreen", Play.Run("click GameOverScreen.MainMenuButton", "frames 5"));
+    }
+
+    // A party that loses every raider in a fight is gone once the loot window closes; a raider of the hideout leads
+    // now, and the garrison's New Party raises a party that travels.
+    [Fact]
+    public void AWipedOutPartyIsGoneAndANewOneIsRaised()
+    {
+        Party party = NewGame();
+        PlayAt();
+        NPCParty enemy = World.HostileRaiders(party.transform.position + new Vector3(400, 0, 0), 6);
+        enemy.UnitsAttached.ForEach(u => { u.hitChance = 100; u.hitDamage = 1000; u.initiative = 500; });
+        CombatUI.instance.OpenPartyCombat(enemy, party);
+        Play.Run("click CombatUI.StartCombatButton");
+        for (int i = 0; i < 3000 && !Combat.combatOver; i++)
+            if (Combat.humanTurn && CombatActionKeyPress.instance.keyPressAllowed) Play.Run("click CombatUI.CommandBar.SkipTurnButton");
+            else Frame.Step();
+        Play.Run("click CombatUI.EndCombatButton", "frames 30", "click CombatUI.LootScreen.NextButton");
+
+        Assert.Empty(Lists.PlayerPartyList);
+        Assert.False(party);
+        Assert.Contains(Lists.PlayerUnits.Single(u => u.isPlayerLeader), Lists.PlayerBaseList[0].UnitsAttached);
+        BanditBaseWindow.instance.Open(Lists.PlayerBaseList[0], null, null, false, false);
+        Play.Run("click BanditBaseWindow.GarrisonButton", "click BanditBaseWindow.BaseGarrisonSubScreen.PartyButton", "click BanditBaseWindow.CloseButton");
+        Party raised = Assert.Single(Lists.PlayerPartyList);
+        Vector3 start = raised.transform.position, town = Lists.IndustryList.OrderBy(l => Vector3.Distance(l.LocationVector, start)).First().LocationVector;
+        Play.Run(FormattableString.Invariant($"mouse {town.x} {town.y}"), "frames 10");
+        Assert.NotEqual(start, raised.transform.position);
+        Assert.Empty(Frame.exceptions);
+    }
+
     static int FramesOfAnHour()
     {
         int hour = GameTime.instance.hour, frames = 0;

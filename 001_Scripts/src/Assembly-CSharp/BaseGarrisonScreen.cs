@@ -153,7 +153,7 @@ public class BaseGarrisonScreen : MonoBehaviour
 		{
 			ToggleButtons.HideButton(this.RecruitButton);
 		}
-		if (Lists.PlayerUnits.Count > 1 && this.SelectedRaiderBase.hasFightPitBuilding && Raiders.PlayerOperation.arenaFightAvailable)
+		if (Lists.PlayerUnits.Count > 1 && Lists.PlayerPartyList.Count > 0 && this.SelectedRaiderBase.hasFightPitBuilding && Raiders.PlayerOperation.arenaFightAvailable)
 		{
 			ToggleButtons.ShowButton(this.ArenaButton);
 		}

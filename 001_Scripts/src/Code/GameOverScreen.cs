@@ -30,7 +30,24 @@ public class GameOverScreen : MonoBehaviour
         MainMenuButton.onClick.AddListener(Menu.GoToMainMenu);
     }
 
-    // 0: the leader retired
+    // When the player is back on the map: a dead leader (with no succession, or no raider left) ends the game, once;
+    // else a fallen leader's successor takes over
+    public void CheckLeaderIsDead()
+    {
+        if (Raiders.MiscGameData.leaderIsDead)
+        {
+            if (!Raiders.MiscGameData.gameOverShown)
+            {
+                Open(1);
+            }
+        }
+        else if (!Raiders.MiscGameData.organizationHasLeader)
+        {
+            Raiders.PlayerOperation.SelectNextLeader();
+        }
+    }
+
+    // 0: the leader retired; 1: the leader is dead
     public void Open(int _ending)
     {
         gameObject.SetActive(true);

@@ -3,7 +3,7 @@ using static Raiders;
 
 // Rolls the random events of the wasteland: one of EventsWindow's random events (firstRandomEvent to
 // lastRandomEvent: a night of revelry, bad omens, a buried stash, thieves), at most one a day
-// (BackgroundActions rolls it each hour until MiscData.dailyEventTriggered), never over an open window.
+// (BackgroundActions rolls it each hour until MiscData.dailyEventTriggered), never over an open window nor without a party.
 public class EventMonitor : MonoBehaviour
 {
     public static EventMonitor instance;
@@ -25,7 +25,7 @@ public class EventMonitor : MonoBehaviour
 
     public void RandomEvents()
     {
-        if (UIStatus.mapWindowOpen || UIStatus.operationWindowOpen)
+        if (UIStatus.mapWindowOpen || UIStatus.operationWindowOpen || Lists.PlayerPartyList.Count == 0)
         {
             return;
         }

@@ -127,6 +127,7 @@ public class NPCParty : Party
 
         var hasSpecialist = false;
 
+        if (Lists.PlayerPartyList.Count != 0)
         foreach (var Specialist in Lists.PlayerPartyList[0].SpecialistsCaptured)
             if (Specialist.specialistType == loadSpecialist.specialistType)
                 hasSpecialist = true;

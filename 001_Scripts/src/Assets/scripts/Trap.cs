@@ -68,6 +68,8 @@ public class Trap : MonoBehaviour
                 Lists.RefugeeList[TempIndex].DestroyParty();
             }
         }
+        if (Lists.PlayerPartyList.Count == 0)
+            return;
         if (Vector3.Distance(Lists.PlayerPartyList[0].transform.position, transform.position) < range)
         {
             GenerateAsset.instance.GeneratePartyDebris(Lists.PlayerPartyList[0]);

@@ -94,6 +94,7 @@ public class GameTime : MonoBehaviour
                 BackgroundActions.DayEndActions();
             }
         }
+        GameOverScreen.instance.CheckLeaderIsDead();
     }
 
     public string GetMonthLabel()
