@@ -2992,8 +2992,8 @@ public class LootWindow : MonoBehaviour
 				Lists.PlayerPartyList[0].DestroyParty();
 			}
 
-			//A DEAD LEADER ENDS THE GAME
-			GameOverScreen.instance.CheckLeaderIsDead();
+			//A DEAD LEADER ENDS THE GAME, A FALLEN ONE IS SUCCEEDED
+			GameOverScreen.instance.CheckLeader();
 		}
 
 		//EVENT CLOSE IF WON

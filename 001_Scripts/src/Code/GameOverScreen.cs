@@ -32,7 +32,7 @@ public class GameOverScreen : MonoBehaviour
 
     // When the player is back on the map: a dead leader (with no succession, or no raider left) ends the game, once;
     // else a fallen leader's successor takes over
-    public void CheckLeaderIsDead()
+    public void CheckLeader()
     {
         if (Raiders.MiscGameData.leaderIsDead)
         {

@@ -94,7 +94,7 @@ public class GameTime : MonoBehaviour
                 BackgroundActions.DayEndActions();
             }
         }
-        GameOverScreen.instance.CheckLeaderIsDead();
+        GameOverScreen.instance.CheckLeader();
     }
 
     public string GetMonthLabel()
