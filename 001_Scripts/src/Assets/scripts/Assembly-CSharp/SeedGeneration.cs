@@ -184,6 +184,11 @@ public class SeedGeneration : MonoBehaviour
                 }
             }
 
+            if (WorldMapHex.instance.TileGrid[assetY, assetX].tileType == 4)
+            {
+                locationNearby = true;
+            }
+
             int dropDistanceCounter = 0;
             while (locationNearby && dropDistanceCounter < 15)
             {
@@ -201,6 +206,11 @@ public class SeedGeneration : MonoBehaviour
                         statementCounter++;
                     }
                 } 
+
+                if (WorldMapHex.instance.TileGrid[assetY, assetX].tileType == 4)
+                {
+                    statementCounter++;
+                }
 
                 if (statementCounter == 0)
                 {
