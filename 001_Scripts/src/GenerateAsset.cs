@@ -110,7 +110,7 @@ public class GenerateAsset : MonoBehaviour
         }
     }
 
-    // The expedition rides in from the west edge of the map.
+    // The expedition rides in from the south edge of the map.
     public void GenerateExpeditionaryParty()
     {
         ExpeditionaryParty party = NewNPCParty<ExpeditionaryParty>(Vector3.zero, GameSprites.instance.Party[8]);

@@ -77,7 +77,7 @@ public class Pathing : MonoBehaviour
 	public void SetHomeTile()
 	{
 		int xCoord = Random.Range(0, WorldMapHex.instance.gridWidthAccess);
-		Tile _tile = WorldMapHex.instance.TileGrid[0, xCoord];
+		Tile _tile = WorldMapHex.instance.TileGrid[xCoord, 0];
 
 		this.transform.position = _tile.transform.position;
 	}
@@ -97,7 +97,7 @@ public class Pathing : MonoBehaviour
 	{
 		int attempts = 0;
 
-		while (DestinationTarget == null && attempts < 100)
+		while (DestinationTarget == null && attempts < 100 && Lists.IndustryList.Count > 0)
 		{
 			attempts++;
 
@@ -108,6 +108,12 @@ public class Pathing : MonoBehaviour
 				SelectLocationToTarget(_location);
 				break;
 			}
+		}
+
+		if (DestinationTarget == null)
+		{
+			ThisParty.DestroyParty();
+			return;
 		}
 
 		ThisParty.cargoNumber = DestinationTarget.produceType;
@@ -140,7 +146,7 @@ public class Pathing : MonoBehaviour
 		SelectLocationToTarget(Lists.SettlementList[ran]);
 
 		// avoid target being the same settlement
-		while (DestinationTarget == HomeTarget || this.transform.position == DestinationTarget.LocationVector)
+		while (Lists.SettlementList.Count > 1 && (DestinationTarget == HomeTarget || this.transform.position == DestinationTarget.LocationVector))
 		{
 			ran = Random.Range(0, Lists.SettlementList.Count); // new int
 			SelectLocationToTarget(Lists.SettlementList[ran]);
@@ -194,6 +200,7 @@ public class Pathing : MonoBehaviour
 			{																		// this radius should be smaller than the closing circle around the character when the king retreats. otherwise, it sees the tile outside the boundary first. 
 				SelectPartyToTarget(p);
 				ThisParty.isPursuing = true;
+				break;
 			}
 			else
 			{
@@ -542,6 +549,11 @@ public class Pathing : MonoBehaviour
 	void SeekBaseMovement()
 	{
 		SelectBaseTargetAttack();
+
+		if (DestinationTarget == null)
+		{
+			return;
+		}
 
 		if (path.Count == 0 || path[path.Count - 1] != DestinationTarget.LocationVector)
 		{
@@ -1140,6 +1152,8 @@ public class Pathing : MonoBehaviour
 			DestTile = FindNearestTile(_target);
 		}
 		
+		open.Clear();
+		closed.Clear();
 		open.Add(StartTile);
 
 		while (open.Count > 0)
