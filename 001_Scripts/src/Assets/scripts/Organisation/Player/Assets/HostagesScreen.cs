@@ -195,9 +195,9 @@ public class HostagesScreen : MonoBehaviour
 
 		// Check if inv amount exceeds capacity
 		// ====================================
-		if (GameData.butcherPersonMeatAmount + PlayerOperation.law0Bonus + Lists.PlayerBaseList[0].inventoryMeat > PlayerOperation.CalculateResourceCapacity())
+		if (Lists.PlayerBaseList[0].inventoryMeat > PlayerOperation.CalculateResourceCapacity())
 		{
-			Lists.PlayerBaseList[0].inventoryMeat = 300;
+			Lists.PlayerBaseList[0].inventoryMeat = PlayerOperation.CalculateResourceCapacity();
 		}
 
 		// Remove from list of hostages
