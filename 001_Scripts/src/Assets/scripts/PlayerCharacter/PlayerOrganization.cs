@@ -340,7 +340,7 @@ public class PlayerOrganization : Organization
     public void AdjustChipsFromBet(int _amount)
     {
         int amount2;
-        amount2 = _amount / 2;
+        amount2 = _amount >= 0 ? _amount / 2 : 0;
 
         if(_amount >= 0)
         {
