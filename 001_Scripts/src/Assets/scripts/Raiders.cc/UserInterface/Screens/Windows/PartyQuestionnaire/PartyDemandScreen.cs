@@ -89,7 +89,7 @@ public class PartyDemandScreen : MonoBehaviour {
 		AvailableItems[1].LabelTwo.text = SelectedEnemyParty.captives.ToString();
 		AvailableItems[1].CostLabel.text = GameData.fearCaptives.ToString();
 
-		if (SelectedEnemyParty.captives <= 0 || Raiders.PlayerOperation.fear < GameData.fearCaptives)
+		if (SelectedEnemyParty.captives <= 0 || Raiders.PlayerOperation.fear < GameData.fearCaptives || SelectedPlayerParty.captives >= SelectedPlayerParty.GetCaptiveCapacity())
 		{
 			ToggleButtons.HideButton(AvailableItems[1].ButtonTwo);
 		}
@@ -343,6 +343,9 @@ public class PartyDemandScreen : MonoBehaviour {
 	{
 		if (Input.GetKey(KeyCode.LeftShift) || Input.GetKey(KeyCode.RightShift))
 		{ AddMultipleManpower(); return; }
+
+		if (SelectedPlayerParty.captives >= SelectedPlayerParty.GetCaptiveCapacity())
+		{ return; }
 
 		SelectedPlayerParty.captives += 1;
 		SelectedEnemyParty.captives -= 1;
