@@ -525,6 +525,7 @@ public class SaveLoad : MonoBehaviour
                 hideout.BuildingsAvailableForConstruction = savegame.Load<List<Building>>("HideoutAvailableBuildings-" + i);
                 hideout.TradesmenAttached = savegame.Load<List<Tradesman>>("HideoutTradesmen-" + i);
                 hideout.BuildingsConstructed = savegame.Load<List<Building>>("HideoutConstructedBuildings-" + i);
+                hideout.hasHoldingPen = hideout.BuildingsConstructed.Exists(item => item.buildingType == (int)Building.BuildingType.HoldingPen);
                 hideout.BuildingsNews = savegame.Load<List<Building>>("HideoutBuildingsNews-" + i);
                 hideout.FortificationNews = savegame.Load<List<Fortification>>("HideoutFortificationNews-" + i);
             }
