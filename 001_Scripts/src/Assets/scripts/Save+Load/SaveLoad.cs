@@ -154,7 +154,7 @@ public class SaveLoad : MonoBehaviour
         {
             savegame.Save("PlayerPartyStats-"               + i, Lists.PlayerPartyList[i].Save());
             savegame.Save("PlayerPartyPosition-"            + i, Lists.PlayerPartyList[i].gameObject.transform.position);
-            savegame.Save("PlayerPartyParent-"              + i, Lists.PlayerPartyList[i].gameObject.transform.parent.gameObject.name);
+            savegame.Save("PlayerPartyParent-"              + i, Lists.PlayerPartyList[i].gameObject.transform.parent != null ? Lists.PlayerPartyList[i].gameObject.transform.parent.gameObject.name : "null");
             savegame.Save("PlayerPartyMovement-"            + i, Lists.PlayerPartyList[i].gameObject.GetComponent<PartyMovement>().Save());
             savegame.Save("PlayerPartyUnits-"               + i, Lists.PlayerPartyList[i].UnitsAttached);
             savegame.Save("PlayerPartySiege-"               + i, Lists.PlayerPartyList[i].SiegeMachinesAttached);
