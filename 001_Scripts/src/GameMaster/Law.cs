@@ -111,7 +111,7 @@ public class Law
                 break;
             case 27:
                 lawBonus = GameData.lb27;
-                lawPenalty = GameData.lb27;
+                lawPenalty = GameData.lp27;
                 break;
             case 28:
                 lawBonus = GameData.lb28;
