@@ -1208,6 +1208,12 @@ public class Item
         hitPointsBonus = modHitPointBonus;
         initiativeBonus = modInitiativeBonus;
         hitCritBonus = modHitCritBonus;
+        //upgrade stats
+        if (isUpgraded && itemMasterCategory == 3)
+        {
+            hitChanceBonus += GameData.upgradeHitChanceBonus;
+            hitDamageBonus += GameData.upgradeHitDamageBonus;
+        }
     }
 
     // The crafting bonus of an armour piece (shield, armor, helmet): its first roll, then a good or a critical one
