@@ -167,8 +167,10 @@ public class Lists {
             }
         }
 
-        foreach (Unit item in PlayerBaseList[0].UnitsAttached) {
-            PlayerUnits.Add(item);
+        if (PlayerBaseList.Count != 0) {
+            foreach (Unit item in PlayerBaseList[0].UnitsAttached) {
+                PlayerUnits.Add(item);
+            }
         }
 
         foreach (Location c in MainLocationList.Where(c => c.isCaptured)) {
