@@ -972,7 +972,7 @@ public class Location : MonoBehaviour
         aliveSettlements.Clear();
         foreach (Settlement item in Lists.SettlementList)
         {
-            if (!item.isCaptured || !item.isDestroyed)
+            if (!item.isCaptured && !item.isDestroyed && item != this)
             {
                 aliveSettlements.Add(item);
             }
@@ -984,13 +984,13 @@ public class Location : MonoBehaviour
         {
             if (Lists.CaravanList[i].ThisPartyPathing.HomeTarget == this)
             {
-                newLocation = Lists.SettlementList[UnityEngine.Random.Range(0, aliveSettlements.Count - 1)];
+                newLocation = aliveSettlements[UnityEngine.Random.Range(0, aliveSettlements.Count)];
                 Lists.CaravanList[i].ThisPartyPathing.HomeTarget = newLocation;
                 Lists.CaravanList[i].ThisPartyPathing.FlexTarget = newLocation.transform.position;
             }
             if (Lists.CaravanList[i].ThisPartyPathing.DestinationTarget == this)
             {
-                newLocation = Lists.SettlementList[UnityEngine.Random.Range(0, aliveSettlements.Count - 1)];
+                newLocation = aliveSettlements[UnityEngine.Random.Range(0, aliveSettlements.Count)];
                 Lists.CaravanList[i].ThisPartyPathing.DestinationTarget = newLocation;
                 Lists.CaravanList[i].ThisPartyPathing.FlexTarget = newLocation.transform.position;
             }
@@ -999,7 +999,7 @@ public class Location : MonoBehaviour
         {
             if (Lists.MercenaryPartyList[i].ThisPartyPathing.HomeTarget == this)
             {
-                newLocation = Lists.SettlementList[UnityEngine.Random.Range(0, aliveSettlements.Count - 1)];
+                newLocation = aliveSettlements[UnityEngine.Random.Range(0, aliveSettlements.Count)];
                 Lists.MercenaryPartyList[i].ThisPartyPathing.HomeTarget = newLocation;
                 Lists.MercenaryPartyList[i].isSeekingRaiders = true;
             }
@@ -1008,7 +1008,7 @@ public class Location : MonoBehaviour
         {
             if (Lists.MercenaryPartyList[i].ThisPartyPathing.DestinationTarget == this)
             {
-                newLocation = Lists.SettlementList[UnityEngine.Random.Range(0, aliveSettlements.Count - 1)];
+                newLocation = aliveSettlements[UnityEngine.Random.Range(0, aliveSettlements.Count)];
                 Lists.MercenaryPartyList[i].ThisPartyPathing.DestinationTarget = newLocation;
                 Lists.MercenaryPartyList[i].isSeekingRaiders = true;
             }
@@ -1017,7 +1017,7 @@ public class Location : MonoBehaviour
         {
             if (Lists.RegulatorPartyList[i].ThisPartyPathing.DestinationTarget == this)
             {
-                newLocation = Lists.SettlementList[UnityEngine.Random.Range(0, aliveSettlements.Count - 1)];
+                newLocation = aliveSettlements[UnityEngine.Random.Range(0, aliveSettlements.Count)];
                 Lists.RegulatorPartyList[i].ThisPartyPathing.DestinationTarget = newLocation;
                 Lists.RegulatorPartyList[i].isSeekingRaiders = true;
             }
