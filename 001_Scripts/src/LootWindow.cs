@@ -2328,7 +2328,6 @@ public class LootWindow : MonoBehaviour
 			NextButton.GetComponentInChildren<Text>().text = GameText.leave.ToUpper();
 			NextButton.onClick.RemoveAllListeners();
 			NextButton.onClick.AddListener(() => ConfirmLoot());
-			NextButton.onClick.AddListener(() => Close());
 		}
 
 		//BUTTON FROM SECTION 3 TO NEXT
