@@ -153,6 +153,8 @@ public class MenuWindow : MonoBehaviour
 	{
 		saveTimes.Clear();
 		saveSlotTime.Clear();
+		newestSaveTime = DateTime.MinValue;
+		newestSaveSlot = null;
 		string text = Application.persistentDataPath + "/SavedGames/";
 		if (!Directory.Exists(text))
 		{
