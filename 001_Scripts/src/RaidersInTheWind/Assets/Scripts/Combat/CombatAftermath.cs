@@ -693,6 +693,7 @@ public static class CombatAftermath
 		if (Combat.SelectedEnemyParty.SpecialistsToBeCaptured.Count != 0)
 		{
 			Specialist specialist = Combat.SelectedEnemyParty.SpecialistsToBeCaptured[0];
+			flag = false;
 			foreach (Specialist item2 in Combat.SelectedPlayerParty.SpecialistsCaptured)
 			{
 				if (item2.specialistType == specialist.specialistType)
@@ -746,6 +747,7 @@ public static class CombatAftermath
 		if (Combat.SelectedLocation.SpecialistsToBeCaptured.Count != 0)
 		{
 			Specialist specialist = Combat.SelectedLocation.SpecialistsToBeCaptured[0];
+			flag = false;
 			foreach (Specialist item2 in Combat.SelectedPlayerParty.SpecialistsCaptured)
 			{
 				if (item2.specialistType == specialist.specialistType)
