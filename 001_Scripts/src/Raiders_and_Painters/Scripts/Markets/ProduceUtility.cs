@@ -142,6 +142,8 @@ public static class ProduceUtility
     public static void AddProduceFromLocationDemand(Location _location, Party _party, int _produceType, int _amount)
     {
         int amount = Move(ref LocationStock(_location, _produceType), ref PartyStock(_party, _produceType), _amount);
+        if (_produceType == 60)
+            return; // the ledger keeps no column for slaves
         ref int demanded = ref Ledger(_produceType, 1);
         demanded += amount;
     }
@@ -150,6 +152,8 @@ public static class ProduceUtility
     public static void AddProduceFromLoot(Location _location, Party _party, int _produceType, int _amount)
     {
         int amount = Move(ref LocationStock(_location, _produceType), ref PartyStock(_party, _produceType), _amount);
+        if (_produceType == 60)
+            return; // the ledger keeps no column for slaves
         ref int looted = ref Ledger(_produceType, 0);
         looted += amount;
     }
