@@ -986,6 +986,7 @@ public static class BackgroundActions
     {
         PlayerOperation.hasMetalDetectorAccessory = false;
         PlayerOperation.hasWoodSawAccessory = false;
+        PlayerOperation.hasWaterPurifier = false;
 
         foreach (Unit unit in Lists.PlayerUnits)
         {
