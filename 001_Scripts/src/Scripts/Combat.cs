@@ -414,7 +414,8 @@ public static class Combat
 
         foreach (Unit unit in PlayerList)
         {
-            Reload(unit);
+            if (unit.WeaponEquipped.Count != 0)
+                Reload(unit);
         }
 
         foreach (Unit unit in MasterList)
