@@ -119,9 +119,9 @@ public class BaseBuildScreen : MonoBehaviour
             ResourceItems[0].Label.text = GameText.building + ": " + GameText.none;
         }
         ResourceItems[1].Label.text = GameText.scrap;
-        ResourceItems[1].LabelTwo.text = Lists.PlayerBaseList[0].inventoryScrap.ToString();
+        ResourceItems[1].LabelTwo.text = SelectedRaiderBase.inventoryScrap.ToString();
         ResourceItems[2].Label.text = GameText.wood;
-        ResourceItems[2].LabelTwo.text = Lists.PlayerBaseList[0].inventoryWood.ToString();
+        ResourceItems[2].LabelTwo.text = SelectedRaiderBase.inventoryWood.ToString();
     }
 
     public void BuildBuilding(Building _building)
