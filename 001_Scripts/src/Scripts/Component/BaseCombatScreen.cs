@@ -142,7 +142,10 @@ public class BaseCombatScreen : MonoBehaviour
         }
         else
         {
-            MessageSection.PlayerPortrait.BuildPortrait(SelectedRaiderBase.UnitsAttached[Raiders.PlayerOperation.UnitIndexToShow(SelectedRaiderBase.UnitsAttached)]);
+            if (SelectedRaiderBase.UnitsAttached.Count != 0)
+            {
+                MessageSection.PlayerPortrait.BuildPortrait(SelectedRaiderBase.UnitsAttached[Raiders.PlayerOperation.UnitIndexToShow(SelectedRaiderBase.UnitsAttached)]);
+            }
             MessageSection.EnemyPortrait.BuildPortrait(SelectedEnemyParty.UnitsAttached[0]);
         }
     }
