@@ -75,25 +75,25 @@ public class Alertness
 
     public void AdjustVigilanceLevel()
     {
-        if (vigilance > GameData.vigilanceLevelOne && vigilance < GameData.vigilanceLevelTwo && infamyLevel == 0)
+        if (vigilance >= GameData.vigilanceLevelOne && infamyLevel == 0)
         {
             infamyLevel = 1;
             VigilanceLevelMobilization();
         }
 
-        if (vigilance > GameData.vigilanceLevelTwo && vigilance < GameData.vigilanceLevelThree && infamyLevel == 1)
+        if (vigilance >= GameData.vigilanceLevelTwo && infamyLevel == 1)
         {
             infamyLevel = 2;
             VigilanceLevelMobilization();
         }
 
-        if (vigilance > GameData.vigilanceLevelThree && vigilance < GameData.vigilanceLevelFour && infamyLevel == 2)
+        if (vigilance >= GameData.vigilanceLevelThree && infamyLevel == 2)
         {
             infamyLevel = 3;
             VigilanceLevelMobilization();
         }
 
-        if (vigilance > GameData.vigilanceLevelFour && infamyLevel == 3)
+        if (vigilance >= GameData.vigilanceLevelFour && infamyLevel == 3)
         {
             infamyLevel = 4;
             VigilanceLevelMobilization();
