@@ -222,9 +222,9 @@ public class BaseManpowerScreen : MonoBehaviour
         Lists.PlayerBaseList[0].manpower -= 1;
         Lists.PlayerBaseList[0].inventoryMeat += GameData.butcherPersonMeatAmount + Raiders.PlayerOperation.law0Bonus;
 
-        if (GameData.butcherPersonMeatAmount + Lists.PlayerBaseList[0].inventoryMeat + Raiders.PlayerOperation.law0Bonus > Raiders.PlayerOperation.CalculateResourceCapacity())
+        if (Lists.PlayerBaseList[0].inventoryMeat > Raiders.PlayerOperation.CalculateResourceCapacity())
         {
-            Lists.PlayerBaseList[0].inventoryMeat = 300;
+            Lists.PlayerBaseList[0].inventoryMeat = Raiders.PlayerOperation.CalculateResourceCapacity();
         }
 
         News.AddOtherJournal(21, (string)null, 0);
@@ -237,9 +237,9 @@ public class BaseManpowerScreen : MonoBehaviour
         Lists.PlayerPartyList[0].captives -= 1;
         Lists.PlayerBaseList[0].inventoryMeat += GameData.butcherPersonMeatAmount + Raiders.PlayerOperation.law0Bonus;
 
-        if (GameData.butcherPersonMeatAmount + Lists.PlayerBaseList[0].inventoryMeat + Raiders.PlayerOperation.law0Bonus > Raiders.PlayerOperation.CalculateResourceCapacity())
+        if (Lists.PlayerBaseList[0].inventoryMeat > Raiders.PlayerOperation.CalculateResourceCapacity())
         {
-            Lists.PlayerBaseList[0].inventoryMeat = 300;
+            Lists.PlayerBaseList[0].inventoryMeat = Raiders.PlayerOperation.CalculateResourceCapacity();
         }
 
         News.AddOtherJournal(21, (string)null, 0);
