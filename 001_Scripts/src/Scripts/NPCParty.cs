@@ -324,6 +324,7 @@ public class NPCParty : Party
     {
         var percentMoveCitizens = 0.25;
         captives = (int) Math.Round(_location.manpower * percentMoveCitizens);
+        _location.AdjustManpower(-captives);
         GenerateUnits(captives / 2, 6);
     }
 
