@@ -11,6 +11,8 @@ public class OperationWindow : MonoBehaviour
 {
     public static OperationWindow instance;
 
+    private bool pausedByWindow;
+
     [Header("Buttons")]
     public Button RaidersButton;
     public Button PartyButton;
@@ -161,6 +163,7 @@ public class OperationWindow : MonoBehaviour
         if (_pause)
         {
             TimePanel.instance.PauseTime();
+            pausedByWindow = true;
         }
     }
 
@@ -173,10 +176,11 @@ public class OperationWindow : MonoBehaviour
         GameSounds.instance.PlayCloseButton();
         Tooltip.instance.HideToolTip();
         ScreenController.instance.ActivateButtons();
-        if (TimePanel.instance.timePaused)
+        if (pausedByWindow && TimePanel.instance.timePaused)
         {
             TimePanel.instance.UnPauseTime();
         }
+        pausedByWindow = false;
     }
 
     // The leader retired: the window and its buttons give way to the end of the game
