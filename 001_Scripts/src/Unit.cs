@@ -2562,7 +2562,7 @@ public class Unit
         {
             Lists.PlayerPartyList[0].inventoryMeat = Lists.PlayerPartyList[0].inventoryMeat + GameData.butcherPersonMeatAmount + Raiders.PlayerOperation.law0Bonus;
 
-            if ((Lists.PlayerPartyList[0].inventoryMeat + GameData.butcherPersonMeatAmount + Raiders.PlayerOperation.law0Bonus) >= Lists.PlayerPartyList[0].GetConsumableCapacity())
+            if (Lists.PlayerPartyList[0].inventoryMeat >= Lists.PlayerPartyList[0].GetConsumableCapacity())
             {
                 Lists.PlayerPartyList[0].inventoryMeat = Lists.PlayerPartyList[0].GetConsumableCapacity();
             }
@@ -2572,7 +2572,7 @@ public class Unit
         {
             Lists.PlayerBaseList[0].inventoryMeat = Lists.PlayerBaseList[0].inventoryMeat + GameData.butcherPersonMeatAmount + Raiders.PlayerOperation.law0Bonus;
 
-            if ((GameData.butcherPersonMeatAmount + Lists.PlayerBaseList[0].inventoryMeat + Raiders.PlayerOperation.law0Bonus) > Raiders.PlayerOperation.CalculateResourceCapacity())
+            if (Lists.PlayerBaseList[0].inventoryMeat > Raiders.PlayerOperation.CalculateResourceCapacity())
             {
                 Lists.PlayerBaseList[0].inventoryMeat = Raiders.PlayerOperation.CalculateResourceCapacity();
             }
@@ -2592,9 +2592,9 @@ public class Unit
     {
         Lists.PlayerBaseList[0].inventoryMeat = Lists.PlayerBaseList[0].inventoryMeat + GameData.butcherPersonMeatAmount + Raiders.PlayerOperation.law0Bonus;
 
-        if ((GameData.butcherPersonMeatAmount + Lists.PlayerBaseList[0].inventoryMeat + Raiders.PlayerOperation.law0Bonus) > Raiders.PlayerOperation.CalculateResourceCapacity())
+        if (Lists.PlayerBaseList[0].inventoryMeat > Raiders.PlayerOperation.CalculateResourceCapacity())
         {
-            Lists.PlayerBaseList[0].inventoryMeat = 300;
+            Lists.PlayerBaseList[0].inventoryMeat = Raiders.PlayerOperation.CalculateResourceCapacity();
         }
 
         wasEaten = true;
