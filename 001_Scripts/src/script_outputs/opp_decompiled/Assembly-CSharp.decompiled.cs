@@ -269,7 +269,10 @@ public class RaiderViewScreen : MonoBehaviour
 			}
 			else
 			{
-				ToggleButtons.ShowButton(ButcherButton);
+				if (Lists.PlayerBaseList[0].inventoryMeat < PlayerOperation.CalculateResourceCapacity() && Lists.PlayerUnits.Count > 1)
+				{
+					ToggleButtons.ShowButton(ButcherButton);
+				}
 				ToggleButtons.ShowButton(ReleaseButton);
 			}
 		}
@@ -744,6 +747,7 @@ public class RaiderViewScreen : MonoBehaviour
 		RankBoxes[0].IconTextLines[0].LabelTwo.text = "+" + GameData.promotionBonusSergeant * 10;
 		RankBoxes[0].IconTextLines[1].Label.text = GameText.rankAllStats;
 		RankBoxes[0].IconTextLines[1].LabelTwo.text = "+" + GameData.promotionBonusSergeant;
+		RankBoxes[0].SelectButton.onClick.RemoveAllListeners();
 		RankBoxes[0].SelectButton.onClick.AddListener(delegate
 		{
 			TogglePromoteBox(0);
@@ -755,6 +759,7 @@ public class RaiderViewScreen : MonoBehaviour
 		RankBoxes[1].IconTextLines[1].LabelTwo.text = "+" + GameData.promotionBonusLieutenant;
 		RankBoxes[1].SpecialLabel.text = GameText.special;
 		RankBoxes[1].SpecialDescription.text = GameText.rankSpecialDesc;
+		RankBoxes[1].SelectButton.onClick.RemoveAllListeners();
 		RankBoxes[1].SelectButton.onClick.AddListener(delegate
 		{
 			TogglePromoteBox(1);
