@@ -82,6 +82,7 @@ namespace SavegamePro
 
         public void Load<T>(ref T obj)
         {
+            object boxed = obj;
             foreach (var field in obj.GetType().GetFields())
             {
                 if (field.IsPublic && field.FieldType.IsSerializable)
@@ -94,7 +95,7 @@ namespace SavegamePro
                             if ((Savegame.Logging & LogLevel.Serialization) == LogLevel.Serialization)
                                 Debug.Log(string.Format("Deserializing field {0} with value {1}", field.Name,
                                     data.Value));
-                            field.SetValue(obj, data.Value);
+                            field.SetValue(boxed, data.Value);
                             if ((Savegame.Logging & LogLevel.Serialization) == LogLevel.Serialization)
                                 Debug.Log(string.Format("Set field {0} of type {1} with value {2}", field.Name,
                                     field.FieldType, field.GetValue(obj)));
@@ -110,12 +111,13 @@ namespace SavegamePro
                 foreach (var data in objectData)
                     if (data.Key.Equals(key))
                     {
-                        prop.SetValue(obj, data.Value);
+                        prop.SetValue(boxed, data.Value);
                         if ((Savegame.Logging & LogLevel.Serialization) == LogLevel.Serialization)
                             Debug.Log("Deserializing property: " + prop.Name + " / " + prop.GetValue(obj) +
                                       " / " + prop.PropertyType);
                     }
             }
+            obj = (T)boxed;
         }
     }
 }
