@@ -98,7 +98,7 @@ namespace SavegamePro
                 WriteSurrogatesToDisk();
             }
             
-            var file = File.Create(FullFilePath);
+            var file = new MemoryStream();
             var formatter = new BinaryFormatter {SurrogateSelector = surrogateSelector};
 
             try
@@ -106,10 +106,12 @@ namespace SavegamePro
                 if ((Logging & LogLevel.ReadingWriting) == LogLevel.ReadingWriting)
                     Debug.Log("WRITE TO DISK: " + FullFilePath);
                 formatter.Serialize(file, gameData);
+                File.WriteAllBytes(FullFilePath, file.ToArray());
             }
             catch (SerializationException exception)
             {
                 Debug.LogError("Unable to serialize savegame: " + exception.Message);
+                return false;
             }
             finally
             {
@@ -172,6 +174,11 @@ namespace SavegamePro
             catch (NullReferenceException exception)
             {
                 Debug.LogError("NullReferenceException | Unable to deserialize object: " + exception.Message);
+                Debug.LogError("CORRUPT SAVEGAME: " + FullFilePath);
+            }
+            catch (SerializationException exception)
+            {
+                Debug.LogError("SerializationException | Unable to deserialize object: " + exception.Message);
                 Debug.LogError("CORRUPT SAVEGAME: " + FullFilePath);
             }
             finally
@@ -324,6 +331,8 @@ namespace SavegamePro
                     gameData[i] = new KeyValuePair<string, object>(key, value);
                     if ((Logging & LogLevel.Keys) == LogLevel.Keys)
                         Debug.Log("OVERWRITE EXISTING KEY: " + key + " | Value: " + value.ToString());
+                    if (savegameSettings.WriteOnSave)
+                        WriteToDisk();
                     return;
                 }
             }
@@ -367,7 +376,7 @@ namespace SavegamePro
 
             if (typeof(T).GetInterfaces().Contains(typeof(System.Collections.IList)))
             {
-                var listType = typeof(T).GetGenericArguments()[0];
+                var listType = typeof(T).IsArray ? typeof(T).GetElementType() : typeof(T).GetGenericArguments()[0];
                 if (IsGameObjectOrComponent(listType) || IsComplexType(listType))
                 {
                     throw new System.ArgumentException(
@@ -530,6 +539,8 @@ namespace SavegamePro
         public void Clear()
         {
             gameData.Clear();
+            foreach (var type in surrogateTypeList)
+                surrogateSelector.RemoveSurrogate(type, streamingContext);
             surrogateTypeList.Clear();
         }
     }
