@@ -83,12 +83,11 @@ namespace SavegamePro.Surrogates
                         if (property.PropertyType.IsEnum)
                         {
                             var names = property.PropertyType.GetEnumNames();
-                            var index = 0;
                             for (var i = 0; i < names.Length; i++)
                             {
                                 if (names[i].Equals(val))
                                 {
-                                    val = index;
+                                    val = Enum.Parse(property.PropertyType, names[i]);
                                     break;
                                 }
                             }
