@@ -16,7 +16,7 @@ namespace SavegamePro.Extensions
         {
             foreach (var matchingType in _nonSerializableTypes)
             {
-                if (type.IsAssignableFrom(matchingType))
+                if (matchingType.IsAssignableFrom(type))
                     return false;
             }
 
@@ -33,14 +33,14 @@ namespace SavegamePro.Extensions
             if (!IsSerializable(propInfo.PropertyType))
                 return false;
 
-            return propInfo.CanWrite && propInfo.GetGetMethod().IsPublic &&
+            return propInfo.CanWrite && propInfo.GetGetMethod() != null && propInfo.GetGetMethod().IsPublic &&
                    propInfo.GetIndexParameters().Length == 0 &&
                    selector.CanSerialize(propInfo);
         }
 
         public static bool CanBeSerialized(this PropertyInfo propInfo)
         {
-            return propInfo.CanWrite && propInfo.GetGetMethod().IsPublic &&
+            return propInfo.CanWrite && propInfo.GetGetMethod() != null && propInfo.GetGetMethod().IsPublic &&
                    propInfo.GetIndexParameters().Length == 0 &&
                    IsSerializable(propInfo.PropertyType);
         }
