@@ -220,6 +220,21 @@ public class CombatTests : IDisposable
         Assert.Equal("Rust Hollow", CombatUI.instance.LootScreen.NameLabel.text);
     }
 
+    // A raider without a weapon goes into the fight with the others: the fight starts and the turns come.
+    [Fact]
+    public void ARaiderWithoutAWeaponJoinsTheFight()
+    {
+        Raider("Gus", strong: true);
+        Raider("Fists", strong: false).RemoveWeapon(false);
+        enemy.UnitsAttached.Add(Fighter("Mort", false, false));
+        CombatUI.instance.OpenPartyCombat(enemy, party);
+        session.Run("click CombatUI.StartCombatButton");
+        WaitForPlayer();
+
+        Assert.Empty(Frame.exceptions);
+        Assert.True(Combat.humanTurn && CombatActionKeyPress.instance.keyPressAllowed);
+    }
+
     // A duel after a parley: the party's leader alone against the enemy's first fighter; it ends as a duel.
     [Fact]
     public void ADuel()

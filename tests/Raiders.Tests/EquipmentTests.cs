@@ -29,6 +29,7 @@ public class EquipmentTests : IDisposable
         Lists.PlayerPartyList.Clear();
         Lists.HelmetRecipes.Clear();
         Combat.LootedEquipment.Clear();
+        (Combat.combatType, Combat.humanWon, Combat.SelectedPlayerParty, Combat.SelectedEnemyParty) = (0, false, null, null);
     }
 
     static (int armor, int hitPoints, int stamina, int hitChance, int critical, int initiative) Figures(Unit u) =>
@@ -160,6 +161,22 @@ public class EquipmentTests : IDisposable
         Assert.True(hideout.inventorySteel > steel);
     }
 
+    // A weapon upgraded at the hideout keeps its paid hit chance and damage when its wielder's kill notches it.
+    [Fact]
+    public void AnUpgradedWeaponKeepsItsUpgradeAfterAKill()
+    {
+        var unit = new Unit { isPlayerOwned = true, unitName = "Gus", hitChance = 50, morale = 650 };
+        var blade = new Weapon();
+        blade.InitializeItem(10, 1000, false);
+        unit.AddWeapon(blade);
+        blade.UpgradeItem();
+        int hitChance = unit.GetHitChance(), damage = blade.GetWeaponDamage();
+
+        unit.AddKill();
+
+        Assert.Equal((hitChance + GameData.killNotchBonus, damage), (unit.GetHitChance(), blade.GetWeaponDamage()));
+    }
+
     // The organisation's six accessories (Raiders.GameStart) and the governor's crown (PlayerOrganization.AddItems);
     // wearing the lantern or the compass sets what the daily tick and the party's speed read, and a worn radio gives
     // its wearer the artillery strike.
@@ -219,5 +236,26 @@ public class EquipmentTests : IDisposable
             caravan.GenerateSpecialist();
             Assert.DoesNotContain(caravan.SpecialistsToBeCaptured, s => s.specialistType == 1);
         }
+    }
+
+    // Beating a party whose tradesman the organisation already has still frees its porter, who joins the party.
+    [Fact]
+    public void ABeatenPartysSpecialistJoinsThoughItsTradesmanIsKnown()
+    {
+        var party = new GameObject("Party").AddComponent<Party>();
+        party.isPlayerParty = true;
+        Lists.PlayerPartyList.Add(party);
+        var enemy = new GameObject("Enemy").AddComponent<NPCParty>();
+        var tradesman = new Tradesman();
+        Raiders.PlayerOperation.AddTradesmanToOrganization(tradesman);
+        enemy.TradesmenToBeCaptured.Add(tradesman);
+        enemy.SpecialistsToBeCaptured.Add(new Specialist(1));
+        Raiders.MiscGameData.fearDivider = 1; // the new game's setting
+        (Combat.combatType, Combat.humanWon, Combat.SelectedPlayerParty, Combat.SelectedEnemyParty) = (3, true, party, enemy);
+
+        CombatAftermath.CombatConcludedVsParty();
+
+        Assert.Equal(GameText.porter, Assert.Single(party.SpecialistsCaptured).GetName());
+        Assert.Single(Raiders.PlayerOperation.TradesmenCollected);
     }
 }

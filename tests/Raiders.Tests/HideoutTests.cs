@@ -161,6 +161,19 @@ public class HideoutTests : IDisposable
         Assert.Empty(Frame.exceptions);
     }
 
+    // A captive butchered with the meat stores just short of full adds all its meat: nothing is lost or made up.
+    [Fact]
+    public void ButcheringNearlyFullStoresAddsTheMeat()
+    {
+        party.captives = 1;
+        int meat = Raiders.PlayerOperation.CalculateResourceCapacity() - GameData.butcherPersonMeatAmount - 1;
+        hideout.inventoryMeat = meat;
+        BanditBaseWindow.instance.Open(hideout, party, null, false, false);
+        Run("click BanditBaseWindow.ManpowerButton", "click BanditBaseWindow.BaseManpowerSubScreen.PartyButcherButton");
+        Assert.Equal((0, meat + GameData.butcherPersonMeatAmount), (party.captives, hideout.inventoryMeat));
+        Assert.Empty(Frame.exceptions);
+    }
+
     // Consumables and resources move one at a time between the party and the hideout's stores.
     [Fact]
     public void ResourcesMoveBetweenPartyAndHideout()

@@ -37,4 +37,19 @@ public class SavegameTests
         var savegame = new Savegame(new SavegameSettings("Empty", Path.Combine(Path.GetTempPath(), "raiders-save-" + Path.GetRandomFileName())));
         Assert.Throws<System.ArgumentException>(() => savegame.Load<int>("TrapCount"));
     }
+
+    // A save file cut short on disk is read as a corrupt, empty save: its keys are missing, nothing is thrown on opening it
+    [Fact]
+    public void ASaveFileCutShortReadsAsEmpty()
+    {
+        var settings = new SavegameSettings("SaveGame-1", Path.Combine(Path.GetTempPath(), "raiders-save-" + Path.GetRandomFileName()));
+        var savegame = new Savegame(settings);
+        savegame.Save("SaveName", "The Dust");
+        savegame.WriteToDisk();
+        byte[] bytes = File.ReadAllBytes(settings.FullFilePath);
+        File.WriteAllBytes(settings.FullFilePath, bytes[..(bytes.Length / 2)]);
+
+        var loaded = new Savegame(settings);
+        Assert.Throws<System.ArgumentException>(() => loaded.Load<string>("SaveName"));
+    }
 }

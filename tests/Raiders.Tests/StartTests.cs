@@ -115,6 +115,24 @@ public class StartTests : IDisposable
         Assert.True(File.Exists(Saves + "SaveGame-quick.sav"));
     }
 
+    // The newest save deleted from the main menu's load list: Continue then loads the save that is left
+    [Fact]
+    public void ContinueLoadsTheNewestSaveLeftAfterADelete()
+    {
+        Play.NewGame();
+        Run("call BanditBaseWindow.Close", "key F5", "frames 30");
+        int quickChips = Raiders.PlayerOperation.chips;
+        Raiders.PlayerOperation.chips = 1234;
+        Run("click ScreenController.MenuButton", "call MenuWindow.SaveClick", "click MenuWindow.SavingScreen.grid[0].NewSaveBox.SaveButton", "frames 30");
+
+        Play.NewScene();
+        Run("click StartScreen.LoadButton", "call MenuWindow.LoadingScreen.grid[1].SaveBox.DeleteGameButton", "click ProceedBoxUtility.YesButtonDelete",
+            "call MenuWindow.Close", "click StartScreen.ContinueButton", "frames 5");
+        while (GameData.isLoading) Frame.Step();
+        Assert.Equal(quickChips, Raiders.PlayerOperation.chips);
+        Assert.Equal("quick", ((MenuWindow)Scene.Find("MenuWindow")).newestSaveSlot);
+    }
+
     // F5 saves to the quick slot, F9 loads it: the party is back where it was; neither works over a window
     [Fact]
     public void QuickSaveAndQuickLoad()
@@ -174,6 +192,21 @@ public class StartTests : IDisposable
         bool shown = ((OperationsMenu)Scene.Find("OperationsMenu")).Panel.activeSelf;
         Run("click OperationsMenu.ToggleButton");
         Assert.NotEqual(shown, ((OperationsMenu)Scene.Find("OperationsMenu")).Panel.activeSelf);
+    }
+
+    // A game the player paused stays paused when the organisation window is opened and closed; a pause the window
+    // made itself ends with it
+    [Fact]
+    public void TheOrganisationWindowKeepsThePlayersPause()
+    {
+        Play.NewGame();
+        Run("call BanditBaseWindow.Close", "click TimePanel.PauseButton", "click OperationWindow.LedgerButton", "click OperationWindow.CloseButton");
+        Assert.True(TimePanel.instance.timePaused);
+
+        Run("click TimePanel.PlayButton", "click OperationWindow.LedgerButton");
+        Assert.True(TimePanel.instance.timePaused);
+        Run("click OperationWindow.CloseButton");
+        Assert.False(TimePanel.instance.timePaused);
     }
 
     [Fact]

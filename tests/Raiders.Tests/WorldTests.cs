@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -286,6 +287,24 @@ public class WorldTests : IDisposable
         Assert.Equal(vigilance + attack - Raiders.WastelandVigilance.ReduceVigilance(attack), Raiders.WastelandVigilance.vigilance);
     }
 
+    // A caravan that has found its way out finds its way anew: the path back home from where it traded starts there and
+    // ends at home, hex by neighbouring hex.
+    [Fact]
+    public void ACaravanFindsItsWayHomeAnew()
+    {
+        NewGame();
+        Settlement town = (Settlement)Lists.SettlementList[0];
+        GenerateAsset.instance.GenerateCaravan(town, 0, WorldMapHex.instance.MapArea.transform);
+        Pathing route = Lists.CaravanList.Last().ThisPartyPathing;
+        Vector3 market = route.DestinationTarget.LocationVector;
+
+        var search = new Thread(() => route.EffecientPathfinding(market, town.LocationVector)) { IsBackground = true };
+        search.Start();
+        Assert.True(search.Join(10000), "the search never ends");
+        Assert.Equal((market, town.LocationVector), (route.path[0], route.path.Last()));
+        Assert.All(route.path.Zip(route.path.Skip(1)), step => Assert.InRange(Vector3.Distance(step.First, step.Second), 99, 101));
+    }
+
     // A razed settlement burns down (RazingTimer), its people leave as refugees, the wasteland grows vigilant; each day
     // it sends wood and scrap to the hideout, until it is rebuilt.
     [Fact]
@@ -315,6 +334,39 @@ public class WorldTests : IDisposable
         Assert.False(town.isDestroyed);
         Assert.Equal(TileSpritesHexArray.instance.SettlementSprites[town.spriteNumber], town.LocationSprite.sprite);
         Assert.Contains(town, Lists.SettlementList);
+    }
+
+    // A razed settlement's refugees take their share of its people with them, and its caravan makes the one settlement
+    // still standing (not captured, not the ruin) its new home.
+    [Fact]
+    public void ARazedSettlementsPeopleAndCaravanMoveOn()
+    {
+        NewGame();
+        Location town = Lists.SettlementList[0], refuge = Lists.SettlementList[3];
+        Lists.SettlementList[1].CaptureLocation();
+        Lists.SettlementList[2].CaptureLocation();
+        GenerateAsset.instance.GenerateCaravan((Settlement)town, 0, WorldMapHex.instance.MapArea.transform);
+        Party caravan = Lists.CaravanList.Last();
+        int manpower = town.manpower;
+
+        town.RazeLocation();
+        Steps((int)(RazingTimer.instance.razeSeconds / Frame.step) + 10);
+
+        Assert.True(town.isDestroyed);
+        Assert.Equal(manpower - Lists.RefugeeList.Single().captives, town.manpower);
+        Assert.Same(refuge, caravan.ThisPartyPathing.HomeTarget);
+    }
+
+    // A deed that makes the wasteland far more vigilant at once, past two of its thresholds, raises its infamy two
+    // levels.
+    [Fact]
+    public void AGainPastTwoThresholdsRaisesTheInfamyTwoLevels()
+    {
+        NewGame();
+        Alertness wasteland = Raiders.WastelandVigilance;
+        wasteland.AdjustVigilance((GameData.vigilanceLevelTwo + GameData.vigilanceLevelThree) / 2);
+        Assert.InRange(wasteland.vigilance, GameData.vigilanceLevelTwo, GameData.vigilanceLevelThree - 1);
+        Assert.Equal(2, wasteland.infamyLevel);
     }
 
     // The side list follows the party: the locations it has discovered, with their distance in hexes and direction;
