@@ -5,8 +5,8 @@ using UnityEngine.UI;
 using Xunit;
 
 // The hideout window (BanditBaseWindow) and its screens, run through the scene the host builds, the way a player
-// clicks them. Where a job reaches a class another issue still owns (the clock, the map's spawner, the yes/no box,
-// ProduceUtility, combat) the test checks what happened up to there and, once that class works, what follows.
+// clicks them. Where a job reaches another part of the game (the clock, the map's spawner, the yes/no box,
+// ProduceUtility, combat) the test checks what happened up to there and what follows.
 public class HideoutTests : IDisposable
 {
 

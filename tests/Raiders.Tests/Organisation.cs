@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 
 // The scene as the host builds it, with the player's organisation made by hand: a hideout, a party and raiders
-// (the map that would spawn them is another issue's). The game's clock is paused so that opening a window does not
+// (not spawned on a map). The game's clock is paused so that opening a window does not
 // reach it.
 static class Organisation
 {

@@ -4,8 +4,8 @@ using UnityEngine;
 using Xunit;
 
 // The organisation window (OperationWindow), its tabs and the screens they open, through the scene the host builds.
-// Where a job reaches a class another issue still owns (the clock and the unit tracker, the yes/no box,
-// ProduceUtility, the map's spawner) the test checks what happened up to there and, once that class works, what follows.
+// Where a job reaches another part of the game (the clock and the unit tracker, the yes/no box,
+// ProduceUtility, the map's spawner) the test checks what happened up to there and what follows.
 public class OrganisationTests : IDisposable
 {
 
@@ -27,8 +27,7 @@ public class OrganisationTests : IDisposable
 
     static RaiderViewScreen Sheet => OperationWindow.instance.RaidersSubScreen.BanditView;
 
-    // The sheet of a raider, shown again (the roster hides it while it refreshes, which stops at the unit tracker
-    // until the map's issue lands)
+    // The sheet of a raider, shown again (the roster hides it while it refreshes)
     static void OpenSheet(Unit raider)
     {
         Sheet.gameObject.SetActive(true);
