@@ -836,13 +836,10 @@ public class LootWindow : MonoBehaviour
 		if (Combat.combatType == Combat.COMBATCAPTURE)
 		{
 			//SORT LIST FROM HIGHEST TO LOWEST LEVEL
-			foreach (Unit unit in SelectedLocation.PrisonersAttached)
+			SelectedLocation.PrisonersAttached.Sort(delegate (Unit x, Unit y) //CONVERT LEVEL INTO INT
 			{
-				SelectedLocation.PrisonersAttached.Sort(delegate (Unit x, Unit y) //CONVERT LEVEL INTO INT
-				{
-					return y.level.CompareTo(x.level);
-				});
-			}
+				return y.level.CompareTo(x.level);
+			});
 
 			//POPULATE WITH UNITS
 			foreach (Unit _unit in SelectedLocation.PrisonersAttached)

@@ -724,14 +724,14 @@ public class Party : MonoBehaviour
 
     public void OpenSpeechBubble(int _type)
     {
-        if (partyInViewRadius == false)
+        if (ThisPartyPathing.PartySpeechBubble == null)
         {
-            ThisPartyPathing.PartySpeechBubble.gameObject.SetActive(false);
             return;
         }
 
-        if (ThisPartyPathing.PartySpeechBubble == null)
+        if (partyInViewRadius == false)
         {
+            ThisPartyPathing.PartySpeechBubble.gameObject.SetActive(false);
             return;
         }
 

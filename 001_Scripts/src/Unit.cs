@@ -991,7 +991,7 @@ public class Unit
         }
 
         /*PERK BONUSES*/
-        _perkBonuses = iSpitAtTheeBonus + doUntoOthersBonus + grandpaSnuffBonus + heWasAnAssholeBonus + oppositesAttractHellionBonus + oppositesAttractHellionBonus;
+        _perkBonuses = iSpitAtTheeBonus + doUntoOthersBonus + grandpaSnuffBonus + heWasAnAssholeBonus + oppositesAttractHellionBonus;
 
         /*PERK PENALTIES*/
         _perkPenalties = heavyAttackPenalty + armorPiercingPenalty + headShotPenalty + cleavelandPenalty + throughTheSeamsPenalty + grandSlamPenalty;

@@ -235,6 +235,22 @@ public class CombatTests : IDisposable
         Assert.True(Combat.humanTurn && CombatActionKeyPress.instance.keyPressAllowed);
     }
 
+    // A hellion with the opposites-attract perk aims better by its bonus once for each opponent of many hit points.
+    [Fact]
+    public void AHellionAimsBetterForEachStrongOpponent()
+    {
+        Unit gus = Raider("Gus", strong: false);
+        gus.hitChance = 50;
+        gus.oppositesAttractHellionPerkTaken = true;
+        enemy.UnitsAttached.AddRange(new[] { Fighter("Mort", false, true), Fighter("Vex", false, true) });
+        CombatUI.instance.OpenPartyCombat(enemy, party);
+        session.Run("click CombatUI.StartCombatButton");
+
+        int bonus = gus.oppositesAttractHellionBonus, hitChance = gus.GetHitChance();
+        gus.oppositesAttractHellionBonus = 0;
+        Assert.Equal((2 * GameData.oppositesAttractHellionBonus, hitChance - bonus), (bonus, gus.GetHitChance()));
+    }
+
     // A duel after a parley: the party's leader alone against the enemy's first fighter; it ends as a duel.
     [Fact]
     public void ADuel()

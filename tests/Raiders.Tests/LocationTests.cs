@@ -120,6 +120,24 @@ public class LocationTests : WorldFixture
         Assert.Empty(Frame.exceptions);
     }
 
+    // The citadel taken: its prisoners, highest level first, each with a button to free them.
+    [Fact]
+    public void TheCitadelsPrisonersAreOfferedAfterItsFall()
+    {
+        Citadel citadel = World.Location<Citadel>(Away, 6, GameText.theCitadel, 0);
+        Unit low = new Raider(true, true) { level = 1 }, high = new Raider(true, true) { level = 3 };
+        low.UnitTakenPrisoner(citadel);
+        high.UnitTakenPrisoner(citadel);
+        LocationScreen.instance.Open(citadel, party);
+
+        Run("click LocationScreen.AttackButton", "click ProceedBox.YesButton", "click LootWindow.NextButton", "click LootWindow.NextButton");
+        LootWindow loot = LocationScreen.instance.LootWindow;
+        Assert.True(loot.SectionThree.activeSelf);
+        Assert.Equal(new[] { high, low }, citadel.PrisonersAttached);
+        Assert.Equal(2, loot.UnitsGrid.transform.childCount);
+        Assert.Empty(Frame.exceptions);
+    }
+
     // A band holding napalm and mustard gas is offered the atrocity; the gas thins the garrison, and the atrocity is
     // refused while its ruin lingers; the attack then opens with the lingering gas hurting the band. Without one, no offer.
     [Fact]

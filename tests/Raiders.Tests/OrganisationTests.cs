@@ -185,15 +185,15 @@ public class OrganisationTests : IDisposable
         Assert.Empty(Frame.exceptions);
     }
 
-    // Hostages: one made a human shield, one ransomed for chips, one executed for fear.
+    // Hostages: one (a woman, as her type has it) made a human shield, one ransomed for chips, one executed for fear.
     [Fact]
     public void HostagesAreShieldsRansomsOrExecuted()
     {
-        Hostage shield = new Hostage(), ransomed = new Hostage();
+        Hostage shield = Enumerable.Range(0, 100).Select(_ => new Hostage()).First(h => h.hostageType == 3), ransomed = new Hostage();
         Raiders.PlayerOperation.HostagesCollected.AddRange(new[] { shield, ransomed });
         Run("click OperationWindow.HostagesButton", "click OperationWindow.HostagesSubScreen.HostagesPanel[0].HostageBox.HumanShieldToggle");
         Assert.True(shield.isHumanShield);
-        Assert.Equal(shield.humanShieldNumber, Lists.HumanShields.Single().humanShieldNumber);
+        Assert.Equal((shield.humanShieldNumber, false), (Lists.HumanShields.Single().humanShieldNumber, Lists.HumanShields.Single().isMale));
 
         Run("click OperationWindow.HostagesSubScreen.HostagesPanel[1].HostageBox.HostageLines[0].ActionButton");
         Assert.DoesNotContain(ransomed, Raiders.PlayerOperation.HostagesCollected);

@@ -369,6 +369,23 @@ public class WorldTests : IDisposable
         Assert.Equal(2, wasteland.infamyLevel);
     }
 
+    // A garrison restocked at infamy three takes a guard in armour; the next level arms more of its militia and strips
+    // no one of his armour.
+    [Fact]
+    public void ARisingInfamyStripsNoOneOfHisArmour()
+    {
+        NewGame();
+        Alertness wasteland = Raiders.WastelandVigilance;
+        for (int i = 0; i < 100 && wasteland.infamyLevel < 3; i++) wasteland.AdjustVigilance(1000);
+        Location town = Lists.SettlementList[0];
+        town.GenerateUnit(wasteland.unitQuality);
+        Unit guard = town.UnitsAttached.Last();
+        Assert.NotEmpty(guard.ArmorEquipped);
+
+        for (int i = 0; i < 100 && wasteland.infamyLevel < 4; i++) wasteland.AdjustVigilance(1000);
+        Assert.NotEmpty(guard.ArmorEquipped);
+    }
+
     // The side list follows the party: the locations it has discovered, with their distance in hexes and direction;
     // every location once a scout uncovers them; a click on one sends the party there; a box for each of the player's units.
     [Fact]

@@ -20,14 +20,14 @@ public class Hostage
         // First assigns the hostage a number to later confirm they are a human sheild. Hostage shield numbers only increase.
         AssignHumanShieldNumber();
 
+        // Assumes they're male.
+        isMale = true;
+
         // Set other stats based on the class assigned above.
         SetHostageStats();
 
         // Randomizes the location that this hostage was captured at.
         RandomizeHostageLocation();
-
-        // Assumes they're male.
-        isMale = true;
     }
 
     // Assigns the human shield number.

@@ -446,14 +446,6 @@ public class Alertness
         {
             if (Unit.ArmorEquipped.Count != 0)
             {
-                Unit.ArmorEquipped.Clear();
-            }
-        }
-
-        foreach (Unit Unit in _list)
-        {
-            if (Unit.ArmorEquipped.Count != 0)
-            {
                 continue;
             }
 

@@ -9,8 +9,8 @@ public class HealthBar : MonoBehaviour
 	{
 		ThisUnit = ThisCombatUnit.UnitContained;
 		HealthLabel.text = ThisUnit.storedHitPoints.ToString();
-		HealthSlider.value = (float)ThisUnit.storedHitPoints;
 		HealthSlider.maxValue = (float)ThisUnit.GetHitPoints();
+		HealthSlider.value = (float)ThisUnit.storedHitPoints;
 		if (HealthSlider.value <= 0f)
 		{
 			HealthLabel.text = 0.ToString();
