@@ -937,12 +937,12 @@ public class LootWindow : MonoBehaviour
 		//CHECK LAW
 		if (Raiders.PlayerOperation.CheckLawAdopted(4))
 		{
-			ToggleButtons.HideButton(DecisionBoxes[0].DecideButton);
+			ToggleButtons.HideButton(DecisionBoxes[1].DecideButton);
 		}
 
 		else
 		{
-			ToggleButtons.ShowButton(DecisionBoxes[0].DecideButton);
+			ToggleButtons.ShowButton(DecisionBoxes[1].DecideButton);
 		}
 
 		DecisionBoxes[1].DecideButton.onClick.RemoveAllListeners();
@@ -2824,6 +2824,7 @@ public class LootWindow : MonoBehaviour
         _unit.isPlayerLeader = false;
         _unit.wasDefeated = false;
         _unit.isInGarrison = false;
+        _unit.isInParty = true;
 
         //ADD HOSTAGE
         Lists.PlayerPartyList[0].UnitsAttached.Add(_unit);

@@ -499,16 +499,16 @@ public class Party : MonoBehaviour
             return;
         }
 
-        if (Raiders.PlayerOperation.CheckLawAdopted(1))
-        {
-            return;
-        }
-
         int _amount = 0;
 
         foreach (Unit _unit in Lists.PlayerUnits)
         {
             _unit.isDrunk = false;
+        }
+
+        if (Raiders.PlayerOperation.CheckLawAdopted(1))
+        {
+            return;
         }
 
         foreach (Unit _unit in UnitsAttached)

@@ -3734,7 +3734,7 @@ public class Unit
    
         if(headBangerPerkTaken)
         {
-            if(ArmorEquipped.Count != 0)
+            if(HelmetEquipped.Count != 0)
             {
                 headBangerBonus = GameData.headBangerBonus;
             }
@@ -3747,7 +3747,7 @@ public class Unit
 
         if(colossusPerkTaken)
         {
-            if(HelmetEquipped.Count != 0)
+            if(ArmorEquipped.Count != 0)
             {
                 colossusPerkBonus = GameData.colossusBonus;
             }

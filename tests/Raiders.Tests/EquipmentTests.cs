@@ -42,6 +42,24 @@ public class EquipmentTests : IDisposable
         return a;
     }
 
+    // Head Banger adds its hit points to a raider in a helmet, Colossus to one in armour, as the fight counts them.
+    [Fact]
+    public void HeadBangerCountsTheHelmetAndColossusTheArmour()
+    {
+        var helmet = new Helmet();
+        helmet.InitializeItem(1, 104, false);
+        var armor = new Armor();
+        armor.InitializeItem(6, 601, false);
+        Unit bareHead = new Unit { hitPoints = 60 }, banger = new Unit { hitPoints = 60, headBangerPerkTaken = true };
+        Unit bareBody = new Unit { hitPoints = 60 }, colossus = new Unit { hitPoints = 60, colossusPerkTaken = true };
+        foreach (Unit unit in new[] { bareHead, banger }) unit.AddHelmet(helmet);
+        foreach (Unit unit in new[] { bareBody, colossus }) unit.AddArmor(armor);
+        foreach (Unit unit in new[] { banger, colossus }) unit.RefreshPerkBonuses();
+
+        Assert.Equal(bareHead.GetHitPoints() + GameData.headBangerBonus, banger.GetHitPoints());
+        Assert.Equal(bareBody.GetHitPoints() + GameData.colossusBonus, colossus.GetHitPoints());
+    }
+
     // Equipping heavy armour, a medium helmet and car dice adds their armour and hit points and takes their
     // penalties from the raider's figures; unequipping returns them to the organisation and the figures to before.
     [Fact]

@@ -94,11 +94,12 @@ public class LocationTests : WorldFixture
         Assert.Empty(Frame.exceptions);
     }
 
-    // An undefended settlement falls to the attack; its loot window leads to the decision: captured, it is the
-    // organisation's and the screen greets its new owner.
+    // An undefended settlement falls to the attack; its loot window leads to the decision (under the Merciful Occupiers
+    // law, leave or capture but no raze): captured, it is the organisation's and the screen greets its new owner.
     [Fact]
     public void AttackingLootingAndCapturingASettlement()
     {
+        Lists.AdoptedLaws.Add(new Law { lawNumber = 4 });
         Settlement town = World.Location<Settlement>(Away, 1, GameText.town2, 0);
         LocationScreen.instance.Open(town, party);
 
@@ -110,6 +111,7 @@ public class LocationTests : WorldFixture
         Assert.Equal(GameText.town2, loot.NameLabel.text);
         Run("click LootWindow.NextButton", "click LootWindow.NextButton", "click LootWindow.NextButton");
         Assert.True(loot.SectionFour.activeSelf);
+        Assert.Equal((true, false), (loot.DecisionBoxes[0].DecideButton.interactable, loot.DecisionBoxes[1].DecideButton.interactable));
         Run("click LootWindow.DecisionBoxes[2].DecideButton");
 
         Assert.True(town.isCaptured);
@@ -117,6 +119,22 @@ public class LocationTests : WorldFixture
         Assert.False(loot.gameObject.activeSelf);
         Assert.Equal(MessageOutput.GetLocationGreetingDialogue(201), LocationScreen.instance.MessageSection.MessageLabel.text);
         Assert.False(LocationScreen.instance.TradeButton.gameObject.activeSelf);
+        Assert.Empty(Frame.exceptions);
+    }
+
+    // A defector from the beaten garrison joins the party from the loot window as one of the party.
+    [Fact]
+    public void ADefectorJoinsTheParty()
+    {
+        Settlement town = World.Location<Settlement>(Away, 1, GameText.town2, 0);
+        LocationScreen.instance.Open(town, party);
+        Run("click LocationScreen.AttackButton", "click ProceedBox.YesButton");
+        Unit defector = new Raider(false, false);
+        Combat.DefectorList.Add(defector);
+
+        Run("click LootWindow.NextButton", "click LootWindow.NextButton", "click LootWindow.UnitsGrid[0].IconTextTwoColumnsButtons.ButtonTwo");
+        Assert.Contains(defector, party.UnitsAttached);
+        Assert.True(defector.isInParty);
         Assert.Empty(Frame.exceptions);
     }
 

@@ -228,7 +228,8 @@ public class WorldTests : IDisposable
     }
 
     // At midnight the party drinks, eats and drinks beer (MiscData.consumableAmount each), its raiders lose morale for
-    // no pay and gain it for the beer; each hour counts down the building under construction at the hideout.
+    // no pay and gain it for the beer; each hour counts down the building under construction at the hideout. Under
+    // Prohibition the beer stays in the stores and the raiders sober up.
     [Fact]
     public void TheDayFeedsThePartyAndTheHoursBuild()
     {
@@ -248,6 +249,12 @@ public class WorldTests : IDisposable
             (party.inventoryWater, party.inventoryMeat, party.inventoryBeer));
         Assert.Equal(morale + GameData.moraleNoPay + GameData.moraleAlcohol, raider.morale);
         Assert.Equal(countdown - 2, pen.buildTimeHoursCountdown);
+
+        Lists.AdoptedLaws.Add(new Law { lawNumber = 1 });
+        int beer = party.inventoryBeer;
+        GameTime.instance.LoadString("23|2|0|2101|2101|23");
+        while (GameTime.instance.day == 2) Frame.Step();
+        Assert.Equal((beer, false), (party.inventoryBeer, raider.isDrunk));
     }
 
     // The world lives: at day's end the enemy hideout sends out its raiders; a caravan sets out along its path from its
