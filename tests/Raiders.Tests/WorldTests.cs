@@ -252,8 +252,7 @@ public class WorldTests : IDisposable
 
         Lists.AdoptedLaws.Add(new Law { lawNumber = 1 });
         int beer = party.inventoryBeer;
-        GameTime.instance.LoadString("23|2|0|2101|2101|23");
-        while (GameTime.instance.day == 2) Frame.Step();
+        UntilMidnight();
         Assert.Equal((beer, false), (party.inventoryBeer, raider.isDrunk));
     }
 
@@ -376,20 +375,23 @@ public class WorldTests : IDisposable
         Assert.Equal(2, wasteland.infamyLevel);
     }
 
-    // A garrison restocked at infamy three takes a guard in armour; the next level arms more of its militia and strips
-    // no one of his armour.
+    // A garrison restocked at infamy three takes a guard in armour; the next level strips no one of his armour.
     [Fact]
     public void ARisingInfamyStripsNoOneOfHisArmour()
     {
         NewGame();
         Alertness wasteland = Raiders.WastelandVigilance;
-        for (int i = 0; i < 100 && wasteland.infamyLevel < 3; i++) wasteland.AdjustVigilance(1000);
+        void RaiseInfamyTo(int level)
+        {
+            for (int i = 0; i < 100 && wasteland.infamyLevel < level; i++) wasteland.AdjustVigilance(1000);
+        }
+        RaiseInfamyTo(3);
         Location town = Lists.SettlementList[0];
         town.GenerateUnit(wasteland.unitQuality);
         Unit guard = town.UnitsAttached.Last();
         Assert.NotEmpty(guard.ArmorEquipped);
 
-        for (int i = 0; i < 100 && wasteland.infamyLevel < 4; i++) wasteland.AdjustVigilance(1000);
+        RaiseInfamyTo(4);
         Assert.NotEmpty(guard.ArmorEquipped);
     }
 
